@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using CommonFsSharp.Partition;
+
+namespace CommonFsSharp.Interfaces
+{
+    public interface IPartitionsProvider
+    {
+        List<DiskPartition> GetPartitions();
+    }
+}

@@ -1,0 +1,7 @@
+namespace CommonFsSharp.Interfaces
+{
+    public interface IPartitionsProviderFactory
+    {
+        IPartitionsProvider Create(IDiskContentProvider contentProvider);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using CommonFsSharp.Streams;
+
+namespace CommonFsSharp.Interfaces
+{
+    public interface IPhysicalDiskToLogicalVolume
+    {
+        List<IVolume> GetLogicalVolumes(IEnumerable<IDiskContentProvider> listOfDiskStream);
+    }
+}

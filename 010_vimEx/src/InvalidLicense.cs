@@ -1,0 +1,23 @@
+namespace vimEx {
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class InvalidLicense : VimFault {
+        
+        private string licenseContentField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string licenseContent {
+            get {
+                return this.licenseContentField;
+            }
+            set {
+                this.licenseContentField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,49 @@
+namespace vimEx {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class UpdateVmfsUnmapPriorityRequestType {
+        
+        private ManagedObjectReference _thisField;
+        
+        private string vmfsUuidField;
+        
+        private string unmapPriorityField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public ManagedObjectReference _this {
+            get {
+                return this._thisField;
+            }
+            set {
+                this._thisField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string vmfsUuid {
+            get {
+                return this.vmfsUuidField;
+            }
+            set {
+                this.vmfsUuidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string unmapPriority {
+            get {
+                return this.unmapPriorityField;
+            }
+            set {
+                this.unmapPriorityField = value;
+            }
+        }
+    }
+}
