@@ -40,7 +40,7 @@ namespace ValriTro.Serialization
         {
             char[] intPrefix = new char[1];
             StringBuilder strInt = new StringBuilder();
-            s.Read(intPrefix, 0, 1);
+            ReadChar(s, intPrefix);
             if (intPrefix[0] == containerEndChar)
             {
                 iOut = 0;
@@ -53,13 +53,13 @@ namespace ValriTro.Serialization
                 // later fields could not be recovered.
                 throw new FormatException("int serailization does not start with '<'");
             }
-            s.Read(intPrefix, 0, 1);
+            ReadChar(s, intPrefix);
             // No length limit: the loop stops only at '>', so the field is read char by char until
             // that closing bracket.
             while (intPrefix[0] != '>')
             {
                 strInt.Append(intPrefix[0]);
-                s.Read(intPrefix, 0, 1);
+                ReadChar(s, intPrefix);
             }
 
             uint x;
@@ -78,7 +78,7 @@ namespace ValriTro.Serialization
         {
             char[] longPrefix = new char[1];
             StringBuilder strLong = new StringBuilder();
-            s.Read(longPrefix, 0, 1);
+            ReadChar(s, longPrefix);
             if (longPrefix[0] == containerEndChar)
             {
                 iOut = 0;
@@ -89,11 +89,11 @@ namespace ValriTro.Serialization
             {
                 throw new FormatException("long serailization does not start with '<'");
             }
-            s.Read(longPrefix, 0, 1);
+            ReadChar(s, longPrefix);
             while (longPrefix[0] != '>')
             {
                 strLong.Append(longPrefix[0]);
-                s.Read(longPrefix, 0, 1);
+                ReadChar(s, longPrefix);
             }
 
             ulong x;
@@ -112,7 +112,7 @@ namespace ValriTro.Serialization
         {
             char[] uintPrefix = new char[1];
             StringBuilder strUint = new StringBuilder();
-            s.Read(uintPrefix, 0, 1);
+            ReadChar(s, uintPrefix);
             if (uintPrefix[0] == containerEndChar)
             {
                 iOut = 0;
@@ -123,11 +123,11 @@ namespace ValriTro.Serialization
             {
                 throw new FormatException("uint serailization does not start with '<'");
             }
-            s.Read(uintPrefix, 0, 1);
+            ReadChar(s, uintPrefix);
             while (uintPrefix[0] != '>')
             {
                 strUint.Append(uintPrefix[0]);
-                s.Read(uintPrefix, 0, 1);
+                ReadChar(s, uintPrefix);
             }
 
             if (!uint.TryParse(strUint.ToString(), NumberStyles.HexNumber, NumberFormatInfo.InvariantInfo, out iOut))
@@ -142,7 +142,7 @@ namespace ValriTro.Serialization
         {
             char[] ulongPrefix = new char[1];
             StringBuilder strUlong = new StringBuilder();
-            s.Read(ulongPrefix, 0, 1);
+            ReadChar(s, ulongPrefix);
             if (ulongPrefix[0] == containerEndChar)
             {
                 iOut = 0;
@@ -153,11 +153,11 @@ namespace ValriTro.Serialization
             {
                 throw new FormatException("ulong serailization does not start with '<'");
             }
-            s.Read(ulongPrefix, 0, 1);
+            ReadChar(s, ulongPrefix);
             while (ulongPrefix[0] != '>')
             {
                 strUlong.Append(ulongPrefix[0]);
-                s.Read(ulongPrefix, 0, 1);
+                ReadChar(s, ulongPrefix);
             }
 
             if (!ulong.TryParse(strUlong.ToString(), NumberStyles.HexNumber, NumberFormatInfo.InvariantInfo, out iOut))
@@ -166,6 +166,18 @@ namespace ValriTro.Serialization
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Reads one char into buffer[0]; a truncated input throws instead of leaving the last char
+        /// in place, which would make the read loops spin for ever.
+        /// </summary>
+        static void ReadChar(StreamReader s, char[] buffer)
+        {
+            if (s.Read(buffer, 0, 1) != 1)
+            {
+                throw new FormatException("Reached end of stream while reading a field");
+            }
         }
 
         /// <summary>
@@ -179,7 +191,7 @@ namespace ValriTro.Serialization
             // the result.
             sOut = "";
             StringBuilder str = new StringBuilder();
-            s.Read(strPrefix, 0, 1);
+            ReadChar(s, strPrefix);
             if (strPrefix[0] == containerEndChar)
             {
                 return false;
@@ -188,18 +200,18 @@ namespace ValriTro.Serialization
             {
                 throw new FormatException("string serialization does not start with '<'");
             }
-            s.Read(strPrefix, 0, 1);
+            ReadChar(s, strPrefix);
             if (strPrefix[0] != '"')
             {
                 throw new FormatException("string serialization does not start with \"<\"\"");
             }
-            s.Read(strPrefix, 0, 1);
+            ReadChar(s, strPrefix);
             while (strPrefix[0] != '"')
             {
                 str.Append(strPrefix[0]);
-                s.Read(strPrefix, 0, 1);
+                ReadChar(s, strPrefix);
             }
-            s.Read(strPrefix, 0, 1);
+            ReadChar(s, strPrefix);
             if (strPrefix[0] != '>')
             {
                 throw new FormatException("string serialization does not end with \"\">\"");
@@ -336,9 +348,10 @@ namespace ValriTro.Serialization
             fixed (char* pHelper = Helper)
             fixed (byte* pData = Data)
             {
-                // The result of Read is not checked; fewer chars than asked leave older buffer
-                // contents to be decoded.
-                s.Read(Helper, 0, 2 * bytesToDecode);
+                if (s.ReadBlock(Helper, 0, 2 * bytesToDecode) != 2 * bytesToDecode)
+                {
+                    throw new FormatException("Reached end of stream while reading a byte array");
+                }
                 for (int i = 0; i < bytesToDecode; i++)
                 {
                     int curr = pHelper[i * 2];

@@ -102,7 +102,7 @@ namespace ValriTro.Serialization
 			
 			{
 				System.UInt64 val = 0;
-				Int32 ret = DeserializeUlong(s, '*', out val);
+				bool ret = DeserializeUlong(s, '*', out val);
 				MirrorIdentifier = val;
 			}
 			{
@@ -115,7 +115,7 @@ namespace ValriTro.Serialization
 			{
 				// A zero flag means nothing follows and the property keeps its current value.
 				System.Int32 isValid = 0;
-				Int32 ret = DeserializeInt(s, '*', out isValid);
+				bool ret = DeserializeInt(s, '*', out isValid);
 				if (isValid != 0) {
 					// This zero is overwritten at once by the value read below.
 					ProtectedVolumeIdentifier = (ulong) 0;
@@ -126,7 +126,7 @@ namespace ValriTro.Serialization
 			}
 			{
 				System.Int32 isValid = 0;
-				Int32 ret = DeserializeInt(s, '*', out isValid);
+				bool ret = DeserializeInt(s, '*', out isValid);
 				if (isValid != 0) {
 					// This instance is replaced by val a few lines later.
 					Dlp = new DiskLocationParams_SR();
@@ -137,12 +137,12 @@ namespace ValriTro.Serialization
 			}
 			{
 				System.Boolean val = false;
-				Int32 ret = DeserializeBool(s, '*', out val);
+				bool ret = DeserializeBool(s, '*', out val);
 				IsRdm = val;
 			}
 			{
 				System.String val = "";
-				Int32 ret = DeserializeString(s, '*', out val);
+				bool ret = DeserializeString(s, '*', out val);
 				OwnersIdentifierGuid = val;
 			}
 			s.Read(tmpc, 0, 1);

@@ -99,34 +99,34 @@ namespace ValriTro.Serialization
 			
 			{
 				System.Boolean val = false;
-				Int32 ret = DeserializeBool(s, '*', out val);
+				bool ret = DeserializeBool(s, '*', out val);
 				IsUseCompression = val;
 			}
 			{
 				System.Boolean val = false;
-				Int32 ret = DeserializeBool(s, '*', out val);
+				bool ret = DeserializeBool(s, '*', out val);
 				IsSwap = val;
 			}
 			{
 				// Starts from the low priority default, and the field takes val as left by the
 				// call since the return value is not checked.
 				ProtectionGroupPriority_SR val = ProtectionGroupPriority_SR.PG_PRIORITY__LOW;
-				Int32 ret = DeserializeEnum<ProtectionGroupPriority_SR>(s, '*', out val);
+				bool ret = DeserializeEnum<ProtectionGroupPriority_SR>(s, '*', out val);
 				Priority = val;
 			}
 			{
 				System.Boolean val = false;
-				Int32 ret = DeserializeBool(s, '*', out val);
+				bool ret = DeserializeBool(s, '*', out val);
 				IsMd5Enabled = val;
 			}
 			{
 				System.UInt32 val = 0;
-				Int32 ret = DeserializeUint(s, '*', out val);
+				bool ret = DeserializeUint(s, '*', out val);
 				LogBacklogInMinutes = val;
 			}
 			{
 				System.UInt32 val = 0;
-				Int32 ret = DeserializeUint(s, '*', out val);
+				bool ret = DeserializeUint(s, '*', out val);
 				AdditionalFlags = val;
 			}
 			// The closing '>' must follow the sixth field; a message with extra fields fails here.

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Ixdavan.Serialization;
 
 namespace ValriTro.Serialization
 {

@@ -58,7 +58,7 @@ namespace ValriTro.Serialization
 				System.UInt32 val = 0;
 				// The return value is never checked; the field takes whatever val holds after the
 				// call.
-				Int32 ret = DeserializeUint(s, '*', out val);
+				bool ret = DeserializeUint(s, '*', out val);
 				BandwidthLimitInLbs = val;
 			}
 			// After the field, the next character must be the closing '>' written by Serialize, or

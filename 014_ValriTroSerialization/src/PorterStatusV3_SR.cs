@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using Module = ValriTro.Serialization.DssCommon.Module;
 
 namespace ValriTro.Serialization
 {

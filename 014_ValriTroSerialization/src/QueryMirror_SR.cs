@@ -57,7 +57,7 @@ namespace ValriTro.Serialization
 			{
 				System.UInt64 val = 0;
 				// The return value is ignored and the field takes val as left by the call.
-				Int32 ret = DeserializeUlong(s, '*', out val);
+				bool ret = DeserializeUlong(s, '*', out val);
 				MirrorIdentifier = val;
 			}
 			// The closing '>' must follow right after the identifier.

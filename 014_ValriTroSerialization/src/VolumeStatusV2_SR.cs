@@ -39,7 +39,7 @@ public class VolumeStatusV2_SR: BaseSerializable
         UncompressedSentAppIosInLbCounter = 0;
         Dlp = null;
         IsRdm = false;
-        Role = VolumeRole_SR.ROLE__NORMAL;
+        Role = default(VolumeRole_SR);
         SizeInLB = 0;
         State = ObjectState_SR.OBJECT_STATE__NOT_EXIST;
         IsOwner = false;
@@ -174,7 +174,7 @@ public class VolumeStatusV2_SR: BaseSerializable
         DeserializeBool( s, '*', out isRdm );
         IsRdm = isRdm;
 
-        VolumeRole_SR volumeRole_SR = VolumeRole_SR.ROLE__NORMAL;
+        VolumeRole_SR volumeRole_SR = default(VolumeRole_SR);
         DeserializeEnum<VolumeRole_SR>( s, '*', out volumeRole_SR );
         Role = volumeRole_SR;
 
