@@ -10,7 +10,6 @@ namespace PbmApi {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Web.Services.WebServiceBindingAttribute(Name="PbmBinding", Namespace="urn:pbm")]
-    [System.Xml.Serialization.XmlSerializerAssemblyAttribute(AssemblyName="PbmService.XmlSerializers")]
     public class PbmService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private System.Threading.SendOrPostCallback PbmRetrieveServiceContentOperationCompleted;
