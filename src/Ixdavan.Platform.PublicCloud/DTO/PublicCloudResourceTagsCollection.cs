@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Ixdavan.Platform.PublicCloud.DTO
+{
+    public class PublicCloudResourceTagsCollection : List<PublicCloudResourceTag>
+    {
+    }
+}
