@@ -9,7 +9,7 @@ namespace Ixdavan.Infra
 {
     public static class Utils
     {
-        public static string ListAsString(IEnumerable items, string separator = ", ")
+        public static string ListAsString(this IEnumerable items, string separator = ", ")
         {
             return items == null ? "null" : string.Join(separator, items.Cast<object>().Select(item => item == null ? "null" : item.ToString()));
         }
@@ -19,7 +19,7 @@ namespace Ixdavan.Infra
             return dictionary == null ? "null" : ListAsString(dictionary.Select(pair => pair.Key + "=" + pair.Value), separator);
         }
 
-        public static int SafeGetHashCode(object value)
+        public static int SafeGetHashCode(this object value)
         {
             return value == null ? 0 : value.GetHashCode();
         }
@@ -27,7 +27,7 @@ namespace Ixdavan.Infra
         /// <summary>
         /// Order-sensitive hash of the items, matching EqualityUtil.EqualLists.
         /// </summary>
-        public static int EnumerableGetHashCode(IEnumerable items)
+        public static int EnumerableGetHashCode(this IEnumerable items)
         {
             if (items == null)
             {
@@ -78,7 +78,7 @@ namespace Ixdavan.Infra
 
     public static class EqualityUtil
     {
-        public static bool SafeEquals(object first, object second)
+        public static bool SafeEquals(this object first, object second)
         {
             return first == null ? second == null : first.Equals(second);
         }
