@@ -59,7 +59,7 @@ namespace ZcmCommon
             this.ZcmAnalyticsTimerIntervalMs = store.RegisterTweak("t_ZcmAnalyticsTimerIntervalMs", 86400000, "ZcmAnalyticsTimerIntervalMs");
             // 86400 seconds is one day; this is in seconds, unlike the millisecond analytics timer
             // above.
-            this.ZcmCallHomeSleepIntervalInSeconds = store.RegisterTweak("t_zcmCallHomeSleepIntervalInSeconds", 86400, "ZcmAnalyticsTimerIntervalMs");
+            this.ZcmCallHomeSleepIntervalInSeconds = store.RegisterTweak("t_zcmCallHomeSleepIntervalInSeconds", 86400, "ZcmCallHomeSleepIntervalInSeconds");
             // Call-home defaults to 1, so it is on unless set to 0.
             this.ZcmCallHomeEnabled = store.RegisterTweak("t_zcmCallHomeEnabled", 1, "ZcmCallHomeEnabled");
             this.ZalrolinDispatchParallelismLevel = store.RegisterTweak("t_zalrolinDispatchParallelismLevel", 10, "ZalrolinDispatchParallelismLevel");
