@@ -22,6 +22,7 @@ using Ixdavan.Zalrolin.Zcm.Interfaces;
 using Ixdavan.Zalrolin.Zcm.Interfaces.Enums;
 using Xunit;
 using ZcmCommon;
+using ZcmCommon.SystemState;
 using ZcmCommon.SystemState.Alerts;
 using ZcmCommon.VisualObject;
 
@@ -71,6 +72,16 @@ namespace Ixdavan.Tests
             Assert.Equal(alertsScreen, alertsCopy);
             Assert.Equal(alertsScreen.GetHashCode(), alertsCopy.GetHashCode());
             Assert.Equal("Level=Error Entities= StartTime=" + row.StartTime + " SiteName=site-a Description=VRA on host h1 is down AlertEntity=Vra, Id=k1 IsDismissed=False HelpId=VRA0001 AffectedOrgs=AlertAffectedOrg: Identifier=IxdavanOrganizationIdentifier(org1) Name=Org One", alertsCopy.Alerts[0].ToString());
+
+            // A site's serialized alert; its Equals compares the org lists by reference, so the copy is checked by value.
+            var orgs = new List<AlertAffectedOrg> { new AlertAffectedOrg(new IxdavanOrganizationIdentifier("org1"), "Org One") };
+            var alertInfo = RoundTrip(new ZcmAlertInfo(SystemStateAlertLevel.Warning, "low journal", AlertEntity.Vpg, row.StartTime, new SiteIdentifier("site-a"),
+                new List<ProtectionGroupIdentifier> { new ProtectionGroupIdentifier("pg1") }, "a1", FailedEntityType.Vpg, "vpg one", null,
+                AlertEffectFlag.AffectsReplication | AlertEffectFlag.AffectsRecovery, new HostIdentifier("h1"), true, new AlertHelpId("VPG0004"), orgs));
+            Assert.Equal(orgs, alertInfo.AffectedOrg);
+            Assert.Equal(new AlertHelpId("VPG0004"), alertInfo.AlertHelpId);
+            Assert.Equal(AlertEffectFlag.AffectsReplication | AlertEffectFlag.AffectsRecovery, alertInfo.EffectFlags);
+            Assert.True(alertInfo.IsDismissed);
 
             var info = new ZalrolinInfo(new SiteIdentifier("site-a"), "Site A", "zal-a", 9080, new ContactInfo("Ann", "ann@example.com", "555"), "https://gui-a:9669", session,
                 "gui-a", 9669, new IxdavanVersion(9, 5, 2, 180), SiteType.OnPremises, HypervisorType.vCenter, false, PublicCloudType.None, "hash",
