@@ -114,6 +114,7 @@ namespace Ixdavan.Zalrolin.Reflection.ReflectionInterfaces.Platform.Jobs
     public enum ErrorCode
     {
         OK = 0,
+        Success = OK,
         UncaughtException = 1,
         HypervisorProxyIsNull = 2,
         NullProductFault = 3,
@@ -125,6 +126,8 @@ namespace Ixdavan.Zalrolin.Reflection.ReflectionInterfaces.Platform.Jobs
         MorTypeNotSupported = 70,
 
         InvalidMergeOnSelfReflection = 80,
+        MergedReflection = 81,
+        ConvertFailure = 82,
 
         RecordInDataContextNotFound = 90,
         FetchDataFailed = 91,
@@ -134,6 +137,8 @@ namespace Ixdavan.Zalrolin.Reflection.ReflectionInterfaces.Platform.Jobs
 
         FailAddEntity = 100,
         FailRemoveEntity = 101,
+        UpdateFailure = 102,
+        EntityErrorState = 103,
 
         BuildTreeFailed = 200,
         EnumerateFault = 300,
@@ -152,6 +157,7 @@ namespace Ixdavan.Zalrolin.Reflection.ReflectionInterfaces.Platform.Jobs
         FailBuildTree = 402,
         FailBuildTreeWithNullRoot = 403,
         FailBuildTreeWithBadConvert = 404,
+        AssociateFailure = 405,
 
         ResourcePoolRecordMissing = 500,
 
