@@ -1,10 +1,17 @@
+using System.Runtime.Serialization;
+
 namespace Ixdavan.Zalrolin.Common.VirtualizationManager
 {
     /// <summary>
-    /// The kind of virtualization manager a site runs.
+    /// The virtualization manager a site runs on.
     /// </summary>
+    [DataContract]
     public enum HypervisorType
     {
-        vCenter
+        [EnumMember]
+        vCenter,
+
+        [EnumMember]
+        SCVMM
     }
 }
