@@ -397,7 +397,7 @@ namespace Ixdavan.Tests
 
                 // The request cuts the interval (a minute here) short.
                 cache.SetReflectionIsReady();
-                WaitUntil(() => Volatile.Read(ref scans) == 3);
+                WaitUntil(() => Volatile.Read(ref scans) == 3 && (cache.Thread.ThreadState & ThreadState.WaitSleepJoin) != 0);
             }
 
             Assert.False(cache.Thread.IsAlive);
