@@ -11,15 +11,15 @@ namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter
     {
         public MacAddress(string mac)
         {
-            Mac = mac;
+            Address = mac;
         }
 
         [DataMember]
-        public string Mac { get; private set; }
+        public string Address { get; private set; }
 
         public override string ToString()
         {
-            return Mac;
+            return Address;
         }
     }
 }
