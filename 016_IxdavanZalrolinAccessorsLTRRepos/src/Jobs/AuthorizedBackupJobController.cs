@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Ixdavan.Infra.Log;
-using Ixdavan.Infra.Validation;
 using Ixdavan.Zalrolin.Accessors.LTR.Repository.Jobs.Filters;
 using Ixdavan.Zalrolin.Common.Backup;
 using Ixdavan.Zalrolin.Common.Backup.Jobs;
@@ -13,7 +12,6 @@ using Ixdavan.Zalrolin.Common.Protection;
 using Ixdavan.Zalrolin.Framework.AccessControl.Authorization;
 using Ixdavan.Zalrolin.Framework.AccessControl.Authorization.Core;
 using Ixdavan.Zalrolin.Framework.AccessControl.Authorization.Core.RequiredPrivileges;
-using Ixdavan.Zalrolin.Framework.Contracts;
 using Ixdavan.Infra.DataStructures.Ranges;
 
 namespace Ixdavan.Zalrolin.Accessors.LTR.Repository.Jobs

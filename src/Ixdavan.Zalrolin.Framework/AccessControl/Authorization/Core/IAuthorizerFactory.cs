@@ -1,0 +1,7 @@
+namespace Ixdavan.Zalrolin.Framework.AccessControl.Authorization.Core
+{
+    public interface IAuthorizerFactory
+    {
+        IAuthorizer Create();
+    }
+}
