@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Mono.Data.Sqlite;
 using Ixdavan.Storage.Interfaces;
 using Ixdavan.Zalrolin.Common;
 using Ixdavan.Zalrolin.Common.Backup.Jobs;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Mono.Data.Sqlite;
 using Ixdavan.Storage.Interfaces;
 using Ixdavan.Zalrolin.Common.Backup.Target;
 using Ixdavan.Zalrolin.Common.CallContextHandler;
