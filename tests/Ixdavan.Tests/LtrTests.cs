@@ -201,6 +201,12 @@ namespace Ixdavan.Tests
             sameVm.Vms.Add(Job("job-1", 2, VpgBackupJobStatusType.Completed).Vms[0]);
             Assert.Throws<BackupJobControllerException>(() => writer.Add(s_vpg, sameVm));
 
+            // The storage refuses a repeated id by itself, and the rows of the job written with it
+            // are rolled back.
+            var storage = new RepositoryFactory(new PersistentStorageProperties(m_dbPath), SchemaType.SQLite).CreateRepository<IBackupJobStorageRepository>();
+            Assert.ThrowsAny<Exception>(() => storage.Add(s_vpg, sameVm));
+            Assert.Empty(storage.GetAll(new BackupJobIdentifier("job-2")));
+
             var reader = CreateContainer(s_all).Resolve<IBackupJobControllerReader>();
             Assert.Equal(new[] { "job-1" }, Ids(reader.GetAllJobs(s_vpg)));
             Assert.Equal(s_t0, reader.GetJob(new BackupJobIdentifier("job-1")).BackupStartTime);
