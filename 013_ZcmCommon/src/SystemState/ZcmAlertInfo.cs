@@ -120,7 +120,7 @@ namespace ZcmCommon.SystemState
 				   this.StartTime.Equals(other.StartTime) && this.AffectedSiteIdentifier.Equals(other.AffectedSiteIdentifier) && 
 				   Ixdavan.Infra.EqualityUtil.EqualLists(this.AffectedPGs, other.AffectedPGs) && this.Id.Equals(other.Id) &&
 				   this.EffectFlags.Equals(other.EffectFlags) && Ixdavan.Infra.EqualityUtil.SafeEquals(this.HostId, other.HostId) &&
-				   this.IsDismissed.Equals(other.IsDismissed) && Ixdavan.Infra.EqualityUtil.SafeEquals(this.AlertHelpId , other.AlertHelpId) && this.AffectedOrg.Equals(other.AffectedOrg);
+				   this.IsDismissed.Equals(other.IsDismissed) && Ixdavan.Infra.EqualityUtil.SafeEquals(this.AlertHelpId , other.AlertHelpId) && Ixdavan.Infra.EqualityUtil.EqualLists(this.AffectedOrg, other.AffectedOrg);
 		}
 
 		public override bool Equals(object obj)
@@ -148,7 +148,7 @@ namespace ZcmCommon.SystemState
 					HostId.SafeGetHashCode() ^
 					IsDismissed.GetHashCode() ^
 					AlertHelpId.SafeGetHashCode() ^
-					AffectedOrg.SafeGetHashCode();
+					Ixdavan.Infra.Utils.EnumerableGetHashCode(AffectedOrg);
 		}
     }
 }
