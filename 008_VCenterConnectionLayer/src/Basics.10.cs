@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using Vim25Api;
 using Ixdavan.Infra;
 using Ixdavan.Infra.Log;
-using Ixdavan.Zalrolin.Common.StorageInterfaces;
 using Ixdavan.Zalrolin.Common;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter;
 using System.Linq;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.Hypervisor;
-using Ixdavan.Zalrolin.Common.CheckpointEngine;
-using VimSoapVirtualDiskManagerShim;
 
 namespace VCenterConnectionLayer
 {
@@ -107,7 +104,7 @@ namespace VCenterConnectionLayer
                 return Enumerable.Empty<ManagedObjectReference>();
             }
 
-            s_logger.Debug($"VM running tasks: {String.Join("; ", tasks)}");
+            s_logger.Debug($"VM running tasks: {String.Join("; ", (object[])tasks)}");
 
             // The filter is lazy: each task's "info" is fetched from the server only when the
             // caller enumerates the result, and again on every later enumeration. A task must

@@ -1,16 +1,13 @@
 using Vim25Api;
-using Vim25Service;
 using Ixdavan.Infra.Concurrency.Utils;
 using Ixdavan.Infra.Log;
 using Ixdavan.Infra;
-using static VCenterConnectionLayer.VCTasksUtilFor40;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Web.Services.Protocols;
-using static VCenterConnectionLayer.TokenExchangedDeployer;
 
 namespace VCenterConnectionLayer
 {

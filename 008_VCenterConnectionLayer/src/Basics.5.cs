@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using VCenterConnectionLayer.Abstractions;
 using Vim25Api;
 using Ixdavan.Infra;
 using Ixdavan.Zalrolin.Common.VirtualizationManager;

@@ -6,7 +6,7 @@ using Ixdavan.Infra;
 using Ixdavan.Infra.Concurrency.Utils;
 using Ixdavan.Infra.Diagnostics.Monitoring;
 using Ixdavan.Infra.Log;
-using Ixdavan.Infra.Utils;
+using static Ixdavan.Infra.Utils;
 using Ixdavan.Zalrolin.Common;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter;
 
@@ -639,7 +639,7 @@ namespace VCenterConnectionLayer
 
                 // The default timeout of -1 is passed straight to the connector. No status
                 // reporting is requested.
-                m_basicsConnector.RelocateVM_Task(vmMor, vmRelocateSpec, timeoutInMilliseconds, reportStatusSettings: null);
+                m_basicsConnector.RelocateVM_Task(vmMor, vmRelocateSpec, timeoutInMilliseconds, reportSettings: null);
             }
             catch (VMwareFaultException e)
             {

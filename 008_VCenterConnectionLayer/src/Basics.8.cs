@@ -7,8 +7,6 @@ using Vim25Api;
 using Ixdavan.Infra;
 using Ixdavan.Infra.Concurrency;
 using Ixdavan.Zalrolin.Common;
-using Ixdavan.Zalrolin.Common.Concurrency;
-using Ixdavan.Zalrolin.StorageLayer;
 
 namespace VCenterConnectionLayer
 {

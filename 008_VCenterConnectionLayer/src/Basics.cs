@@ -11,8 +11,6 @@ using System.Net;
 using System.Collections.Concurrent;
 using System.Security.Cryptography.X509Certificates;
 using System.Diagnostics;
-using Ixdavan.Infra.Diagnostics.Tracing;
-using Vim25Api.Sms;
 using Ixdavan.Infra.Log;
 using VCenterSoapSDK.Factory;
 using Ixdavan.Infra.Concurrency.Utils;
@@ -231,12 +229,12 @@ namespace VCenterConnectionLayer
 
         public ManagedObjectReference GetVmMorInFolder(ManagedObjectReference folderMor, string vmName)
         {
-            return GetObjectInFolder(folderMor, vmName, isVirtualMachine: true);
+            return GetObjectInFolder(folderMor, vmName, onlyVms: true);
         }
 
         public bool IsVmExistsInFolder(ManagedObjectReference folderMor, string vmName)
         {
-            return DoesClashingNameExistInFolder(folderMor, vmName, isVirtualMachine: true);
+            return DoesClashingNameExistInFolder(folderMor, vmName, onlyVms: true);
         }
 
         public bool IsNamedObjectExists(ManagedObjectReference obj)
@@ -372,7 +370,7 @@ namespace VCenterConnectionLayer
         public string CreateTopLevelDirectory(ManagedObjectReference datastoreMor, string topLevelDirectory)
         {
             s_logger.Info("Creating top level directory {0} on datastore {1} with datastore namespace manager", new object[] { topLevelDirectory, datastoreMor }, nameof(CreateTopLevelDirectory));
-            var fullPath = m_basicsConnector.CreateDirectory(datastoreMor, topLevelDirectory);
+            var fullPath = m_basicsConnector.CreateDirectory(datastoreMor, topLevelDirectory, null);
             s_logger.Info("Created top level directory {0}", new object[] { fullPath }, nameof(CreateTopLevelDirectory));
             // Only the last path segment is returned, not the full datastore path the connector
             // reports.
@@ -524,13 +522,13 @@ namespace VCenterConnectionLayer
 
         public IEnumerable<VirtualMachineConfigInfo> GetMultipleVmsConfigInfo(IEnumerable<ManagedObjectReference> vmMors)
         {
-            var configInfos = m_basicsConnector.GetDynamicPropertyForMultipleObjectsAsList<VirtualMachineConfigInfo>(vmMors, "config");
+            var configInfos = m_basicsConnector.GetDynamicPropertyForMultipleObjectsAsList<VirtualMachineConfigInfo>(vmMors, "config", false);
             return configInfos;
         }
 
         public IEnumerable<VirtualMachineFileLayoutEx> GetMultipleVmsLayoutEx(IEnumerable<ManagedObjectReference> vmMors)
         {
-            var virtualMachinesLayoutEx = m_basicsConnector.GetDynamicPropertyForMultipleObjectsAsList<VirtualMachineFileLayoutEx>(vmMors, "layoutEx");
+            var virtualMachinesLayoutEx = m_basicsConnector.GetDynamicPropertyForMultipleObjectsAsList<VirtualMachineFileLayoutEx>(vmMors, "layoutEx", false);
             return virtualMachinesLayoutEx;
         }
 
@@ -700,7 +698,7 @@ namespace VCenterConnectionLayer
                     disabledMethodRequest.reasonId = "Ixdavan Reason";
                     disabledMethodRequestsList.Add(disabledMethodRequest);
                     }
-                    m_basicsConnector.DisableMethods(new ManagedObjectReference[] { vmMor }, disabledMethodRequestsList.ToArray(), "Ixdavan Source");
+                    m_basicsConnector.DisableMethods(new ManagedObjectReference[] { vmMor }, disabledMethodRequestsList.ToArray(), "Ixdavan Source", false);
             }
             catch (VMwareFaultException e)
             {

@@ -243,8 +243,8 @@ namespace VCenterConnectionLayer
         /// Private, so listeners can only be added through RegisterToIxdavanTaskCreated; nothing
         /// here removes them.
         /// </summary>
-        private event VirtualizationManager.Hypervisor.HandleIxdavanVCenterTaskCreatedDelegate IxdavanVCenterTaskCreatedEvent;
-        public void RegisterToIxdavanTaskCreated(VirtualizationManager.Hypervisor.HandleIxdavanVCenterTaskCreatedDelegate func)
+        private event Ixdavan.Zalrolin.Common.VirtualizationManager.Hypervisor.HandleIxdavanVCenterTaskCreatedDelegate IxdavanVCenterTaskCreatedEvent;
+        public void RegisterToIxdavanTaskCreated(Ixdavan.Zalrolin.Common.VirtualizationManager.Hypervisor.HandleIxdavanVCenterTaskCreatedDelegate func)
         {
             IxdavanVCenterTaskCreatedEvent += func;
         }

@@ -258,9 +258,9 @@ namespace VCenterConnectionLayer
         /// Otherwise, and for every other volume type, this falls back to a SCSI controller, which
         /// may be created.
         /// </summary>
-        public static VirtualController GetControllerDevice(VirtualMachineConfigInfo vmConfigInfo, List<VirtualDeviceConfigSpec> configSpecs, int controllerNumber, VCenter.VMVolumeType volumeType)
+        public static VirtualController GetControllerDevice(VirtualMachineConfigInfo vmConfigInfo, List<VirtualDeviceConfigSpec> configSpecs, int controllerNumber, VMVolumeType volumeType)
         {
-            if (volumeType.Equals(VCenter.VMVolumeType.NVMEController))
+            if (volumeType.Equals(VMVolumeType.NVMEController))
             {
                 var NVMEControllers = vmConfigInfo.hardware.device.Where(device => IsNvmeController(device));
                 var allControllers = NVMEControllers

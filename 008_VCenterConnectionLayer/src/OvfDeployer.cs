@@ -143,7 +143,7 @@ namespace VCenterConnectionLayer
                                 var vmdkFilePath = (relativeUrlOfVmdk != "") ? ovfFileItem.path :
                                     Path.GetDirectoryName(m_ovfFile) + Path.DirectorySeparatorChar + Path.GetFileName(ovfFileItem.path);
 
-                                var fileInfo = new FileInfo(vmdkFilePath);
+                                var fileInfo = new System.IO.FileInfo(vmdkFilePath);
                                 totalBytesToSend += fileInfo.Length;
 
                                 try

@@ -14,7 +14,7 @@ namespace Ixdavan.Infra
             return items == null ? "null" : string.Join(separator, items.Cast<object>().Select(item => item == null ? "null" : item.ToString()));
         }
 
-        public static string DictionaryAsString<TKey, TValue>(IDictionary<TKey, TValue> dictionary, string separator = ", ")
+        public static string DictionaryAsString<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, string separator = ", ")
         {
             return dictionary == null ? "null" : ListAsString(dictionary.Select(pair => pair.Key + "=" + pair.Value), separator);
         }

@@ -52,6 +52,229 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostInternetScsiHbaIPProperties))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostInternetScsiHbaSendTarget))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostInternetScsiHbaStaticTarget))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(MethodFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VimFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidPowerState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileNotFound))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DuplicateName))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmConfigFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericVmConfigFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RuntimeFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostCommunication))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNotConnected))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LocalizedMethodFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LocalizableMessage))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(KeyAnyValue))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(KeyValue))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Description))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ElementDescription))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AboutInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServiceContent))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(UserSession))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExtensionServerInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExtensionResourceInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExtensionTaskTypeInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExtensionEventTypeInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExtensionPrivilegeInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExtManagedEntityInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Extension))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DynamicProperty))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(MissingProperty))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ObjectContent))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PropertySpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SelectionSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TraversalSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ObjectSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PropertyFilterSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PropertyChange))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ObjectUpdate))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PropertyFilterUpdate))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(UpdateSet))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(OptionValue))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TaskInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TaskFilterSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Event))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EventEx))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EventFilterSpecByTime))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EventFilterSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AlarmExpression))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(OrAlarmExpression))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EventAlarmExpression))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AlarmAction))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AlarmSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AlarmInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AlarmState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DisabledMethodRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ComputeResourceConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterConfigSpecEx))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ComputeResourceConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DatastoreSummary))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DatastoreInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmfsDatastoreInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineTargetInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineDatastoreInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ConfigTarget))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationIdentitySettings))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationLinuxPrep))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationGlobalIPSettings))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationIPSettings))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationAdapterMapping))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InheritablePolicy))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BoolPolicy))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LongPolicy))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DVSTrafficShapingPolicy))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DVPortSetting))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DVPortgroupPolicy))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DistributedVirtualSwitchKeyedOpaqueBlob))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DVPortgroupConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DVPortgroupConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DiagnosticManagerLogDescriptor))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DiagnosticManagerLogHeader))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DiagnosticManagerBundleInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DiskChangeExtent))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DiskChangeInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FolderFileInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmDiskFileInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileQueryFlags))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileQuery))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FolderFileQuery))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmDiskFileQuery))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmDiskFileQueryFlags))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmDiskFileQueryFilter))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostDatastoreBrowserSearchSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostDatastoreBrowserSearchResults))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileTransferInformation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GuestAuthentication))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(NamePasswordAuthentication))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GuestFileAttributes))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GuestFileInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GuestListFileInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GuestProcessInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GuestProgramSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GuestInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AutoStartDefaults))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AutoStartPowerInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostAutoStartManagerConfig))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostFirewallRuleset))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostFirewallInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNetworkInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PhysicalNic))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostService))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostServiceInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostConfigManager))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostHardwareInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostListSummaryQuickStats))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostListSummary))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNetworkTrafficShapingPolicy))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNetworkPolicy))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostPortGroupSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostPortGroup))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostPatchManagerPatchManagerOperationSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostPatchManagerResult))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostRuntimeInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostSystemResourceInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostVirtualNicSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DistributedVirtualSwitchPortConnection))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostVirtualNic))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ImportSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IscsiPortInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(OpaqueNetworkSummary))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(OvfNetworkMapping))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(OvfCreateImportSpecParams))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(OvfFileItem))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(OvfCreateImportSpecResult))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HttpNfcLeaseDeviceUrl))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HttpNfcLeaseInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PerfCounterInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PerfEntityMetricBase))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PerfMetricId))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PerfQuerySpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(StorageDrsVmConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(StorageDrsConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PodStorageDrsEntry))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ArrayUpdateSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(StorageDrsVmConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppProductSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppPropertySpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppOvfSectionSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineCpuIdInfoSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(StorageDrsConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SharesInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ResourceAllocationInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ResourceConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppProductInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppPropertyInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppIPAssignmentInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppOvfSectionInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppEntityConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDeviceBackingInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDeviceFileBackingInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDiskFlatVer2BackingInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDiskRawDiskMappingVer1BackingInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualEthernetCardNetworkBackingInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDevice))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualSCSIController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualLsiLogicController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualLsiLogicSASController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ParaVirtualSCSIController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualBusLogicController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDisk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualEthernetCard))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualVmxnet))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualVmxnet3))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDeviceConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineRelocateSpecDiskLocator))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineRelocateSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineCloneSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineRuntimeInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineQuickStats))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineSummary))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineBootOptions))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineConsolePreferences))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineAffinityInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostCpuIdInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineDefaultPowerOpInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineFileInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineFlagInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FaultToleranceConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualHardware))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineNetworkShaperInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ToolsConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ManagedByInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineSnapshotInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineCapability))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineFileLayoutEx))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualNicManagerNetConfig))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostFileSystemVolumeInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostFileSystemMountInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostMountInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostFileSystemVolume))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostVmfsVolume))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DatastoreHostMount))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GuestOsDescriptor))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(OvfManagerCommonParams))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineProfileSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostMaintenanceSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationName))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationFixedName))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationIpGenerator))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationDhcpIpGenerator))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationFixedIp))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DVSConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AuthorizationRole))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DatastoreCapability))]
     public abstract partial class DynamicData {
     }
     
@@ -161,5 +384,11175 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class HostInternetScsiHbaStaticTarget : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VimFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidPowerState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileNotFound))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DuplicateName))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmConfigFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericVmConfigFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RuntimeFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostCommunication))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNotConnected))]
+    public partial class MethodFault : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidPowerState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileNotFound))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DuplicateName))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmConfigFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericVmConfigFault))]
+    public partial class VimFault : MethodFault {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostCommunication))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNotConnected))]
+    public partial class RuntimeFault : MethodFault {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidPowerState))]
+    public partial class InvalidState : VimFault {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class InvalidPowerState : InvalidState {
+        private VirtualMachinePowerState requestedStateField;
+        private bool requestedStateFieldSpecified;
+        private VirtualMachinePowerState existingStateField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachinePowerState requestedState {
+            get {
+                return this.requestedStateField;
+            }
+            set {
+                this.requestedStateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool requestedStateSpecified {
+            get {
+                return this.requestedStateFieldSpecified;
+            }
+            set {
+                this.requestedStateFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachinePowerState existingState {
+            get {
+                return this.existingStateField;
+            }
+            set {
+                this.existingStateField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileNotFound))]
+    public partial class FileFault : VimFault {
+        private string fileField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string file {
+            get {
+                return this.fileField;
+            }
+            set {
+                this.fileField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class FileNotFound : FileFault {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DuplicateName : VimFault {
+        private string nameField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNotConnected))]
+    public partial class HostCommunication : RuntimeFault {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostNotConnected : HostCommunication {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericVmConfigFault))]
+    public partial class VmConfigFault : VimFault {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class GenericVmConfigFault : VmConfigFault {
+        private string reasonField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string reason {
+            get {
+                return this.reasonField;
+            }
+            set {
+                this.reasonField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class LocalizedMethodFault : DynamicData {
+        private MethodFault faultField;
+        private string localizedMessageField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public MethodFault fault {
+            get {
+                return this.faultField;
+            }
+            set {
+                this.faultField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string localizedMessage {
+            get {
+                return this.localizedMessageField;
+            }
+            set {
+                this.localizedMessageField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class LocalizableMessage : DynamicData {
+        private string keyField;
+        private string messageField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string message {
+            get {
+                return this.messageField;
+            }
+            set {
+                this.messageField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class KeyAnyValue : DynamicData {
+        private string keyField;
+        private object valueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class KeyValue : DynamicData {
+        private string keyField;
+        private string valueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ElementDescription))]
+    public partial class Description : DynamicData {
+        private string labelField;
+        private string summaryField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string label {
+            get {
+                return this.labelField;
+            }
+            set {
+                this.labelField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string summary {
+            get {
+                return this.summaryField;
+            }
+            set {
+                this.summaryField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class AboutInfo : DynamicData {
+        private string nameField;
+        private string fullNameField;
+        private string vendorField;
+        private string versionField;
+        private string buildField;
+        private string apiTypeField;
+        private string apiVersionField;
+        private string instanceUuidField;
+        private string productLineIdField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string fullName {
+            get {
+                return this.fullNameField;
+            }
+            set {
+                this.fullNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string vendor {
+            get {
+                return this.vendorField;
+            }
+            set {
+                this.vendorField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string build {
+            get {
+                return this.buildField;
+            }
+            set {
+                this.buildField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string apiType {
+            get {
+                return this.apiTypeField;
+            }
+            set {
+                this.apiTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string apiVersion {
+            get {
+                return this.apiVersionField;
+            }
+            set {
+                this.apiVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string instanceUuid {
+            get {
+                return this.instanceUuidField;
+            }
+            set {
+                this.instanceUuidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string productLineId {
+            get {
+                return this.productLineIdField;
+            }
+            set {
+                this.productLineIdField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ServiceContent : DynamicData {
+        private ManagedObjectReference rootFolderField;
+        private ManagedObjectReference propertyCollectorField;
+        private ManagedObjectReference viewManagerField;
+        private AboutInfo aboutField;
+        private ManagedObjectReference settingField;
+        private ManagedObjectReference sessionManagerField;
+        private ManagedObjectReference authorizationManagerField;
+        private ManagedObjectReference perfManagerField;
+        private ManagedObjectReference eventManagerField;
+        private ManagedObjectReference taskManagerField;
+        private ManagedObjectReference extensionManagerField;
+        private ManagedObjectReference fileManagerField;
+        private ManagedObjectReference virtualDiskManagerField;
+        private ManagedObjectReference alarmManagerField;
+        private ManagedObjectReference diagnosticManagerField;
+        private ManagedObjectReference ovfManagerField;
+        private ManagedObjectReference storageResourceManagerField;
+        private ManagedObjectReference guestOperationsManagerField;
+        private ManagedObjectReference datastoreNamespaceManagerField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference rootFolder {
+            get {
+                return this.rootFolderField;
+            }
+            set {
+                this.rootFolderField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference propertyCollector {
+            get {
+                return this.propertyCollectorField;
+            }
+            set {
+                this.propertyCollectorField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference viewManager {
+            get {
+                return this.viewManagerField;
+            }
+            set {
+                this.viewManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public AboutInfo about {
+            get {
+                return this.aboutField;
+            }
+            set {
+                this.aboutField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference setting {
+            get {
+                return this.settingField;
+            }
+            set {
+                this.settingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference sessionManager {
+            get {
+                return this.sessionManagerField;
+            }
+            set {
+                this.sessionManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference authorizationManager {
+            get {
+                return this.authorizationManagerField;
+            }
+            set {
+                this.authorizationManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference perfManager {
+            get {
+                return this.perfManagerField;
+            }
+            set {
+                this.perfManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference eventManager {
+            get {
+                return this.eventManagerField;
+            }
+            set {
+                this.eventManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference taskManager {
+            get {
+                return this.taskManagerField;
+            }
+            set {
+                this.taskManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference extensionManager {
+            get {
+                return this.extensionManagerField;
+            }
+            set {
+                this.extensionManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference fileManager {
+            get {
+                return this.fileManagerField;
+            }
+            set {
+                this.fileManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference virtualDiskManager {
+            get {
+                return this.virtualDiskManagerField;
+            }
+            set {
+                this.virtualDiskManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference alarmManager {
+            get {
+                return this.alarmManagerField;
+            }
+            set {
+                this.alarmManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference diagnosticManager {
+            get {
+                return this.diagnosticManagerField;
+            }
+            set {
+                this.diagnosticManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference ovfManager {
+            get {
+                return this.ovfManagerField;
+            }
+            set {
+                this.ovfManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference storageResourceManager {
+            get {
+                return this.storageResourceManagerField;
+            }
+            set {
+                this.storageResourceManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference guestOperationsManager {
+            get {
+                return this.guestOperationsManagerField;
+            }
+            set {
+                this.guestOperationsManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference datastoreNamespaceManager {
+            get {
+                return this.datastoreNamespaceManagerField;
+            }
+            set {
+                this.datastoreNamespaceManagerField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class UserSession : DynamicData {
+        private string keyField;
+        private string userNameField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string userName {
+            get {
+                return this.userNameField;
+            }
+            set {
+                this.userNameField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ExtensionServerInfo : DynamicData {
+        private string urlField;
+        private Description descriptionField;
+        private string companyField;
+        private string typeField;
+        private string[] adminEmailField;
+        private string serverThumbprintField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public Description description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string company {
+            get {
+                return this.companyField;
+            }
+            set {
+                this.companyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("adminEmail")]
+        public string[] adminEmail {
+            get {
+                return this.adminEmailField;
+            }
+            set {
+                this.adminEmailField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string serverThumbprint {
+            get {
+                return this.serverThumbprintField;
+            }
+            set {
+                this.serverThumbprintField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ExtensionResourceInfo : DynamicData {
+        private string localeField;
+        private string moduleField;
+        private KeyValue[] dataField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string locale {
+            get {
+                return this.localeField;
+            }
+            set {
+                this.localeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string module {
+            get {
+                return this.moduleField;
+            }
+            set {
+                this.moduleField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("data")]
+        public KeyValue[] data {
+            get {
+                return this.dataField;
+            }
+            set {
+                this.dataField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ExtensionTaskTypeInfo : DynamicData {
+        private string taskIDField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string taskID {
+            get {
+                return this.taskIDField;
+            }
+            set {
+                this.taskIDField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ExtensionEventTypeInfo : DynamicData {
+        private string eventIDField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string eventID {
+            get {
+                return this.eventIDField;
+            }
+            set {
+                this.eventIDField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ExtensionPrivilegeInfo : DynamicData {
+        private string privIDField;
+        private string privGroupNameField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string privID {
+            get {
+                return this.privIDField;
+            }
+            set {
+                this.privIDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string privGroupName {
+            get {
+                return this.privGroupNameField;
+            }
+            set {
+                this.privGroupNameField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ExtManagedEntityInfo : DynamicData {
+        private string typeField;
+        private string descriptionField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class Extension : DynamicData {
+        private Description descriptionField;
+        private string keyField;
+        private string companyField;
+        private string versionField;
+        private string subjectNameField;
+        private ExtensionServerInfo[] serverField;
+        private ExtensionTaskTypeInfo[] taskListField;
+        private ExtensionEventTypeInfo[] eventListField;
+        private ExtensionPrivilegeInfo[] privilegeListField;
+        private ExtensionResourceInfo[] resourceListField;
+        private System.DateTime lastHeartbeatTimeField;
+        private ExtManagedEntityInfo[] managedEntityInfoField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public Description description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string company {
+            get {
+                return this.companyField;
+            }
+            set {
+                this.companyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string subjectName {
+            get {
+                return this.subjectNameField;
+            }
+            set {
+                this.subjectNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("server")]
+        public ExtensionServerInfo[] server {
+            get {
+                return this.serverField;
+            }
+            set {
+                this.serverField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("taskList")]
+        public ExtensionTaskTypeInfo[] taskList {
+            get {
+                return this.taskListField;
+            }
+            set {
+                this.taskListField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("eventList")]
+        public ExtensionEventTypeInfo[] eventList {
+            get {
+                return this.eventListField;
+            }
+            set {
+                this.eventListField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("privilegeList")]
+        public ExtensionPrivilegeInfo[] privilegeList {
+            get {
+                return this.privilegeListField;
+            }
+            set {
+                this.privilegeListField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("resourceList")]
+        public ExtensionResourceInfo[] resourceList {
+            get {
+                return this.resourceListField;
+            }
+            set {
+                this.resourceListField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime lastHeartbeatTime {
+            get {
+                return this.lastHeartbeatTimeField;
+            }
+            set {
+                this.lastHeartbeatTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("managedEntityInfo")]
+        public ExtManagedEntityInfo[] managedEntityInfo {
+            get {
+                return this.managedEntityInfoField;
+            }
+            set {
+                this.managedEntityInfoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DynamicProperty : DynamicData {
+        private string nameField;
+        private object valField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object val {
+            get {
+                return this.valField;
+            }
+            set {
+                this.valField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class MissingProperty : DynamicData {
+        private string pathField;
+        private LocalizedMethodFault faultField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string path {
+            get {
+                return this.pathField;
+            }
+            set {
+                this.pathField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public LocalizedMethodFault fault {
+            get {
+                return this.faultField;
+            }
+            set {
+                this.faultField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ObjectContent : DynamicData {
+        private ManagedObjectReference objField;
+        private DynamicProperty[] propSetField;
+        private MissingProperty[] missingSetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference obj {
+            get {
+                return this.objField;
+            }
+            set {
+                this.objField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("propSet")]
+        public DynamicProperty[] propSet {
+            get {
+                return this.propSetField;
+            }
+            set {
+                this.propSetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("missingSet")]
+        public MissingProperty[] missingSet {
+            get {
+                return this.missingSetField;
+            }
+            set {
+                this.missingSetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class PropertySpec : DynamicData {
+        private string typeField;
+        private bool allField;
+        private bool allFieldSpecified;
+        private string[] pathSetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool all {
+            get {
+                return this.allField;
+            }
+            set {
+                this.allField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool allSpecified {
+            get {
+                return this.allFieldSpecified;
+            }
+            set {
+                this.allFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("pathSet")]
+        public string[] pathSet {
+            get {
+                return this.pathSetField;
+            }
+            set {
+                this.pathSetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TraversalSpec))]
+    public partial class SelectionSpec : DynamicData {
+        private string nameField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class TraversalSpec : SelectionSpec {
+        private string typeField;
+        private string pathField;
+        private bool skipField;
+        private bool skipFieldSpecified;
+        private SelectionSpec[] selectSetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string path {
+            get {
+                return this.pathField;
+            }
+            set {
+                this.pathField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool skip {
+            get {
+                return this.skipField;
+            }
+            set {
+                this.skipField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool skipSpecified {
+            get {
+                return this.skipFieldSpecified;
+            }
+            set {
+                this.skipFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("selectSet")]
+        public SelectionSpec[] selectSet {
+            get {
+                return this.selectSetField;
+            }
+            set {
+                this.selectSetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ObjectSpec : DynamicData {
+        private ManagedObjectReference objField;
+        private bool skipField;
+        private bool skipFieldSpecified;
+        private SelectionSpec[] selectSetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference obj {
+            get {
+                return this.objField;
+            }
+            set {
+                this.objField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool skip {
+            get {
+                return this.skipField;
+            }
+            set {
+                this.skipField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool skipSpecified {
+            get {
+                return this.skipFieldSpecified;
+            }
+            set {
+                this.skipFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("selectSet")]
+        public SelectionSpec[] selectSet {
+            get {
+                return this.selectSetField;
+            }
+            set {
+                this.selectSetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class PropertyFilterSpec : DynamicData {
+        private PropertySpec[] propSetField;
+        private ObjectSpec[] objectSetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("propSet")]
+        public PropertySpec[] propSet {
+            get {
+                return this.propSetField;
+            }
+            set {
+                this.propSetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("objectSet")]
+        public ObjectSpec[] objectSet {
+            get {
+                return this.objectSetField;
+            }
+            set {
+                this.objectSetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class PropertyChange : DynamicData {
+        private string nameField;
+        private PropertyChangeOp opField;
+        private object valField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public PropertyChangeOp op {
+            get {
+                return this.opField;
+            }
+            set {
+                this.opField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object val {
+            get {
+                return this.valField;
+            }
+            set {
+                this.valField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum PropertyChangeOp {
+        
+        /// <remarks/>
+        add,
+        
+        /// <remarks/>
+        remove,
+        
+        /// <remarks/>
+        assign,
+        
+        /// <remarks/>
+        indirectRemove,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ObjectUpdate : DynamicData {
+        private ObjectUpdateKind kindField;
+        private ManagedObjectReference objField;
+        private PropertyChange[] changeSetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ObjectUpdateKind kind {
+            get {
+                return this.kindField;
+            }
+            set {
+                this.kindField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference obj {
+            get {
+                return this.objField;
+            }
+            set {
+                this.objField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("changeSet")]
+        public PropertyChange[] changeSet {
+            get {
+                return this.changeSetField;
+            }
+            set {
+                this.changeSetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum ObjectUpdateKind {
+        
+        /// <remarks/>
+        modify,
+        
+        /// <remarks/>
+        enter,
+        
+        /// <remarks/>
+        leave,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class PropertyFilterUpdate : DynamicData {
+        private ManagedObjectReference filterField;
+        private ObjectUpdate[] objectSetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference filter {
+            get {
+                return this.filterField;
+            }
+            set {
+                this.filterField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("objectSet")]
+        public ObjectUpdate[] objectSet {
+            get {
+                return this.objectSetField;
+            }
+            set {
+                this.objectSetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class UpdateSet : DynamicData {
+        private string versionField;
+        private PropertyFilterUpdate[] filterSetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("filterSet")]
+        public PropertyFilterUpdate[] filterSet {
+            get {
+                return this.filterSetField;
+            }
+            set {
+                this.filterSetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class OptionValue : DynamicData {
+        private string keyField;
+        private object valueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum TaskInfoState {
+        
+        /// <remarks/>
+        queued,
+        
+        /// <remarks/>
+        running,
+        
+        /// <remarks/>
+        success,
+        
+        /// <remarks/>
+        error,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class TaskInfo : DynamicData {
+        private string keyField;
+        private ManagedObjectReference taskField;
+        private LocalizableMessage descriptionField;
+        private string nameField;
+        private string descriptionIdField;
+        private ManagedObjectReference entityField;
+        private string entityNameField;
+        private TaskInfoState stateField;
+        private LocalizedMethodFault errorField;
+        private object resultField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference task {
+            get {
+                return this.taskField;
+            }
+            set {
+                this.taskField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public LocalizableMessage description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string descriptionId {
+            get {
+                return this.descriptionIdField;
+            }
+            set {
+                this.descriptionIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference entity {
+            get {
+                return this.entityField;
+            }
+            set {
+                this.entityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string entityName {
+            get {
+                return this.entityNameField;
+            }
+            set {
+                this.entityNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public TaskInfoState state {
+            get {
+                return this.stateField;
+            }
+            set {
+                this.stateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public LocalizedMethodFault error {
+            get {
+                return this.errorField;
+            }
+            set {
+                this.errorField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class TaskFilterSpec : DynamicData {
+        private TaskInfoState[] stateField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("state")]
+        public TaskInfoState[] state {
+            get {
+                return this.stateField;
+            }
+            set {
+                this.stateField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EventEx))]
+    public partial class Event : DynamicData {
+        private int keyField;
+        private int chainIdField;
+        private System.DateTime createdTimeField;
+        private string userNameField;
+        private string fullFormattedMessageField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int chainId {
+            get {
+                return this.chainIdField;
+            }
+            set {
+                this.chainIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime createdTime {
+            get {
+                return this.createdTimeField;
+            }
+            set {
+                this.createdTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string userName {
+            get {
+                return this.userNameField;
+            }
+            set {
+                this.userNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string fullFormattedMessage {
+            get {
+                return this.fullFormattedMessageField;
+            }
+            set {
+                this.fullFormattedMessageField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class EventEx : Event {
+        private string eventTypeIdField;
+        private KeyAnyValue[] argumentsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string eventTypeId {
+            get {
+                return this.eventTypeIdField;
+            }
+            set {
+                this.eventTypeIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("arguments")]
+        public KeyAnyValue[] arguments {
+            get {
+                return this.argumentsField;
+            }
+            set {
+                this.argumentsField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class EventFilterSpecByTime : DynamicData {
+        private System.DateTime beginTimeField;
+        private bool beginTimeFieldSpecified;
+        private System.DateTime endTimeField;
+        private bool endTimeFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime beginTime {
+            get {
+                return this.beginTimeField;
+            }
+            set {
+                this.beginTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool beginTimeSpecified {
+            get {
+                return this.beginTimeFieldSpecified;
+            }
+            set {
+                this.beginTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime endTime {
+            get {
+                return this.endTimeField;
+            }
+            set {
+                this.endTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool endTimeSpecified {
+            get {
+                return this.endTimeFieldSpecified;
+            }
+            set {
+                this.endTimeFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class EventFilterSpec : DynamicData {
+        private EventFilterSpecByTime timeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public EventFilterSpecByTime time {
+            get {
+                return this.timeField;
+            }
+            set {
+                this.timeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum ManagedEntityStatus {
+        
+        /// <remarks/>
+        gray,
+        
+        /// <remarks/>
+        green,
+        
+        /// <remarks/>
+        yellow,
+        
+        /// <remarks/>
+        red,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(OrAlarmExpression))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EventAlarmExpression))]
+    public partial class AlarmExpression : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class OrAlarmExpression : AlarmExpression {
+        private AlarmExpression[] expressionField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("expression")]
+        public AlarmExpression[] expression {
+            get {
+                return this.expressionField;
+            }
+            set {
+                this.expressionField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class EventAlarmExpression : AlarmExpression {
+        private string eventTypeField;
+        private string eventTypeIdField;
+        private string objectTypeField;
+        private ManagedEntityStatus statusField;
+        private bool statusFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string eventType {
+            get {
+                return this.eventTypeField;
+            }
+            set {
+                this.eventTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string eventTypeId {
+            get {
+                return this.eventTypeIdField;
+            }
+            set {
+                this.eventTypeIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string objectType {
+            get {
+                return this.objectTypeField;
+            }
+            set {
+                this.objectTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedEntityStatus status {
+            get {
+                return this.statusField;
+            }
+            set {
+                this.statusField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool statusSpecified {
+            get {
+                return this.statusFieldSpecified;
+            }
+            set {
+                this.statusFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class AlarmAction : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AlarmInfo))]
+    public partial class AlarmSpec : DynamicData {
+        private string nameField;
+        private string systemNameField;
+        private string descriptionField;
+        private bool enabledField;
+        private AlarmExpression expressionField;
+        private AlarmAction actionField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string systemName {
+            get {
+                return this.systemNameField;
+            }
+            set {
+                this.systemNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool enabled {
+            get {
+                return this.enabledField;
+            }
+            set {
+                this.enabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public AlarmExpression expression {
+            get {
+                return this.expressionField;
+            }
+            set {
+                this.expressionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public AlarmAction action {
+            get {
+                return this.actionField;
+            }
+            set {
+                this.actionField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class AlarmInfo : AlarmSpec {
+        private string keyField;
+        private ManagedObjectReference alarmField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference alarm {
+            get {
+                return this.alarmField;
+            }
+            set {
+                this.alarmField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class AlarmState : DynamicData {
+        private string keyField;
+        private ManagedObjectReference entityField;
+        private ManagedObjectReference alarmField;
+        private ManagedEntityStatus overallStatusField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference entity {
+            get {
+                return this.entityField;
+            }
+            set {
+                this.entityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference alarm {
+            get {
+                return this.alarmField;
+            }
+            set {
+                this.alarmField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedEntityStatus overallStatus {
+            get {
+                return this.overallStatusField;
+            }
+            set {
+                this.overallStatusField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DisabledMethodRequest : DynamicData {
+        private string methodField;
+        private string reasonIdField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string method {
+            get {
+                return this.methodField;
+            }
+            set {
+                this.methodField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string reasonId {
+            get {
+                return this.reasonIdField;
+            }
+            set {
+                this.reasonIdField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterConfigSpecEx))]
+    public partial class ComputeResourceConfigSpec : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ClusterConfigSpecEx : ComputeResourceConfigSpec {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ComputeResourceConfigInfo : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DatastoreSummary : DynamicData {
+        private ManagedObjectReference datastoreField;
+        private string nameField;
+        private string urlField;
+        private string typeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference datastore {
+            get {
+                return this.datastoreField;
+            }
+            set {
+                this.datastoreField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmfsDatastoreInfo))]
+    public partial class DatastoreInfo : DynamicData {
+        private string nameField;
+        private string urlField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineDatastoreInfo))]
+    public partial class VirtualMachineTargetInfo : DynamicData {
+        private string nameField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineDatastoreInfo : VirtualMachineTargetInfo {
+        private DatastoreSummary datastoreField;
+        private string vStorageSupportField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public DatastoreSummary datastore {
+            get {
+                return this.datastoreField;
+            }
+            set {
+                this.datastoreField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string vStorageSupport {
+            get {
+                return this.vStorageSupportField;
+            }
+            set {
+                this.vStorageSupportField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ConfigTarget : DynamicData {
+        private VirtualMachineDatastoreInfo[] datastoreField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("datastore")]
+        public VirtualMachineDatastoreInfo[] datastore {
+            get {
+                return this.datastoreField;
+            }
+            set {
+                this.datastoreField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationLinuxPrep))]
+    public partial class CustomizationIdentitySettings : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class CustomizationGlobalIPSettings : DynamicData {
+        private string[] dnsSuffixListField;
+        private string[] dnsServerListField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("dnsSuffixList")]
+        public string[] dnsSuffixList {
+            get {
+                return this.dnsSuffixListField;
+            }
+            set {
+                this.dnsSuffixListField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("dnsServerList")]
+        public string[] dnsServerList {
+            get {
+                return this.dnsServerListField;
+            }
+            set {
+                this.dnsServerListField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class CustomizationIPSettings : DynamicData {
+        private CustomizationIpGenerator ipField;
+        private string subnetMaskField;
+        private string[] gatewayField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public CustomizationIpGenerator ip {
+            get {
+                return this.ipField;
+            }
+            set {
+                this.ipField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string subnetMask {
+            get {
+                return this.subnetMaskField;
+            }
+            set {
+                this.subnetMaskField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("gateway")]
+        public string[] gateway {
+            get {
+                return this.gatewayField;
+            }
+            set {
+                this.gatewayField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class CustomizationAdapterMapping : DynamicData {
+        private string macAddressField;
+        private CustomizationIPSettings adapterField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string macAddress {
+            get {
+                return this.macAddressField;
+            }
+            set {
+                this.macAddressField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public CustomizationIPSettings adapter {
+            get {
+                return this.adapterField;
+            }
+            set {
+                this.adapterField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class CustomizationSpec : DynamicData {
+        private CustomizationIdentitySettings identityField;
+        private CustomizationGlobalIPSettings globalIPSettingsField;
+        private CustomizationAdapterMapping[] nicSettingMapField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public CustomizationIdentitySettings identity {
+            get {
+                return this.identityField;
+            }
+            set {
+                this.identityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public CustomizationGlobalIPSettings globalIPSettings {
+            get {
+                return this.globalIPSettingsField;
+            }
+            set {
+                this.globalIPSettingsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("nicSettingMap")]
+        public CustomizationAdapterMapping[] nicSettingMap {
+            get {
+                return this.nicSettingMapField;
+            }
+            set {
+                this.nicSettingMapField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BoolPolicy))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LongPolicy))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DVSTrafficShapingPolicy))]
+    public partial class InheritablePolicy : DynamicData {
+        private bool inheritedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool inherited {
+            get {
+                return this.inheritedField;
+            }
+            set {
+                this.inheritedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class BoolPolicy : InheritablePolicy {
+        private bool valueField;
+        private bool valueFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool valueSpecified {
+            get {
+                return this.valueFieldSpecified;
+            }
+            set {
+                this.valueFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class LongPolicy : InheritablePolicy {
+        private long valueField;
+        private bool valueFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool valueSpecified {
+            get {
+                return this.valueFieldSpecified;
+            }
+            set {
+                this.valueFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DVSTrafficShapingPolicy : InheritablePolicy {
+        private BoolPolicy enabledField;
+        private LongPolicy averageBandwidthField;
+        private LongPolicy peakBandwidthField;
+        private LongPolicy burstSizeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public BoolPolicy enabled {
+            get {
+                return this.enabledField;
+            }
+            set {
+                this.enabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public LongPolicy averageBandwidth {
+            get {
+                return this.averageBandwidthField;
+            }
+            set {
+                this.averageBandwidthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public LongPolicy peakBandwidth {
+            get {
+                return this.peakBandwidthField;
+            }
+            set {
+                this.peakBandwidthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public LongPolicy burstSize {
+            get {
+                return this.burstSizeField;
+            }
+            set {
+                this.burstSizeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DVPortSetting : DynamicData {
+        private DVSTrafficShapingPolicy inShapingPolicyField;
+        private DVSTrafficShapingPolicy outShapingPolicyField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public DVSTrafficShapingPolicy inShapingPolicy {
+            get {
+                return this.inShapingPolicyField;
+            }
+            set {
+                this.inShapingPolicyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public DVSTrafficShapingPolicy outShapingPolicy {
+            get {
+                return this.outShapingPolicyField;
+            }
+            set {
+                this.outShapingPolicyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DVPortgroupPolicy : DynamicData {
+        private bool shapingOverrideAllowedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool shapingOverrideAllowed {
+            get {
+                return this.shapingOverrideAllowedField;
+            }
+            set {
+                this.shapingOverrideAllowedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DistributedVirtualSwitchKeyedOpaqueBlob : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DVPortgroupConfigSpec : DynamicData {
+        private string configVersionField;
+        private string nameField;
+        private int numPortsField;
+        private bool numPortsFieldSpecified;
+        private string portNameFormatField;
+        private DVPortSetting defaultPortConfigField;
+        private string descriptionField;
+        private string typeField;
+        private ManagedObjectReference[] scopeField;
+        private DVPortgroupPolicy policyField;
+        private DistributedVirtualSwitchKeyedOpaqueBlob[] vendorSpecificConfigField;
+        private bool autoExpandField;
+        private bool autoExpandFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string configVersion {
+            get {
+                return this.configVersionField;
+            }
+            set {
+                this.configVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int numPorts {
+            get {
+                return this.numPortsField;
+            }
+            set {
+                this.numPortsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool numPortsSpecified {
+            get {
+                return this.numPortsFieldSpecified;
+            }
+            set {
+                this.numPortsFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string portNameFormat {
+            get {
+                return this.portNameFormatField;
+            }
+            set {
+                this.portNameFormatField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public DVPortSetting defaultPortConfig {
+            get {
+                return this.defaultPortConfigField;
+            }
+            set {
+                this.defaultPortConfigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("scope")]
+        public ManagedObjectReference[] scope {
+            get {
+                return this.scopeField;
+            }
+            set {
+                this.scopeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public DVPortgroupPolicy policy {
+            get {
+                return this.policyField;
+            }
+            set {
+                this.policyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("vendorSpecificConfig")]
+        public DistributedVirtualSwitchKeyedOpaqueBlob[] vendorSpecificConfig {
+            get {
+                return this.vendorSpecificConfigField;
+            }
+            set {
+                this.vendorSpecificConfigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool autoExpand {
+            get {
+                return this.autoExpandField;
+            }
+            set {
+                this.autoExpandField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool autoExpandSpecified {
+            get {
+                return this.autoExpandFieldSpecified;
+            }
+            set {
+                this.autoExpandFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DVPortgroupConfigInfo : DynamicData {
+        private string keyField;
+        private string nameField;
+        private int numPortsField;
+        private ManagedObjectReference distributedVirtualSwitchField;
+        private DVPortSetting defaultPortConfigField;
+        private string descriptionField;
+        private string typeField;
+        private DVPortgroupPolicy policyField;
+        private string portNameFormatField;
+        private ManagedObjectReference[] scopeField;
+        private DistributedVirtualSwitchKeyedOpaqueBlob[] vendorSpecificConfigField;
+        private string configVersionField;
+        private bool autoExpandField;
+        private bool autoExpandFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int numPorts {
+            get {
+                return this.numPortsField;
+            }
+            set {
+                this.numPortsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference distributedVirtualSwitch {
+            get {
+                return this.distributedVirtualSwitchField;
+            }
+            set {
+                this.distributedVirtualSwitchField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public DVPortSetting defaultPortConfig {
+            get {
+                return this.defaultPortConfigField;
+            }
+            set {
+                this.defaultPortConfigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public DVPortgroupPolicy policy {
+            get {
+                return this.policyField;
+            }
+            set {
+                this.policyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string portNameFormat {
+            get {
+                return this.portNameFormatField;
+            }
+            set {
+                this.portNameFormatField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("scope")]
+        public ManagedObjectReference[] scope {
+            get {
+                return this.scopeField;
+            }
+            set {
+                this.scopeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("vendorSpecificConfig")]
+        public DistributedVirtualSwitchKeyedOpaqueBlob[] vendorSpecificConfig {
+            get {
+                return this.vendorSpecificConfigField;
+            }
+            set {
+                this.vendorSpecificConfigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string configVersion {
+            get {
+                return this.configVersionField;
+            }
+            set {
+                this.configVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool autoExpand {
+            get {
+                return this.autoExpandField;
+            }
+            set {
+                this.autoExpandField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool autoExpandSpecified {
+            get {
+                return this.autoExpandFieldSpecified;
+            }
+            set {
+                this.autoExpandFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DiagnosticManagerLogDescriptor : DynamicData {
+        private string keyField;
+        private string fileNameField;
+        private string creatorField;
+        private string formatField;
+        private string mimeTypeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string fileName {
+            get {
+                return this.fileNameField;
+            }
+            set {
+                this.fileNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string creator {
+            get {
+                return this.creatorField;
+            }
+            set {
+                this.creatorField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string format {
+            get {
+                return this.formatField;
+            }
+            set {
+                this.formatField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string mimeType {
+            get {
+                return this.mimeTypeField;
+            }
+            set {
+                this.mimeTypeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DiagnosticManagerLogHeader : DynamicData {
+        private int lineStartField;
+        private int lineEndField;
+        private string[] lineTextField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int lineStart {
+            get {
+                return this.lineStartField;
+            }
+            set {
+                this.lineStartField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int lineEnd {
+            get {
+                return this.lineEndField;
+            }
+            set {
+                this.lineEndField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("lineText")]
+        public string[] lineText {
+            get {
+                return this.lineTextField;
+            }
+            set {
+                this.lineTextField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DiagnosticManagerBundleInfo : DynamicData {
+        private ManagedObjectReference systemField;
+        private string urlField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference system {
+            get {
+                return this.systemField;
+            }
+            set {
+                this.systemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DiskChangeExtent : DynamicData {
+        private long startField;
+        private long lengthField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long start {
+            get {
+                return this.startField;
+            }
+            set {
+                this.startField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long length {
+            get {
+                return this.lengthField;
+            }
+            set {
+                this.lengthField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DiskChangeInfo : DynamicData {
+        private long startOffsetField;
+        private long lengthField;
+        private DiskChangeExtent[] changedAreaField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long startOffset {
+            get {
+                return this.startOffsetField;
+            }
+            set {
+                this.startOffsetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long length {
+            get {
+                return this.lengthField;
+            }
+            set {
+                this.lengthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("changedArea")]
+        public DiskChangeExtent[] changedArea {
+            get {
+                return this.changedAreaField;
+            }
+            set {
+                this.changedAreaField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FolderFileInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmDiskFileInfo))]
+    public partial class FileInfo : DynamicData {
+        private string pathField;
+        private string friendlyNameField;
+        private long fileSizeField;
+        private bool fileSizeFieldSpecified;
+        private System.DateTime modificationField;
+        private bool modificationFieldSpecified;
+        private string ownerField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string path {
+            get {
+                return this.pathField;
+            }
+            set {
+                this.pathField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string friendlyName {
+            get {
+                return this.friendlyNameField;
+            }
+            set {
+                this.friendlyNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long fileSize {
+            get {
+                return this.fileSizeField;
+            }
+            set {
+                this.fileSizeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool fileSizeSpecified {
+            get {
+                return this.fileSizeFieldSpecified;
+            }
+            set {
+                this.fileSizeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime modification {
+            get {
+                return this.modificationField;
+            }
+            set {
+                this.modificationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool modificationSpecified {
+            get {
+                return this.modificationFieldSpecified;
+            }
+            set {
+                this.modificationFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string owner {
+            get {
+                return this.ownerField;
+            }
+            set {
+                this.ownerField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class FolderFileInfo : FileInfo {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VmDiskFileInfo : FileInfo {
+        private string diskTypeField;
+        private long capacityKbField;
+        private bool capacityKbFieldSpecified;
+        private int hardwareVersionField;
+        private bool hardwareVersionFieldSpecified;
+        private string controllerTypeField;
+        private bool thinField;
+        private bool thinFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string diskType {
+            get {
+                return this.diskTypeField;
+            }
+            set {
+                this.diskTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long capacityKb {
+            get {
+                return this.capacityKbField;
+            }
+            set {
+                this.capacityKbField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool capacityKbSpecified {
+            get {
+                return this.capacityKbFieldSpecified;
+            }
+            set {
+                this.capacityKbFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int hardwareVersion {
+            get {
+                return this.hardwareVersionField;
+            }
+            set {
+                this.hardwareVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hardwareVersionSpecified {
+            get {
+                return this.hardwareVersionFieldSpecified;
+            }
+            set {
+                this.hardwareVersionFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string controllerType {
+            get {
+                return this.controllerTypeField;
+            }
+            set {
+                this.controllerTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool thin {
+            get {
+                return this.thinField;
+            }
+            set {
+                this.thinField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool thinSpecified {
+            get {
+                return this.thinFieldSpecified;
+            }
+            set {
+                this.thinFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class FileQueryFlags : DynamicData {
+        private bool fileTypeField;
+        private bool fileSizeField;
+        private bool modificationField;
+        private bool fileOwnerField;
+        private bool fileOwnerFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool fileType {
+            get {
+                return this.fileTypeField;
+            }
+            set {
+                this.fileTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool fileSize {
+            get {
+                return this.fileSizeField;
+            }
+            set {
+                this.fileSizeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool modification {
+            get {
+                return this.modificationField;
+            }
+            set {
+                this.modificationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool fileOwner {
+            get {
+                return this.fileOwnerField;
+            }
+            set {
+                this.fileOwnerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool fileOwnerSpecified {
+            get {
+                return this.fileOwnerFieldSpecified;
+            }
+            set {
+                this.fileOwnerFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FolderFileQuery))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmDiskFileQuery))]
+    public partial class FileQuery : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class FolderFileQuery : FileQuery {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VmDiskFileQueryFlags : DynamicData {
+        private bool diskTypeField;
+        private bool capacityKbField;
+        private bool hardwareVersionField;
+        private bool controllerTypeField;
+        private bool controllerTypeFieldSpecified;
+        private bool diskExtentsField;
+        private bool diskExtentsFieldSpecified;
+        private bool thinField;
+        private bool thinFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool diskType {
+            get {
+                return this.diskTypeField;
+            }
+            set {
+                this.diskTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool capacityKb {
+            get {
+                return this.capacityKbField;
+            }
+            set {
+                this.capacityKbField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool hardwareVersion {
+            get {
+                return this.hardwareVersionField;
+            }
+            set {
+                this.hardwareVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool controllerType {
+            get {
+                return this.controllerTypeField;
+            }
+            set {
+                this.controllerTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool controllerTypeSpecified {
+            get {
+                return this.controllerTypeFieldSpecified;
+            }
+            set {
+                this.controllerTypeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool diskExtents {
+            get {
+                return this.diskExtentsField;
+            }
+            set {
+                this.diskExtentsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool diskExtentsSpecified {
+            get {
+                return this.diskExtentsFieldSpecified;
+            }
+            set {
+                this.diskExtentsFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool thin {
+            get {
+                return this.thinField;
+            }
+            set {
+                this.thinField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool thinSpecified {
+            get {
+                return this.thinFieldSpecified;
+            }
+            set {
+                this.thinFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VmDiskFileQueryFilter : DynamicData {
+        private string[] diskTypeField;
+        private int[] matchHardwareVersionField;
+        private string[] controllerTypeField;
+        private bool thinField;
+        private bool thinFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("diskType")]
+        public string[] diskType {
+            get {
+                return this.diskTypeField;
+            }
+            set {
+                this.diskTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("matchHardwareVersion")]
+        public int[] matchHardwareVersion {
+            get {
+                return this.matchHardwareVersionField;
+            }
+            set {
+                this.matchHardwareVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("controllerType")]
+        public string[] controllerType {
+            get {
+                return this.controllerTypeField;
+            }
+            set {
+                this.controllerTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool thin {
+            get {
+                return this.thinField;
+            }
+            set {
+                this.thinField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool thinSpecified {
+            get {
+                return this.thinFieldSpecified;
+            }
+            set {
+                this.thinFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VmDiskFileQuery : FileQuery {
+        private VmDiskFileQueryFilter filterField;
+        private VmDiskFileQueryFlags detailsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VmDiskFileQueryFilter filter {
+            get {
+                return this.filterField;
+            }
+            set {
+                this.filterField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VmDiskFileQueryFlags details {
+            get {
+                return this.detailsField;
+            }
+            set {
+                this.detailsField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostDatastoreBrowserSearchSpec : DynamicData {
+        private FileQuery[] queryField;
+        private FileQueryFlags detailsField;
+        private bool searchCaseInsensitiveField;
+        private bool searchCaseInsensitiveFieldSpecified;
+        private string[] matchPatternField;
+        private bool sortFoldersFirstField;
+        private bool sortFoldersFirstFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("query")]
+        public FileQuery[] query {
+            get {
+                return this.queryField;
+            }
+            set {
+                this.queryField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public FileQueryFlags details {
+            get {
+                return this.detailsField;
+            }
+            set {
+                this.detailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool searchCaseInsensitive {
+            get {
+                return this.searchCaseInsensitiveField;
+            }
+            set {
+                this.searchCaseInsensitiveField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool searchCaseInsensitiveSpecified {
+            get {
+                return this.searchCaseInsensitiveFieldSpecified;
+            }
+            set {
+                this.searchCaseInsensitiveFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("matchPattern")]
+        public string[] matchPattern {
+            get {
+                return this.matchPatternField;
+            }
+            set {
+                this.matchPatternField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool sortFoldersFirst {
+            get {
+                return this.sortFoldersFirstField;
+            }
+            set {
+                this.sortFoldersFirstField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sortFoldersFirstSpecified {
+            get {
+                return this.sortFoldersFirstFieldSpecified;
+            }
+            set {
+                this.sortFoldersFirstFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostDatastoreBrowserSearchResults : DynamicData {
+        private ManagedObjectReference datastoreField;
+        private string folderPathField;
+        private FileInfo[] fileField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference datastore {
+            get {
+                return this.datastoreField;
+            }
+            set {
+                this.datastoreField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string folderPath {
+            get {
+                return this.folderPathField;
+            }
+            set {
+                this.folderPathField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("file")]
+        public FileInfo[] file {
+            get {
+                return this.fileField;
+            }
+            set {
+                this.fileField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class FileTransferInformation : DynamicData {
+        private GuestFileAttributes attributesField;
+        private long sizeField;
+        private string urlField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public GuestFileAttributes attributes {
+            get {
+                return this.attributesField;
+            }
+            set {
+                this.attributesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long size {
+            get {
+                return this.sizeField;
+            }
+            set {
+                this.sizeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(NamePasswordAuthentication))]
+    public partial class GuestAuthentication : DynamicData {
+        private bool interactiveSessionField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool interactiveSession {
+            get {
+                return this.interactiveSessionField;
+            }
+            set {
+                this.interactiveSessionField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class NamePasswordAuthentication : GuestAuthentication {
+        private string usernameField;
+        private string passwordField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string username {
+            get {
+                return this.usernameField;
+            }
+            set {
+                this.usernameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string password {
+            get {
+                return this.passwordField;
+            }
+            set {
+                this.passwordField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class GuestFileAttributes : DynamicData {
+        private System.DateTime modificationTimeField;
+        private bool modificationTimeFieldSpecified;
+        private System.DateTime accessTimeField;
+        private bool accessTimeFieldSpecified;
+        private string symlinkTargetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime modificationTime {
+            get {
+                return this.modificationTimeField;
+            }
+            set {
+                this.modificationTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool modificationTimeSpecified {
+            get {
+                return this.modificationTimeFieldSpecified;
+            }
+            set {
+                this.modificationTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime accessTime {
+            get {
+                return this.accessTimeField;
+            }
+            set {
+                this.accessTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool accessTimeSpecified {
+            get {
+                return this.accessTimeFieldSpecified;
+            }
+            set {
+                this.accessTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string symlinkTarget {
+            get {
+                return this.symlinkTargetField;
+            }
+            set {
+                this.symlinkTargetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class GuestFileInfo : DynamicData {
+        private string pathField;
+        private string typeField;
+        private long sizeField;
+        private GuestFileAttributes attributesField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string path {
+            get {
+                return this.pathField;
+            }
+            set {
+                this.pathField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long size {
+            get {
+                return this.sizeField;
+            }
+            set {
+                this.sizeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public GuestFileAttributes attributes {
+            get {
+                return this.attributesField;
+            }
+            set {
+                this.attributesField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class GuestListFileInfo : DynamicData {
+        private GuestFileInfo[] filesField;
+        private int remainingField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("files")]
+        public GuestFileInfo[] files {
+            get {
+                return this.filesField;
+            }
+            set {
+                this.filesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int remaining {
+            get {
+                return this.remainingField;
+            }
+            set {
+                this.remainingField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class GuestProcessInfo : DynamicData {
+        private string nameField;
+        private long pidField;
+        private string ownerField;
+        private string cmdLineField;
+        private System.DateTime startTimeField;
+        private System.DateTime endTimeField;
+        private bool endTimeFieldSpecified;
+        private int exitCodeField;
+        private bool exitCodeFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long pid {
+            get {
+                return this.pidField;
+            }
+            set {
+                this.pidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string owner {
+            get {
+                return this.ownerField;
+            }
+            set {
+                this.ownerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string cmdLine {
+            get {
+                return this.cmdLineField;
+            }
+            set {
+                this.cmdLineField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime startTime {
+            get {
+                return this.startTimeField;
+            }
+            set {
+                this.startTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime endTime {
+            get {
+                return this.endTimeField;
+            }
+            set {
+                this.endTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool endTimeSpecified {
+            get {
+                return this.endTimeFieldSpecified;
+            }
+            set {
+                this.endTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int exitCode {
+            get {
+                return this.exitCodeField;
+            }
+            set {
+                this.exitCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exitCodeSpecified {
+            get {
+                return this.exitCodeFieldSpecified;
+            }
+            set {
+                this.exitCodeFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class GuestProgramSpec : DynamicData {
+        private string programPathField;
+        private string argumentsField;
+        private string workingDirectoryField;
+        private string[] envVariablesField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string programPath {
+            get {
+                return this.programPathField;
+            }
+            set {
+                this.programPathField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string arguments {
+            get {
+                return this.argumentsField;
+            }
+            set {
+                this.argumentsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string workingDirectory {
+            get {
+                return this.workingDirectoryField;
+            }
+            set {
+                this.workingDirectoryField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("envVariables")]
+        public string[] envVariables {
+            get {
+                return this.envVariablesField;
+            }
+            set {
+                this.envVariablesField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class GuestInfo : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class AutoStartDefaults : DynamicData {
+        private bool enabledField;
+        private bool enabledFieldSpecified;
+        private int startDelayField;
+        private bool startDelayFieldSpecified;
+        private int stopDelayField;
+        private bool stopDelayFieldSpecified;
+        private bool waitForHeartbeatField;
+        private bool waitForHeartbeatFieldSpecified;
+        private string stopActionField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool enabled {
+            get {
+                return this.enabledField;
+            }
+            set {
+                this.enabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool enabledSpecified {
+            get {
+                return this.enabledFieldSpecified;
+            }
+            set {
+                this.enabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int startDelay {
+            get {
+                return this.startDelayField;
+            }
+            set {
+                this.startDelayField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool startDelaySpecified {
+            get {
+                return this.startDelayFieldSpecified;
+            }
+            set {
+                this.startDelayFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int stopDelay {
+            get {
+                return this.stopDelayField;
+            }
+            set {
+                this.stopDelayField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool stopDelaySpecified {
+            get {
+                return this.stopDelayFieldSpecified;
+            }
+            set {
+                this.stopDelayFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool waitForHeartbeat {
+            get {
+                return this.waitForHeartbeatField;
+            }
+            set {
+                this.waitForHeartbeatField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool waitForHeartbeatSpecified {
+            get {
+                return this.waitForHeartbeatFieldSpecified;
+            }
+            set {
+                this.waitForHeartbeatFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string stopAction {
+            get {
+                return this.stopActionField;
+            }
+            set {
+                this.stopActionField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class AutoStartPowerInfo : DynamicData {
+        private ManagedObjectReference keyField;
+        private int startOrderField;
+        private int startDelayField;
+        private string waitForHeartbeatField;
+        private string startActionField;
+        private int stopDelayField;
+        private string stopActionField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int startOrder {
+            get {
+                return this.startOrderField;
+            }
+            set {
+                this.startOrderField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int startDelay {
+            get {
+                return this.startDelayField;
+            }
+            set {
+                this.startDelayField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string waitForHeartbeat {
+            get {
+                return this.waitForHeartbeatField;
+            }
+            set {
+                this.waitForHeartbeatField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string startAction {
+            get {
+                return this.startActionField;
+            }
+            set {
+                this.startActionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int stopDelay {
+            get {
+                return this.stopDelayField;
+            }
+            set {
+                this.stopDelayField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string stopAction {
+            get {
+                return this.stopActionField;
+            }
+            set {
+                this.stopActionField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostAutoStartManagerConfig : DynamicData {
+        private AutoStartDefaults defaultsField;
+        private AutoStartPowerInfo[] powerInfoField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public AutoStartDefaults defaults {
+            get {
+                return this.defaultsField;
+            }
+            set {
+                this.defaultsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("powerInfo")]
+        public AutoStartPowerInfo[] powerInfo {
+            get {
+                return this.powerInfoField;
+            }
+            set {
+                this.powerInfoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostFirewallRuleset : DynamicData {
+        private string keyField;
+        private string labelField;
+        private bool requiredField;
+        private bool enabledField;
+        private string serviceField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string label {
+            get {
+                return this.labelField;
+            }
+            set {
+                this.labelField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool required {
+            get {
+                return this.requiredField;
+            }
+            set {
+                this.requiredField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool enabled {
+            get {
+                return this.enabledField;
+            }
+            set {
+                this.enabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string service {
+            get {
+                return this.serviceField;
+            }
+            set {
+                this.serviceField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostFirewallInfo : DynamicData {
+        private HostFirewallRuleset[] rulesetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ruleset")]
+        public HostFirewallRuleset[] ruleset {
+            get {
+                return this.rulesetField;
+            }
+            set {
+                this.rulesetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostNetworkInfo : DynamicData {
+        private PhysicalNic[] pnicField;
+        private HostPortGroup[] portgroupField;
+        private HostVirtualNic[] vnicField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("pnic")]
+        public PhysicalNic[] pnic {
+            get {
+                return this.pnicField;
+            }
+            set {
+                this.pnicField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("portgroup")]
+        public HostPortGroup[] portgroup {
+            get {
+                return this.portgroupField;
+            }
+            set {
+                this.portgroupField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("vnic")]
+        public HostVirtualNic[] vnic {
+            get {
+                return this.vnicField;
+            }
+            set {
+                this.vnicField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class PhysicalNic : DynamicData {
+        private string keyField;
+        private string deviceField;
+        private string macField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string device {
+            get {
+                return this.deviceField;
+            }
+            set {
+                this.deviceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string mac {
+            get {
+                return this.macField;
+            }
+            set {
+                this.macField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostService : DynamicData {
+        private string keyField;
+        private string labelField;
+        private bool requiredField;
+        private bool uninstallableField;
+        private bool runningField;
+        private string policyField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string label {
+            get {
+                return this.labelField;
+            }
+            set {
+                this.labelField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool required {
+            get {
+                return this.requiredField;
+            }
+            set {
+                this.requiredField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool uninstallable {
+            get {
+                return this.uninstallableField;
+            }
+            set {
+                this.uninstallableField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool running {
+            get {
+                return this.runningField;
+            }
+            set {
+                this.runningField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string policy {
+            get {
+                return this.policyField;
+            }
+            set {
+                this.policyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostServiceInfo : DynamicData {
+        private HostService[] serviceField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("service")]
+        public HostService[] service {
+            get {
+                return this.serviceField;
+            }
+            set {
+                this.serviceField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostConfigInfo : DynamicData {
+        private ManagedObjectReference hostField;
+        private AboutInfo productField;
+        private HostNetworkInfo networkField;
+        private HostFirewallInfo firewallField;
+        private HostServiceInfo serviceField;
+        private bool adminDisabledField;
+        private bool adminDisabledFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference host {
+            get {
+                return this.hostField;
+            }
+            set {
+                this.hostField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public AboutInfo product {
+            get {
+                return this.productField;
+            }
+            set {
+                this.productField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostNetworkInfo network {
+            get {
+                return this.networkField;
+            }
+            set {
+                this.networkField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostFirewallInfo firewall {
+            get {
+                return this.firewallField;
+            }
+            set {
+                this.firewallField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostServiceInfo service {
+            get {
+                return this.serviceField;
+            }
+            set {
+                this.serviceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool adminDisabled {
+            get {
+                return this.adminDisabledField;
+            }
+            set {
+                this.adminDisabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool adminDisabledSpecified {
+            get {
+                return this.adminDisabledFieldSpecified;
+            }
+            set {
+                this.adminDisabledFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostConfigManager : DynamicData {
+        private ManagedObjectReference storageSystemField;
+        private ManagedObjectReference firewallSystemField;
+        private ManagedObjectReference networkSystemField;
+        private ManagedObjectReference vmotionSystemField;
+        private ManagedObjectReference virtualNicManagerField;
+        private ManagedObjectReference serviceSystemField;
+        private ManagedObjectReference autoStartManagerField;
+        private ManagedObjectReference patchManagerField;
+        private ManagedObjectReference iscsiManagerField;
+        private ManagedObjectReference kernelModuleSystemField;
+        private ManagedObjectReference hostAccessManagerField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference storageSystem {
+            get {
+                return this.storageSystemField;
+            }
+            set {
+                this.storageSystemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference firewallSystem {
+            get {
+                return this.firewallSystemField;
+            }
+            set {
+                this.firewallSystemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference networkSystem {
+            get {
+                return this.networkSystemField;
+            }
+            set {
+                this.networkSystemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference vmotionSystem {
+            get {
+                return this.vmotionSystemField;
+            }
+            set {
+                this.vmotionSystemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference virtualNicManager {
+            get {
+                return this.virtualNicManagerField;
+            }
+            set {
+                this.virtualNicManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference serviceSystem {
+            get {
+                return this.serviceSystemField;
+            }
+            set {
+                this.serviceSystemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference autoStartManager {
+            get {
+                return this.autoStartManagerField;
+            }
+            set {
+                this.autoStartManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference patchManager {
+            get {
+                return this.patchManagerField;
+            }
+            set {
+                this.patchManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference iscsiManager {
+            get {
+                return this.iscsiManagerField;
+            }
+            set {
+                this.iscsiManagerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference kernelModuleSystem {
+            get {
+                return this.kernelModuleSystemField;
+            }
+            set {
+                this.kernelModuleSystemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference hostAccessManager {
+            get {
+                return this.hostAccessManagerField;
+            }
+            set {
+                this.hostAccessManagerField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostHardwareInfo : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostListSummaryQuickStats : DynamicData {
+        private int overallCpuUsageField;
+        private bool overallCpuUsageFieldSpecified;
+        private int overallMemoryUsageField;
+        private bool overallMemoryUsageFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int overallCpuUsage {
+            get {
+                return this.overallCpuUsageField;
+            }
+            set {
+                this.overallCpuUsageField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool overallCpuUsageSpecified {
+            get {
+                return this.overallCpuUsageFieldSpecified;
+            }
+            set {
+                this.overallCpuUsageFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int overallMemoryUsage {
+            get {
+                return this.overallMemoryUsageField;
+            }
+            set {
+                this.overallMemoryUsageField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool overallMemoryUsageSpecified {
+            get {
+                return this.overallMemoryUsageFieldSpecified;
+            }
+            set {
+                this.overallMemoryUsageFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostListSummary : DynamicData {
+        private ManagedObjectReference hostField;
+        private HostListSummaryQuickStats quickStatsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference host {
+            get {
+                return this.hostField;
+            }
+            set {
+                this.hostField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostListSummaryQuickStats quickStats {
+            get {
+                return this.quickStatsField;
+            }
+            set {
+                this.quickStatsField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostNetworkTrafficShapingPolicy : DynamicData {
+        private bool enabledField;
+        private bool enabledFieldSpecified;
+        private long averageBandwidthField;
+        private bool averageBandwidthFieldSpecified;
+        private long peakBandwidthField;
+        private bool peakBandwidthFieldSpecified;
+        private long burstSizeField;
+        private bool burstSizeFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool enabled {
+            get {
+                return this.enabledField;
+            }
+            set {
+                this.enabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool enabledSpecified {
+            get {
+                return this.enabledFieldSpecified;
+            }
+            set {
+                this.enabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long averageBandwidth {
+            get {
+                return this.averageBandwidthField;
+            }
+            set {
+                this.averageBandwidthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool averageBandwidthSpecified {
+            get {
+                return this.averageBandwidthFieldSpecified;
+            }
+            set {
+                this.averageBandwidthFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long peakBandwidth {
+            get {
+                return this.peakBandwidthField;
+            }
+            set {
+                this.peakBandwidthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool peakBandwidthSpecified {
+            get {
+                return this.peakBandwidthFieldSpecified;
+            }
+            set {
+                this.peakBandwidthFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long burstSize {
+            get {
+                return this.burstSizeField;
+            }
+            set {
+                this.burstSizeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool burstSizeSpecified {
+            get {
+                return this.burstSizeFieldSpecified;
+            }
+            set {
+                this.burstSizeFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostNetworkPolicy : DynamicData {
+        private HostNetworkTrafficShapingPolicy shapingPolicyField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostNetworkTrafficShapingPolicy shapingPolicy {
+            get {
+                return this.shapingPolicyField;
+            }
+            set {
+                this.shapingPolicyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostPortGroupSpec : DynamicData {
+        private string nameField;
+        private int vlanIdField;
+        private string vswitchNameField;
+        private HostNetworkPolicy policyField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int vlanId {
+            get {
+                return this.vlanIdField;
+            }
+            set {
+                this.vlanIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string vswitchName {
+            get {
+                return this.vswitchNameField;
+            }
+            set {
+                this.vswitchNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostNetworkPolicy policy {
+            get {
+                return this.policyField;
+            }
+            set {
+                this.policyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostPortGroup : DynamicData {
+        private string keyField;
+        private HostPortGroupSpec specField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostPortGroupSpec spec {
+            get {
+                return this.specField;
+            }
+            set {
+                this.specField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostPatchManagerPatchManagerOperationSpec : DynamicData {
+        private string proxyField;
+        private string portField;
+        private string userNameField;
+        private string passwordField;
+        private string cmdOptionField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string proxy {
+            get {
+                return this.proxyField;
+            }
+            set {
+                this.proxyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string port {
+            get {
+                return this.portField;
+            }
+            set {
+                this.portField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string userName {
+            get {
+                return this.userNameField;
+            }
+            set {
+                this.userNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string password {
+            get {
+                return this.passwordField;
+            }
+            set {
+                this.passwordField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string cmdOption {
+            get {
+                return this.cmdOptionField;
+            }
+            set {
+                this.cmdOptionField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostPatchManagerResult : DynamicData {
+        private string versionField;
+        private string xmlResultField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string xmlResult {
+            get {
+                return this.xmlResultField;
+            }
+            set {
+                this.xmlResultField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostRuntimeInfo : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostSystemResourceInfo : DynamicData {
+        private string keyField;
+        private ResourceConfigSpec configField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ResourceConfigSpec config {
+            get {
+                return this.configField;
+            }
+            set {
+                this.configField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostVirtualNicSpec : DynamicData {
+        private string macField;
+        private string portgroupField;
+        private DistributedVirtualSwitchPortConnection distributedVirtualPortField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string mac {
+            get {
+                return this.macField;
+            }
+            set {
+                this.macField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string portgroup {
+            get {
+                return this.portgroupField;
+            }
+            set {
+                this.portgroupField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public DistributedVirtualSwitchPortConnection distributedVirtualPort {
+            get {
+                return this.distributedVirtualPortField;
+            }
+            set {
+                this.distributedVirtualPortField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DistributedVirtualSwitchPortConnection : DynamicData {
+        private string switchUuidField;
+        private string portgroupKeyField;
+        private string portKeyField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string switchUuid {
+            get {
+                return this.switchUuidField;
+            }
+            set {
+                this.switchUuidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string portgroupKey {
+            get {
+                return this.portgroupKeyField;
+            }
+            set {
+                this.portgroupKeyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string portKey {
+            get {
+                return this.portKeyField;
+            }
+            set {
+                this.portKeyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostVirtualNic : DynamicData {
+        private string deviceField;
+        private string keyField;
+        private string portgroupField;
+        private HostVirtualNicSpec specField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string device {
+            get {
+                return this.deviceField;
+            }
+            set {
+                this.deviceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string portgroup {
+            get {
+                return this.portgroupField;
+            }
+            set {
+                this.portgroupField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostVirtualNicSpec spec {
+            get {
+                return this.specField;
+            }
+            set {
+                this.specField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ImportSpec : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class IscsiPortInfo : DynamicData {
+        private string vnicDeviceField;
+        private string pnicDeviceField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string vnicDevice {
+            get {
+                return this.vnicDeviceField;
+            }
+            set {
+                this.vnicDeviceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string pnicDevice {
+            get {
+                return this.pnicDeviceField;
+            }
+            set {
+                this.pnicDeviceField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class OpaqueNetworkSummary : DynamicData {
+        private string opaqueNetworkIdField;
+        private string opaqueNetworkTypeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string opaqueNetworkId {
+            get {
+                return this.opaqueNetworkIdField;
+            }
+            set {
+                this.opaqueNetworkIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string opaqueNetworkType {
+            get {
+                return this.opaqueNetworkTypeField;
+            }
+            set {
+                this.opaqueNetworkTypeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class OvfNetworkMapping : DynamicData {
+        private string nameField;
+        private ManagedObjectReference networkField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference network {
+            get {
+                return this.networkField;
+            }
+            set {
+                this.networkField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class OvfCreateImportSpecParams : DynamicData {
+        private string localeField;
+        private string deploymentOptionField;
+        private string entityNameField;
+        private ManagedObjectReference hostSystemField;
+        private OvfNetworkMapping[] networkMappingField;
+        private KeyValue[] propertyMappingField;
+        private string diskProvisioningField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string locale {
+            get {
+                return this.localeField;
+            }
+            set {
+                this.localeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string deploymentOption {
+            get {
+                return this.deploymentOptionField;
+            }
+            set {
+                this.deploymentOptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string entityName {
+            get {
+                return this.entityNameField;
+            }
+            set {
+                this.entityNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference hostSystem {
+            get {
+                return this.hostSystemField;
+            }
+            set {
+                this.hostSystemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("networkMapping")]
+        public OvfNetworkMapping[] networkMapping {
+            get {
+                return this.networkMappingField;
+            }
+            set {
+                this.networkMappingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("propertyMapping")]
+        public KeyValue[] propertyMapping {
+            get {
+                return this.propertyMappingField;
+            }
+            set {
+                this.propertyMappingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string diskProvisioning {
+            get {
+                return this.diskProvisioningField;
+            }
+            set {
+                this.diskProvisioningField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class OvfFileItem : DynamicData {
+        private string deviceIdField;
+        private string pathField;
+        private string compressionMethodField;
+        private long chunkSizeField;
+        private bool chunkSizeFieldSpecified;
+        private long sizeField;
+        private bool sizeFieldSpecified;
+        private int cimTypeField;
+        private bool createField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string deviceId {
+            get {
+                return this.deviceIdField;
+            }
+            set {
+                this.deviceIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string path {
+            get {
+                return this.pathField;
+            }
+            set {
+                this.pathField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string compressionMethod {
+            get {
+                return this.compressionMethodField;
+            }
+            set {
+                this.compressionMethodField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long chunkSize {
+            get {
+                return this.chunkSizeField;
+            }
+            set {
+                this.chunkSizeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool chunkSizeSpecified {
+            get {
+                return this.chunkSizeFieldSpecified;
+            }
+            set {
+                this.chunkSizeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long size {
+            get {
+                return this.sizeField;
+            }
+            set {
+                this.sizeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sizeSpecified {
+            get {
+                return this.sizeFieldSpecified;
+            }
+            set {
+                this.sizeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int cimType {
+            get {
+                return this.cimTypeField;
+            }
+            set {
+                this.cimTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool create {
+            get {
+                return this.createField;
+            }
+            set {
+                this.createField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class OvfCreateImportSpecResult : DynamicData {
+        private ImportSpec importSpecField;
+        private OvfFileItem[] fileItemField;
+        private LocalizedMethodFault[] warningField;
+        private LocalizedMethodFault[] errorField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ImportSpec importSpec {
+            get {
+                return this.importSpecField;
+            }
+            set {
+                this.importSpecField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("fileItem")]
+        public OvfFileItem[] fileItem {
+            get {
+                return this.fileItemField;
+            }
+            set {
+                this.fileItemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("warning")]
+        public LocalizedMethodFault[] warning {
+            get {
+                return this.warningField;
+            }
+            set {
+                this.warningField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("error")]
+        public LocalizedMethodFault[] error {
+            get {
+                return this.errorField;
+            }
+            set {
+                this.errorField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HttpNfcLeaseDeviceUrl : DynamicData {
+        private string keyField;
+        private string importKeyField;
+        private string urlField;
+        private string sslThumbprintField;
+        private bool diskField;
+        private bool diskFieldSpecified;
+        private string targetIdField;
+        private string datastoreKeyField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string importKey {
+            get {
+                return this.importKeyField;
+            }
+            set {
+                this.importKeyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string sslThumbprint {
+            get {
+                return this.sslThumbprintField;
+            }
+            set {
+                this.sslThumbprintField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool disk {
+            get {
+                return this.diskField;
+            }
+            set {
+                this.diskField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool diskSpecified {
+            get {
+                return this.diskFieldSpecified;
+            }
+            set {
+                this.diskFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string targetId {
+            get {
+                return this.targetIdField;
+            }
+            set {
+                this.targetIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string datastoreKey {
+            get {
+                return this.datastoreKeyField;
+            }
+            set {
+                this.datastoreKeyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HttpNfcLeaseInfo : DynamicData {
+        private ManagedObjectReference leaseField;
+        private ManagedObjectReference entityField;
+        private HttpNfcLeaseDeviceUrl[] deviceUrlField;
+        private long totalDiskCapacityInKBField;
+        private int leaseTimeoutField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference lease {
+            get {
+                return this.leaseField;
+            }
+            set {
+                this.leaseField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference entity {
+            get {
+                return this.entityField;
+            }
+            set {
+                this.entityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("deviceUrl")]
+        public HttpNfcLeaseDeviceUrl[] deviceUrl {
+            get {
+                return this.deviceUrlField;
+            }
+            set {
+                this.deviceUrlField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long totalDiskCapacityInKB {
+            get {
+                return this.totalDiskCapacityInKBField;
+            }
+            set {
+                this.totalDiskCapacityInKBField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int leaseTimeout {
+            get {
+                return this.leaseTimeoutField;
+            }
+            set {
+                this.leaseTimeoutField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class PerfCounterInfo : DynamicData {
+        private int keyField;
+        private ElementDescription nameInfoField;
+        private ElementDescription groupInfoField;
+        private ElementDescription unitInfoField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ElementDescription nameInfo {
+            get {
+                return this.nameInfoField;
+            }
+            set {
+                this.nameInfoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ElementDescription groupInfo {
+            get {
+                return this.groupInfoField;
+            }
+            set {
+                this.groupInfoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ElementDescription unitInfo {
+            get {
+                return this.unitInfoField;
+            }
+            set {
+                this.unitInfoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ElementDescription : Description {
+        private string keyField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class PerfEntityMetricBase : DynamicData {
+        private ManagedObjectReference entityField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference entity {
+            get {
+                return this.entityField;
+            }
+            set {
+                this.entityField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class PerfMetricId : DynamicData {
+        private int counterIdField;
+        private string instanceField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int counterId {
+            get {
+                return this.counterIdField;
+            }
+            set {
+                this.counterIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string instance {
+            get {
+                return this.instanceField;
+            }
+            set {
+                this.instanceField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class PerfQuerySpec : DynamicData {
+        private ManagedObjectReference entityField;
+        private System.DateTime startTimeField;
+        private bool startTimeFieldSpecified;
+        private System.DateTime endTimeField;
+        private bool endTimeFieldSpecified;
+        private int maxSampleField;
+        private bool maxSampleFieldSpecified;
+        private PerfMetricId[] metricIdField;
+        private int intervalIdField;
+        private bool intervalIdFieldSpecified;
+        private string formatField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference entity {
+            get {
+                return this.entityField;
+            }
+            set {
+                this.entityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime startTime {
+            get {
+                return this.startTimeField;
+            }
+            set {
+                this.startTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool startTimeSpecified {
+            get {
+                return this.startTimeFieldSpecified;
+            }
+            set {
+                this.startTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime endTime {
+            get {
+                return this.endTimeField;
+            }
+            set {
+                this.endTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool endTimeSpecified {
+            get {
+                return this.endTimeFieldSpecified;
+            }
+            set {
+                this.endTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int maxSample {
+            get {
+                return this.maxSampleField;
+            }
+            set {
+                this.maxSampleField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool maxSampleSpecified {
+            get {
+                return this.maxSampleFieldSpecified;
+            }
+            set {
+                this.maxSampleFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("metricId")]
+        public PerfMetricId[] metricId {
+            get {
+                return this.metricIdField;
+            }
+            set {
+                this.metricIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int intervalId {
+            get {
+                return this.intervalIdField;
+            }
+            set {
+                this.intervalIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool intervalIdSpecified {
+            get {
+                return this.intervalIdFieldSpecified;
+            }
+            set {
+                this.intervalIdFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string format {
+            get {
+                return this.formatField;
+            }
+            set {
+                this.formatField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class StorageDrsVmConfigInfo : DynamicData {
+        private ManagedObjectReference vmField;
+        private bool enabledField;
+        private bool enabledFieldSpecified;
+        private string behaviorField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference vm {
+            get {
+                return this.vmField;
+            }
+            set {
+                this.vmField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool enabled {
+            get {
+                return this.enabledField;
+            }
+            set {
+                this.enabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool enabledSpecified {
+            get {
+                return this.enabledFieldSpecified;
+            }
+            set {
+                this.enabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string behavior {
+            get {
+                return this.behaviorField;
+            }
+            set {
+                this.behaviorField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class StorageDrsConfigInfo : DynamicData {
+        private StorageDrsVmConfigInfo[] vmConfigField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("vmConfig")]
+        public StorageDrsVmConfigInfo[] vmConfig {
+            get {
+                return this.vmConfigField;
+            }
+            set {
+                this.vmConfigField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class PodStorageDrsEntry : DynamicData {
+        private StorageDrsConfigInfo storageDrsConfigField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public StorageDrsConfigInfo storageDrsConfig {
+            get {
+                return this.storageDrsConfigField;
+            }
+            set {
+                this.storageDrsConfigField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum ArrayUpdateOperation {
+        
+        /// <remarks/>
+        add,
+        
+        /// <remarks/>
+        remove,
+        
+        /// <remarks/>
+        edit,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(StorageDrsVmConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppProductSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppPropertySpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppOvfSectionSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineCpuIdInfoSpec))]
+    public partial class ArrayUpdateSpec : DynamicData {
+        private ArrayUpdateOperation operationField;
+        private object removeKeyField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ArrayUpdateOperation operation {
+            get {
+                return this.operationField;
+            }
+            set {
+                this.operationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object removeKey {
+            get {
+                return this.removeKeyField;
+            }
+            set {
+                this.removeKeyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class StorageDrsVmConfigSpec : ArrayUpdateSpec {
+        private StorageDrsVmConfigInfo infoField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public StorageDrsVmConfigInfo info {
+            get {
+                return this.infoField;
+            }
+            set {
+                this.infoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class StorageDrsConfigSpec : DynamicData {
+        private StorageDrsVmConfigSpec[] vmConfigSpecField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("vmConfigSpec")]
+        public StorageDrsVmConfigSpec[] vmConfigSpec {
+            get {
+                return this.vmConfigSpecField;
+            }
+            set {
+                this.vmConfigSpecField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum SharesLevel {
+        
+        /// <remarks/>
+        low,
+        
+        /// <remarks/>
+        normal,
+        
+        /// <remarks/>
+        high,
+        
+        /// <remarks/>
+        custom,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class SharesInfo : DynamicData {
+        private int sharesField;
+        private SharesLevel levelField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int shares {
+            get {
+                return this.sharesField;
+            }
+            set {
+                this.sharesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public SharesLevel level {
+            get {
+                return this.levelField;
+            }
+            set {
+                this.levelField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ResourceAllocationInfo : DynamicData {
+        private long reservationField;
+        private bool reservationFieldSpecified;
+        private bool expandableReservationField;
+        private bool expandableReservationFieldSpecified;
+        private long limitField;
+        private bool limitFieldSpecified;
+        private SharesInfo sharesField;
+        private long overheadLimitField;
+        private bool overheadLimitFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long reservation {
+            get {
+                return this.reservationField;
+            }
+            set {
+                this.reservationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool reservationSpecified {
+            get {
+                return this.reservationFieldSpecified;
+            }
+            set {
+                this.reservationFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool expandableReservation {
+            get {
+                return this.expandableReservationField;
+            }
+            set {
+                this.expandableReservationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool expandableReservationSpecified {
+            get {
+                return this.expandableReservationFieldSpecified;
+            }
+            set {
+                this.expandableReservationFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long limit {
+            get {
+                return this.limitField;
+            }
+            set {
+                this.limitField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool limitSpecified {
+            get {
+                return this.limitFieldSpecified;
+            }
+            set {
+                this.limitFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public SharesInfo shares {
+            get {
+                return this.sharesField;
+            }
+            set {
+                this.sharesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long overheadLimit {
+            get {
+                return this.overheadLimitField;
+            }
+            set {
+                this.overheadLimitField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool overheadLimitSpecified {
+            get {
+                return this.overheadLimitFieldSpecified;
+            }
+            set {
+                this.overheadLimitFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ResourceConfigSpec : DynamicData {
+        private ManagedObjectReference entityField;
+        private string changeVersionField;
+        private ResourceAllocationInfo cpuAllocationField;
+        private ResourceAllocationInfo memoryAllocationField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference entity {
+            get {
+                return this.entityField;
+            }
+            set {
+                this.entityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string changeVersion {
+            get {
+                return this.changeVersionField;
+            }
+            set {
+                this.changeVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ResourceAllocationInfo cpuAllocation {
+            get {
+                return this.cpuAllocationField;
+            }
+            set {
+                this.cpuAllocationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ResourceAllocationInfo memoryAllocation {
+            get {
+                return this.memoryAllocationField;
+            }
+            set {
+                this.memoryAllocationField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VAppProductInfo : DynamicData {
+        private int keyField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VAppProductSpec : ArrayUpdateSpec {
+        private VAppProductInfo infoField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VAppProductInfo info {
+            get {
+                return this.infoField;
+            }
+            set {
+                this.infoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VAppPropertyInfo : DynamicData {
+        private int keyField;
+        private string idField;
+        private string valueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VAppPropertySpec : ArrayUpdateSpec {
+        private VAppPropertyInfo infoField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VAppPropertyInfo info {
+            get {
+                return this.infoField;
+            }
+            set {
+                this.infoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VAppIPAssignmentInfo : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VAppOvfSectionInfo : DynamicData {
+        private int keyField;
+        private bool keyFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool keySpecified {
+            get {
+                return this.keyFieldSpecified;
+            }
+            set {
+                this.keyFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VAppOvfSectionSpec : ArrayUpdateSpec {
+        private VAppOvfSectionInfo infoField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VAppOvfSectionInfo info {
+            get {
+                return this.infoField;
+            }
+            set {
+                this.infoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VAppEntityConfigInfo : DynamicData {
+        private ManagedObjectReference keyField;
+        private string tagField;
+        private int startOrderField;
+        private bool startOrderFieldSpecified;
+        private int startDelayField;
+        private bool startDelayFieldSpecified;
+        private string startActionField;
+        private int stopDelayField;
+        private bool stopDelayFieldSpecified;
+        private string stopActionField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string tag {
+            get {
+                return this.tagField;
+            }
+            set {
+                this.tagField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int startOrder {
+            get {
+                return this.startOrderField;
+            }
+            set {
+                this.startOrderField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool startOrderSpecified {
+            get {
+                return this.startOrderFieldSpecified;
+            }
+            set {
+                this.startOrderFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int startDelay {
+            get {
+                return this.startDelayField;
+            }
+            set {
+                this.startDelayField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool startDelaySpecified {
+            get {
+                return this.startDelayFieldSpecified;
+            }
+            set {
+                this.startDelayFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string startAction {
+            get {
+                return this.startActionField;
+            }
+            set {
+                this.startActionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int stopDelay {
+            get {
+                return this.stopDelayField;
+            }
+            set {
+                this.stopDelayField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool stopDelaySpecified {
+            get {
+                return this.stopDelayFieldSpecified;
+            }
+            set {
+                this.stopDelayFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string stopAction {
+            get {
+                return this.stopActionField;
+            }
+            set {
+                this.stopActionField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppConfigInfo))]
+    public partial class VmConfigInfo : DynamicData {
+        private VAppProductInfo[] productField;
+        private VAppPropertyInfo[] propertyField;
+        private VAppIPAssignmentInfo ipAssignmentField;
+        private string[] eulaField;
+        private VAppOvfSectionInfo[] ovfSectionField;
+        private string[] ovfEnvironmentTransportField;
+        private bool installBootRequiredField;
+        private int installBootStopDelayField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("product")]
+        public VAppProductInfo[] product {
+            get {
+                return this.productField;
+            }
+            set {
+                this.productField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("property")]
+        public VAppPropertyInfo[] property {
+            get {
+                return this.propertyField;
+            }
+            set {
+                this.propertyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VAppIPAssignmentInfo ipAssignment {
+            get {
+                return this.ipAssignmentField;
+            }
+            set {
+                this.ipAssignmentField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("eula")]
+        public string[] eula {
+            get {
+                return this.eulaField;
+            }
+            set {
+                this.eulaField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ovfSection")]
+        public VAppOvfSectionInfo[] ovfSection {
+            get {
+                return this.ovfSectionField;
+            }
+            set {
+                this.ovfSectionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ovfEnvironmentTransport")]
+        public string[] ovfEnvironmentTransport {
+            get {
+                return this.ovfEnvironmentTransportField;
+            }
+            set {
+                this.ovfEnvironmentTransportField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool installBootRequired {
+            get {
+                return this.installBootRequiredField;
+            }
+            set {
+                this.installBootRequiredField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int installBootStopDelay {
+            get {
+                return this.installBootStopDelayField;
+            }
+            set {
+                this.installBootStopDelayField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VAppConfigInfo : VmConfigInfo {
+        private VAppEntityConfigInfo[] entityConfigField;
+        private string annotationField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("entityConfig")]
+        public VAppEntityConfigInfo[] entityConfig {
+            get {
+                return this.entityConfigField;
+            }
+            set {
+                this.entityConfigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string annotation {
+            get {
+                return this.annotationField;
+            }
+            set {
+                this.annotationField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VAppConfigSpec))]
+    public partial class VmConfigSpec : DynamicData {
+        private VAppProductSpec[] productField;
+        private VAppPropertySpec[] propertyField;
+        private VAppIPAssignmentInfo ipAssignmentField;
+        private string[] eulaField;
+        private VAppOvfSectionSpec[] ovfSectionField;
+        private string[] ovfEnvironmentTransportField;
+        private bool installBootRequiredField;
+        private bool installBootRequiredFieldSpecified;
+        private int installBootStopDelayField;
+        private bool installBootStopDelayFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("product")]
+        public VAppProductSpec[] product {
+            get {
+                return this.productField;
+            }
+            set {
+                this.productField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("property")]
+        public VAppPropertySpec[] property {
+            get {
+                return this.propertyField;
+            }
+            set {
+                this.propertyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VAppIPAssignmentInfo ipAssignment {
+            get {
+                return this.ipAssignmentField;
+            }
+            set {
+                this.ipAssignmentField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("eula")]
+        public string[] eula {
+            get {
+                return this.eulaField;
+            }
+            set {
+                this.eulaField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ovfSection")]
+        public VAppOvfSectionSpec[] ovfSection {
+            get {
+                return this.ovfSectionField;
+            }
+            set {
+                this.ovfSectionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ovfEnvironmentTransport")]
+        public string[] ovfEnvironmentTransport {
+            get {
+                return this.ovfEnvironmentTransportField;
+            }
+            set {
+                this.ovfEnvironmentTransportField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool installBootRequired {
+            get {
+                return this.installBootRequiredField;
+            }
+            set {
+                this.installBootRequiredField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool installBootRequiredSpecified {
+            get {
+                return this.installBootRequiredFieldSpecified;
+            }
+            set {
+                this.installBootRequiredFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int installBootStopDelay {
+            get {
+                return this.installBootStopDelayField;
+            }
+            set {
+                this.installBootStopDelayField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool installBootStopDelaySpecified {
+            get {
+                return this.installBootStopDelayFieldSpecified;
+            }
+            set {
+                this.installBootStopDelayFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VAppConfigSpec : VmConfigSpec {
+        private VAppEntityConfigInfo[] entityConfigField;
+        private string annotationField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("entityConfig")]
+        public VAppEntityConfigInfo[] entityConfig {
+            get {
+                return this.entityConfigField;
+            }
+            set {
+                this.entityConfigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string annotation {
+            get {
+                return this.annotationField;
+            }
+            set {
+                this.annotationField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDeviceFileBackingInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDiskFlatVer2BackingInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDiskRawDiskMappingVer1BackingInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualEthernetCardNetworkBackingInfo))]
+    public partial class VirtualDeviceBackingInfo : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDiskFlatVer2BackingInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDiskRawDiskMappingVer1BackingInfo))]
+    public partial class VirtualDeviceFileBackingInfo : VirtualDeviceBackingInfo {
+        private string fileNameField;
+        private ManagedObjectReference datastoreField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string fileName {
+            get {
+                return this.fileNameField;
+            }
+            set {
+                this.fileNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference datastore {
+            get {
+                return this.datastoreField;
+            }
+            set {
+                this.datastoreField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualDiskFlatVer2BackingInfo : VirtualDeviceFileBackingInfo {
+        private string diskModeField;
+        private bool thinProvisionedField;
+        private bool thinProvisionedFieldSpecified;
+        private bool eagerlyScrubField;
+        private bool eagerlyScrubFieldSpecified;
+        private string uuidField;
+        private string sharingField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string diskMode {
+            get {
+                return this.diskModeField;
+            }
+            set {
+                this.diskModeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool thinProvisioned {
+            get {
+                return this.thinProvisionedField;
+            }
+            set {
+                this.thinProvisionedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool thinProvisionedSpecified {
+            get {
+                return this.thinProvisionedFieldSpecified;
+            }
+            set {
+                this.thinProvisionedFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool eagerlyScrub {
+            get {
+                return this.eagerlyScrubField;
+            }
+            set {
+                this.eagerlyScrubField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool eagerlyScrubSpecified {
+            get {
+                return this.eagerlyScrubFieldSpecified;
+            }
+            set {
+                this.eagerlyScrubFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string uuid {
+            get {
+                return this.uuidField;
+            }
+            set {
+                this.uuidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string sharing {
+            get {
+                return this.sharingField;
+            }
+            set {
+                this.sharingField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualDiskRawDiskMappingVer1BackingInfo : VirtualDeviceFileBackingInfo {
+        private string lunUuidField;
+        private string deviceNameField;
+        private string compatibilityModeField;
+        private string diskModeField;
+        private string uuidField;
+        private string sharingField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string lunUuid {
+            get {
+                return this.lunUuidField;
+            }
+            set {
+                this.lunUuidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string deviceName {
+            get {
+                return this.deviceNameField;
+            }
+            set {
+                this.deviceNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string compatibilityMode {
+            get {
+                return this.compatibilityModeField;
+            }
+            set {
+                this.compatibilityModeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string diskMode {
+            get {
+                return this.diskModeField;
+            }
+            set {
+                this.diskModeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string uuid {
+            get {
+                return this.uuidField;
+            }
+            set {
+                this.uuidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string sharing {
+            get {
+                return this.sharingField;
+            }
+            set {
+                this.sharingField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualEthernetCardNetworkBackingInfo : VirtualDeviceBackingInfo {
+        private string deviceNameField;
+        private ManagedObjectReference networkField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string deviceName {
+            get {
+                return this.deviceNameField;
+            }
+            set {
+                this.deviceNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference network {
+            get {
+                return this.networkField;
+            }
+            set {
+                this.networkField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualSCSIController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualLsiLogicController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualLsiLogicSASController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ParaVirtualSCSIController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualBusLogicController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDisk))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualEthernetCard))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualVmxnet))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualVmxnet3))]
+    public partial class VirtualDevice : DynamicData {
+        private int keyField;
+        private Description deviceInfoField;
+        private VirtualDeviceBackingInfo backingField;
+        private int controllerKeyField;
+        private bool controllerKeyFieldSpecified;
+        private int unitNumberField;
+        private bool unitNumberFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public Description deviceInfo {
+            get {
+                return this.deviceInfoField;
+            }
+            set {
+                this.deviceInfoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualDeviceBackingInfo backing {
+            get {
+                return this.backingField;
+            }
+            set {
+                this.backingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int controllerKey {
+            get {
+                return this.controllerKeyField;
+            }
+            set {
+                this.controllerKeyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool controllerKeySpecified {
+            get {
+                return this.controllerKeyFieldSpecified;
+            }
+            set {
+                this.controllerKeyFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int unitNumber {
+            get {
+                return this.unitNumberField;
+            }
+            set {
+                this.unitNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool unitNumberSpecified {
+            get {
+                return this.unitNumberFieldSpecified;
+            }
+            set {
+                this.unitNumberFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualSCSIController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualLsiLogicController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualLsiLogicSASController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ParaVirtualSCSIController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualBusLogicController))]
+    public partial class VirtualController : VirtualDevice {
+        private int busNumberField;
+        private int[] deviceField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int busNumber {
+            get {
+                return this.busNumberField;
+            }
+            set {
+                this.busNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("device")]
+        public int[] device {
+            get {
+                return this.deviceField;
+            }
+            set {
+                this.deviceField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualLsiLogicController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualLsiLogicSASController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ParaVirtualSCSIController))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualBusLogicController))]
+    public partial class VirtualSCSIController : VirtualController {
+        private bool hotAddRemoveField;
+        private bool hotAddRemoveFieldSpecified;
+        private VirtualSCSISharing sharedBusField;
+        private int scsiCtlrUnitNumberField;
+        private bool scsiCtlrUnitNumberFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool hotAddRemove {
+            get {
+                return this.hotAddRemoveField;
+            }
+            set {
+                this.hotAddRemoveField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hotAddRemoveSpecified {
+            get {
+                return this.hotAddRemoveFieldSpecified;
+            }
+            set {
+                this.hotAddRemoveFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualSCSISharing sharedBus {
+            get {
+                return this.sharedBusField;
+            }
+            set {
+                this.sharedBusField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int scsiCtlrUnitNumber {
+            get {
+                return this.scsiCtlrUnitNumberField;
+            }
+            set {
+                this.scsiCtlrUnitNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool scsiCtlrUnitNumberSpecified {
+            get {
+                return this.scsiCtlrUnitNumberFieldSpecified;
+            }
+            set {
+                this.scsiCtlrUnitNumberFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualDisk : VirtualDevice {
+        private long capacityInKBField;
+        private long capacityInBytesField;
+        private bool capacityInBytesFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long capacityInKB {
+            get {
+                return this.capacityInKBField;
+            }
+            set {
+                this.capacityInKBField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long capacityInBytes {
+            get {
+                return this.capacityInBytesField;
+            }
+            set {
+                this.capacityInBytesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool capacityInBytesSpecified {
+            get {
+                return this.capacityInBytesFieldSpecified;
+            }
+            set {
+                this.capacityInBytesFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualVmxnet))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualVmxnet3))]
+    public partial class VirtualEthernetCard : VirtualDevice {
+        private string addressTypeField;
+        private string macAddressField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string addressType {
+            get {
+                return this.addressTypeField;
+            }
+            set {
+                this.addressTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string macAddress {
+            get {
+                return this.macAddressField;
+            }
+            set {
+                this.macAddressField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualVmxnet3))]
+    public partial class VirtualVmxnet : VirtualEthernetCard {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualVmxnet3 : VirtualVmxnet {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum VirtualSCSISharing {
+        
+        /// <remarks/>
+        noSharing,
+        
+        /// <remarks/>
+        virtualSharing,
+        
+        /// <remarks/>
+        physicalSharing,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum VirtualDeviceConfigSpecOperation {
+        
+        /// <remarks/>
+        add,
+        
+        /// <remarks/>
+        remove,
+        
+        /// <remarks/>
+        edit,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum VirtualDeviceConfigSpecFileOperation {
+        
+        /// <remarks/>
+        create,
+        
+        /// <remarks/>
+        destroy,
+        
+        /// <remarks/>
+        replace,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualDeviceConfigSpec : DynamicData {
+        private VirtualDeviceConfigSpecOperation operationField;
+        private bool operationFieldSpecified;
+        private VirtualDeviceConfigSpecFileOperation fileOperationField;
+        private bool fileOperationFieldSpecified;
+        private VirtualDevice deviceField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualDeviceConfigSpecOperation operation {
+            get {
+                return this.operationField;
+            }
+            set {
+                this.operationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool operationSpecified {
+            get {
+                return this.operationFieldSpecified;
+            }
+            set {
+                this.operationFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualDeviceConfigSpecFileOperation fileOperation {
+            get {
+                return this.fileOperationField;
+            }
+            set {
+                this.fileOperationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool fileOperationSpecified {
+            get {
+                return this.fileOperationFieldSpecified;
+            }
+            set {
+                this.fileOperationFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualDevice device {
+            get {
+                return this.deviceField;
+            }
+            set {
+                this.deviceField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum VirtualMachinePowerState {
+        
+        /// <remarks/>
+        poweredOff,
+        
+        /// <remarks/>
+        poweredOn,
+        
+        /// <remarks/>
+        suspended,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum VirtualMachineConnectionState {
+        
+        /// <remarks/>
+        connected,
+        
+        /// <remarks/>
+        disconnected,
+        
+        /// <remarks/>
+        orphaned,
+        
+        /// <remarks/>
+        inaccessible,
+        
+        /// <remarks/>
+        invalid,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum VirtualMachineMovePriority {
+        
+        /// <remarks/>
+        lowPriority,
+        
+        /// <remarks/>
+        highPriority,
+        
+        /// <remarks/>
+        defaultPriority,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineRelocateSpecDiskLocator : DynamicData {
+        private int diskIdField;
+        private ManagedObjectReference datastoreField;
+        private string diskMoveTypeField;
+        private VirtualDeviceBackingInfo diskBackingInfoField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int diskId {
+            get {
+                return this.diskIdField;
+            }
+            set {
+                this.diskIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference datastore {
+            get {
+                return this.datastoreField;
+            }
+            set {
+                this.datastoreField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string diskMoveType {
+            get {
+                return this.diskMoveTypeField;
+            }
+            set {
+                this.diskMoveTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualDeviceBackingInfo diskBackingInfo {
+            get {
+                return this.diskBackingInfoField;
+            }
+            set {
+                this.diskBackingInfoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineRelocateSpec : DynamicData {
+        private ManagedObjectReference folderField;
+        private ManagedObjectReference datastoreField;
+        private string diskMoveTypeField;
+        private ManagedObjectReference poolField;
+        private ManagedObjectReference hostField;
+        private VirtualMachineRelocateSpecDiskLocator[] diskField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference folder {
+            get {
+                return this.folderField;
+            }
+            set {
+                this.folderField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference datastore {
+            get {
+                return this.datastoreField;
+            }
+            set {
+                this.datastoreField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string diskMoveType {
+            get {
+                return this.diskMoveTypeField;
+            }
+            set {
+                this.diskMoveTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference pool {
+            get {
+                return this.poolField;
+            }
+            set {
+                this.poolField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference host {
+            get {
+                return this.hostField;
+            }
+            set {
+                this.hostField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("disk")]
+        public VirtualMachineRelocateSpecDiskLocator[] disk {
+            get {
+                return this.diskField;
+            }
+            set {
+                this.diskField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineCloneSpec : DynamicData {
+        private VirtualMachineRelocateSpec locationField;
+        private bool templateField;
+        private VirtualMachineConfigSpec configField;
+        private CustomizationSpec customizationField;
+        private bool powerOnField;
+        private ManagedObjectReference snapshotField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineRelocateSpec location {
+            get {
+                return this.locationField;
+            }
+            set {
+                this.locationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool template {
+            get {
+                return this.templateField;
+            }
+            set {
+                this.templateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineConfigSpec config {
+            get {
+                return this.configField;
+            }
+            set {
+                this.configField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public CustomizationSpec customization {
+            get {
+                return this.customizationField;
+            }
+            set {
+                this.customizationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool powerOn {
+            get {
+                return this.powerOnField;
+            }
+            set {
+                this.powerOnField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference snapshot {
+            get {
+                return this.snapshotField;
+            }
+            set {
+                this.snapshotField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineRuntimeInfo : DynamicData {
+        private ManagedObjectReference hostField;
+        private VirtualMachineConnectionState connectionStateField;
+        private VirtualMachinePowerState powerStateField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference host {
+            get {
+                return this.hostField;
+            }
+            set {
+                this.hostField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineConnectionState connectionState {
+            get {
+                return this.connectionStateField;
+            }
+            set {
+                this.connectionStateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachinePowerState powerState {
+            get {
+                return this.powerStateField;
+            }
+            set {
+                this.powerStateField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineQuickStats : DynamicData {
+        private int overallCpuUsageField;
+        private bool overallCpuUsageFieldSpecified;
+        private int guestMemoryUsageField;
+        private bool guestMemoryUsageFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int overallCpuUsage {
+            get {
+                return this.overallCpuUsageField;
+            }
+            set {
+                this.overallCpuUsageField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool overallCpuUsageSpecified {
+            get {
+                return this.overallCpuUsageFieldSpecified;
+            }
+            set {
+                this.overallCpuUsageFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int guestMemoryUsage {
+            get {
+                return this.guestMemoryUsageField;
+            }
+            set {
+                this.guestMemoryUsageField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool guestMemoryUsageSpecified {
+            get {
+                return this.guestMemoryUsageFieldSpecified;
+            }
+            set {
+                this.guestMemoryUsageFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineSummary : DynamicData {
+        private ManagedObjectReference vmField;
+        private VirtualMachineRuntimeInfo runtimeField;
+        private VirtualMachineQuickStats quickStatsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference vm {
+            get {
+                return this.vmField;
+            }
+            set {
+                this.vmField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineRuntimeInfo runtime {
+            get {
+                return this.runtimeField;
+            }
+            set {
+                this.runtimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineQuickStats quickStats {
+            get {
+                return this.quickStatsField;
+            }
+            set {
+                this.quickStatsField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineBootOptions : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineConsolePreferences : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineAffinityInfo : DynamicData {
+        private int[] affinitySetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("affinitySet")]
+        public int[] affinitySet {
+            get {
+                return this.affinitySetField;
+            }
+            set {
+                this.affinitySetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostCpuIdInfo : DynamicData {
+        private int levelField;
+        private string vendorField;
+        private string eaxField;
+        private string ebxField;
+        private string ecxField;
+        private string edxField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int level {
+            get {
+                return this.levelField;
+            }
+            set {
+                this.levelField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string vendor {
+            get {
+                return this.vendorField;
+            }
+            set {
+                this.vendorField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string eax {
+            get {
+                return this.eaxField;
+            }
+            set {
+                this.eaxField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string ebx {
+            get {
+                return this.ebxField;
+            }
+            set {
+                this.ebxField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string ecx {
+            get {
+                return this.ecxField;
+            }
+            set {
+                this.ecxField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string edx {
+            get {
+                return this.edxField;
+            }
+            set {
+                this.edxField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineCpuIdInfoSpec : ArrayUpdateSpec {
+        private HostCpuIdInfo infoField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostCpuIdInfo info {
+            get {
+                return this.infoField;
+            }
+            set {
+                this.infoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineDefaultPowerOpInfo : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineFileInfo : DynamicData {
+        private string vmPathNameField;
+        private string snapshotDirectoryField;
+        private string suspendDirectoryField;
+        private string logDirectoryField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string vmPathName {
+            get {
+                return this.vmPathNameField;
+            }
+            set {
+                this.vmPathNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string snapshotDirectory {
+            get {
+                return this.snapshotDirectoryField;
+            }
+            set {
+                this.snapshotDirectoryField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string suspendDirectory {
+            get {
+                return this.suspendDirectoryField;
+            }
+            set {
+                this.suspendDirectoryField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string logDirectory {
+            get {
+                return this.logDirectoryField;
+            }
+            set {
+                this.logDirectoryField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineFlagInfo : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class FaultToleranceConfigInfo : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualHardware : DynamicData {
+        private int numCPUField;
+        private int numCoresPerSocketField;
+        private bool numCoresPerSocketFieldSpecified;
+        private int memoryMBField;
+        private VirtualDevice[] deviceField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int numCPU {
+            get {
+                return this.numCPUField;
+            }
+            set {
+                this.numCPUField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int numCoresPerSocket {
+            get {
+                return this.numCoresPerSocketField;
+            }
+            set {
+                this.numCoresPerSocketField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool numCoresPerSocketSpecified {
+            get {
+                return this.numCoresPerSocketFieldSpecified;
+            }
+            set {
+                this.numCoresPerSocketFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int memoryMB {
+            get {
+                return this.memoryMBField;
+            }
+            set {
+                this.memoryMBField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("device")]
+        public VirtualDevice[] device {
+            get {
+                return this.deviceField;
+            }
+            set {
+                this.deviceField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineNetworkShaperInfo : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ToolsConfigInfo : DynamicData {
+        private int toolsVersionField;
+        private bool toolsVersionFieldSpecified;
+        private string pendingCustomizationField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int toolsVersion {
+            get {
+                return this.toolsVersionField;
+            }
+            set {
+                this.toolsVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool toolsVersionSpecified {
+            get {
+                return this.toolsVersionFieldSpecified;
+            }
+            set {
+                this.toolsVersionFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string pendingCustomization {
+            get {
+                return this.pendingCustomizationField;
+            }
+            set {
+                this.pendingCustomizationField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ManagedByInfo : DynamicData {
+        private string extensionKeyField;
+        private string typeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string extensionKey {
+            get {
+                return this.extensionKeyField;
+            }
+            set {
+                this.extensionKeyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineSnapshotInfo : DynamicData {
+        private ManagedObjectReference currentSnapshotField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference currentSnapshot {
+            get {
+                return this.currentSnapshotField;
+            }
+            set {
+                this.currentSnapshotField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineCapability : DynamicData {
+        private bool changeTrackingSupportedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool changeTrackingSupported {
+            get {
+                return this.changeTrackingSupportedField;
+            }
+            set {
+                this.changeTrackingSupportedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineFileLayoutEx : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineConfigInfo : DynamicData {
+        private string changeVersionField;
+        private string nameField;
+        private string guestFullNameField;
+        private string versionField;
+        private string uuidField;
+        private string instanceUuidField;
+        private string locationIdField;
+        private bool templateField;
+        private string guestIdField;
+        private string alternateGuestNameField;
+        private string annotationField;
+        private VirtualMachineFileInfo filesField;
+        private ToolsConfigInfo toolsField;
+        private VirtualMachineFlagInfo flagsField;
+        private VirtualMachineConsolePreferences consolePreferencesField;
+        private VirtualMachineDefaultPowerOpInfo defaultPowerOpsField;
+        private VirtualHardware hardwareField;
+        private ResourceAllocationInfo cpuAllocationField;
+        private ResourceAllocationInfo memoryAllocationField;
+        private bool memoryHotAddEnabledField;
+        private bool memoryHotAddEnabledFieldSpecified;
+        private bool cpuHotAddEnabledField;
+        private bool cpuHotAddEnabledFieldSpecified;
+        private bool cpuHotRemoveEnabledField;
+        private bool cpuHotRemoveEnabledFieldSpecified;
+        private OptionValue[] extraConfigField;
+        private HostCpuIdInfo[] cpuFeatureMaskField;
+        private VirtualMachineAffinityInfo cpuAffinityField;
+        private VirtualMachineAffinityInfo memoryAffinityField;
+        private VirtualMachineNetworkShaperInfo networkShaperField;
+        private string swapPlacementField;
+        private VirtualMachineBootOptions bootOptionsField;
+        private FaultToleranceConfigInfo ftInfoField;
+        private bool vAssertsEnabledField;
+        private bool vAssertsEnabledFieldSpecified;
+        private bool changeTrackingEnabledField;
+        private bool changeTrackingEnabledFieldSpecified;
+        private string firmwareField;
+        private ManagedByInfo managedByField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string changeVersion {
+            get {
+                return this.changeVersionField;
+            }
+            set {
+                this.changeVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string guestFullName {
+            get {
+                return this.guestFullNameField;
+            }
+            set {
+                this.guestFullNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string uuid {
+            get {
+                return this.uuidField;
+            }
+            set {
+                this.uuidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string instanceUuid {
+            get {
+                return this.instanceUuidField;
+            }
+            set {
+                this.instanceUuidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string locationId {
+            get {
+                return this.locationIdField;
+            }
+            set {
+                this.locationIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool template {
+            get {
+                return this.templateField;
+            }
+            set {
+                this.templateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string guestId {
+            get {
+                return this.guestIdField;
+            }
+            set {
+                this.guestIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string alternateGuestName {
+            get {
+                return this.alternateGuestNameField;
+            }
+            set {
+                this.alternateGuestNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string annotation {
+            get {
+                return this.annotationField;
+            }
+            set {
+                this.annotationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineFileInfo files {
+            get {
+                return this.filesField;
+            }
+            set {
+                this.filesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ToolsConfigInfo tools {
+            get {
+                return this.toolsField;
+            }
+            set {
+                this.toolsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineFlagInfo flags {
+            get {
+                return this.flagsField;
+            }
+            set {
+                this.flagsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineConsolePreferences consolePreferences {
+            get {
+                return this.consolePreferencesField;
+            }
+            set {
+                this.consolePreferencesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineDefaultPowerOpInfo defaultPowerOps {
+            get {
+                return this.defaultPowerOpsField;
+            }
+            set {
+                this.defaultPowerOpsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualHardware hardware {
+            get {
+                return this.hardwareField;
+            }
+            set {
+                this.hardwareField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ResourceAllocationInfo cpuAllocation {
+            get {
+                return this.cpuAllocationField;
+            }
+            set {
+                this.cpuAllocationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ResourceAllocationInfo memoryAllocation {
+            get {
+                return this.memoryAllocationField;
+            }
+            set {
+                this.memoryAllocationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool memoryHotAddEnabled {
+            get {
+                return this.memoryHotAddEnabledField;
+            }
+            set {
+                this.memoryHotAddEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool memoryHotAddEnabledSpecified {
+            get {
+                return this.memoryHotAddEnabledFieldSpecified;
+            }
+            set {
+                this.memoryHotAddEnabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool cpuHotAddEnabled {
+            get {
+                return this.cpuHotAddEnabledField;
+            }
+            set {
+                this.cpuHotAddEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool cpuHotAddEnabledSpecified {
+            get {
+                return this.cpuHotAddEnabledFieldSpecified;
+            }
+            set {
+                this.cpuHotAddEnabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool cpuHotRemoveEnabled {
+            get {
+                return this.cpuHotRemoveEnabledField;
+            }
+            set {
+                this.cpuHotRemoveEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool cpuHotRemoveEnabledSpecified {
+            get {
+                return this.cpuHotRemoveEnabledFieldSpecified;
+            }
+            set {
+                this.cpuHotRemoveEnabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("extraConfig")]
+        public OptionValue[] extraConfig {
+            get {
+                return this.extraConfigField;
+            }
+            set {
+                this.extraConfigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("cpuFeatureMask")]
+        public HostCpuIdInfo[] cpuFeatureMask {
+            get {
+                return this.cpuFeatureMaskField;
+            }
+            set {
+                this.cpuFeatureMaskField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineAffinityInfo cpuAffinity {
+            get {
+                return this.cpuAffinityField;
+            }
+            set {
+                this.cpuAffinityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineAffinityInfo memoryAffinity {
+            get {
+                return this.memoryAffinityField;
+            }
+            set {
+                this.memoryAffinityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineNetworkShaperInfo networkShaper {
+            get {
+                return this.networkShaperField;
+            }
+            set {
+                this.networkShaperField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string swapPlacement {
+            get {
+                return this.swapPlacementField;
+            }
+            set {
+                this.swapPlacementField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineBootOptions bootOptions {
+            get {
+                return this.bootOptionsField;
+            }
+            set {
+                this.bootOptionsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public FaultToleranceConfigInfo ftInfo {
+            get {
+                return this.ftInfoField;
+            }
+            set {
+                this.ftInfoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool vAssertsEnabled {
+            get {
+                return this.vAssertsEnabledField;
+            }
+            set {
+                this.vAssertsEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool vAssertsEnabledSpecified {
+            get {
+                return this.vAssertsEnabledFieldSpecified;
+            }
+            set {
+                this.vAssertsEnabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool changeTrackingEnabled {
+            get {
+                return this.changeTrackingEnabledField;
+            }
+            set {
+                this.changeTrackingEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool changeTrackingEnabledSpecified {
+            get {
+                return this.changeTrackingEnabledFieldSpecified;
+            }
+            set {
+                this.changeTrackingEnabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string firmware {
+            get {
+                return this.firmwareField;
+            }
+            set {
+                this.firmwareField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedByInfo managedBy {
+            get {
+                return this.managedByField;
+            }
+            set {
+                this.managedByField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineConfigSpec : DynamicData {
+        private string changeVersionField;
+        private string nameField;
+        private string versionField;
+        private string uuidField;
+        private string instanceUuidField;
+        private long[] npivNodeWorldWideNameField;
+        private long[] npivPortWorldWideNameField;
+        private string npivWorldWideNameTypeField;
+        private short npivDesiredNodeWwnsField;
+        private bool npivDesiredNodeWwnsFieldSpecified;
+        private short npivDesiredPortWwnsField;
+        private bool npivDesiredPortWwnsFieldSpecified;
+        private bool npivTemporaryDisabledField;
+        private bool npivTemporaryDisabledFieldSpecified;
+        private bool npivOnNonRdmDisksField;
+        private bool npivOnNonRdmDisksFieldSpecified;
+        private string npivWorldWideNameOpField;
+        private string locationIdField;
+        private string guestIdField;
+        private string alternateGuestNameField;
+        private string annotationField;
+        private VirtualMachineFileInfo filesField;
+        private ToolsConfigInfo toolsField;
+        private VirtualMachineFlagInfo flagsField;
+        private VirtualMachineConsolePreferences consolePreferencesField;
+        private VirtualMachineDefaultPowerOpInfo powerOpInfoField;
+        private int numCPUsField;
+        private bool numCPUsFieldSpecified;
+        private int numCoresPerSocketField;
+        private bool numCoresPerSocketFieldSpecified;
+        private long memoryMBField;
+        private bool memoryMBFieldSpecified;
+        private bool memoryHotAddEnabledField;
+        private bool memoryHotAddEnabledFieldSpecified;
+        private bool cpuHotAddEnabledField;
+        private bool cpuHotAddEnabledFieldSpecified;
+        private bool cpuHotRemoveEnabledField;
+        private bool cpuHotRemoveEnabledFieldSpecified;
+        private VirtualDeviceConfigSpec[] deviceChangeField;
+        private ResourceAllocationInfo cpuAllocationField;
+        private ResourceAllocationInfo memoryAllocationField;
+        private VirtualMachineAffinityInfo cpuAffinityField;
+        private VirtualMachineAffinityInfo memoryAffinityField;
+        private VirtualMachineNetworkShaperInfo networkShaperField;
+        private VirtualMachineCpuIdInfoSpec[] cpuFeatureMaskField;
+        private OptionValue[] extraConfigField;
+        private string swapPlacementField;
+        private VirtualMachineBootOptions bootOptionsField;
+        private VmConfigSpec vAppConfigField;
+        private FaultToleranceConfigInfo ftInfoField;
+        private bool vAppConfigRemovedField;
+        private bool vAppConfigRemovedFieldSpecified;
+        private bool vAssertsEnabledField;
+        private bool vAssertsEnabledFieldSpecified;
+        private bool changeTrackingEnabledField;
+        private bool changeTrackingEnabledFieldSpecified;
+        private string firmwareField;
+        private ManagedByInfo managedByField;
+        private bool memoryReservationLockedToMaxField;
+        private bool memoryReservationLockedToMaxFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string changeVersion {
+            get {
+                return this.changeVersionField;
+            }
+            set {
+                this.changeVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string uuid {
+            get {
+                return this.uuidField;
+            }
+            set {
+                this.uuidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string instanceUuid {
+            get {
+                return this.instanceUuidField;
+            }
+            set {
+                this.instanceUuidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("npivNodeWorldWideName")]
+        public long[] npivNodeWorldWideName {
+            get {
+                return this.npivNodeWorldWideNameField;
+            }
+            set {
+                this.npivNodeWorldWideNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("npivPortWorldWideName")]
+        public long[] npivPortWorldWideName {
+            get {
+                return this.npivPortWorldWideNameField;
+            }
+            set {
+                this.npivPortWorldWideNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string npivWorldWideNameType {
+            get {
+                return this.npivWorldWideNameTypeField;
+            }
+            set {
+                this.npivWorldWideNameTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public short npivDesiredNodeWwns {
+            get {
+                return this.npivDesiredNodeWwnsField;
+            }
+            set {
+                this.npivDesiredNodeWwnsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool npivDesiredNodeWwnsSpecified {
+            get {
+                return this.npivDesiredNodeWwnsFieldSpecified;
+            }
+            set {
+                this.npivDesiredNodeWwnsFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public short npivDesiredPortWwns {
+            get {
+                return this.npivDesiredPortWwnsField;
+            }
+            set {
+                this.npivDesiredPortWwnsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool npivDesiredPortWwnsSpecified {
+            get {
+                return this.npivDesiredPortWwnsFieldSpecified;
+            }
+            set {
+                this.npivDesiredPortWwnsFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool npivTemporaryDisabled {
+            get {
+                return this.npivTemporaryDisabledField;
+            }
+            set {
+                this.npivTemporaryDisabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool npivTemporaryDisabledSpecified {
+            get {
+                return this.npivTemporaryDisabledFieldSpecified;
+            }
+            set {
+                this.npivTemporaryDisabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool npivOnNonRdmDisks {
+            get {
+                return this.npivOnNonRdmDisksField;
+            }
+            set {
+                this.npivOnNonRdmDisksField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool npivOnNonRdmDisksSpecified {
+            get {
+                return this.npivOnNonRdmDisksFieldSpecified;
+            }
+            set {
+                this.npivOnNonRdmDisksFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string npivWorldWideNameOp {
+            get {
+                return this.npivWorldWideNameOpField;
+            }
+            set {
+                this.npivWorldWideNameOpField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string locationId {
+            get {
+                return this.locationIdField;
+            }
+            set {
+                this.locationIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string guestId {
+            get {
+                return this.guestIdField;
+            }
+            set {
+                this.guestIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string alternateGuestName {
+            get {
+                return this.alternateGuestNameField;
+            }
+            set {
+                this.alternateGuestNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string annotation {
+            get {
+                return this.annotationField;
+            }
+            set {
+                this.annotationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineFileInfo files {
+            get {
+                return this.filesField;
+            }
+            set {
+                this.filesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ToolsConfigInfo tools {
+            get {
+                return this.toolsField;
+            }
+            set {
+                this.toolsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineFlagInfo flags {
+            get {
+                return this.flagsField;
+            }
+            set {
+                this.flagsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineConsolePreferences consolePreferences {
+            get {
+                return this.consolePreferencesField;
+            }
+            set {
+                this.consolePreferencesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineDefaultPowerOpInfo powerOpInfo {
+            get {
+                return this.powerOpInfoField;
+            }
+            set {
+                this.powerOpInfoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int numCPUs {
+            get {
+                return this.numCPUsField;
+            }
+            set {
+                this.numCPUsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool numCPUsSpecified {
+            get {
+                return this.numCPUsFieldSpecified;
+            }
+            set {
+                this.numCPUsFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int numCoresPerSocket {
+            get {
+                return this.numCoresPerSocketField;
+            }
+            set {
+                this.numCoresPerSocketField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool numCoresPerSocketSpecified {
+            get {
+                return this.numCoresPerSocketFieldSpecified;
+            }
+            set {
+                this.numCoresPerSocketFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long memoryMB {
+            get {
+                return this.memoryMBField;
+            }
+            set {
+                this.memoryMBField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool memoryMBSpecified {
+            get {
+                return this.memoryMBFieldSpecified;
+            }
+            set {
+                this.memoryMBFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool memoryHotAddEnabled {
+            get {
+                return this.memoryHotAddEnabledField;
+            }
+            set {
+                this.memoryHotAddEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool memoryHotAddEnabledSpecified {
+            get {
+                return this.memoryHotAddEnabledFieldSpecified;
+            }
+            set {
+                this.memoryHotAddEnabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool cpuHotAddEnabled {
+            get {
+                return this.cpuHotAddEnabledField;
+            }
+            set {
+                this.cpuHotAddEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool cpuHotAddEnabledSpecified {
+            get {
+                return this.cpuHotAddEnabledFieldSpecified;
+            }
+            set {
+                this.cpuHotAddEnabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool cpuHotRemoveEnabled {
+            get {
+                return this.cpuHotRemoveEnabledField;
+            }
+            set {
+                this.cpuHotRemoveEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool cpuHotRemoveEnabledSpecified {
+            get {
+                return this.cpuHotRemoveEnabledFieldSpecified;
+            }
+            set {
+                this.cpuHotRemoveEnabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("deviceChange")]
+        public VirtualDeviceConfigSpec[] deviceChange {
+            get {
+                return this.deviceChangeField;
+            }
+            set {
+                this.deviceChangeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ResourceAllocationInfo cpuAllocation {
+            get {
+                return this.cpuAllocationField;
+            }
+            set {
+                this.cpuAllocationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ResourceAllocationInfo memoryAllocation {
+            get {
+                return this.memoryAllocationField;
+            }
+            set {
+                this.memoryAllocationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineAffinityInfo cpuAffinity {
+            get {
+                return this.cpuAffinityField;
+            }
+            set {
+                this.cpuAffinityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineAffinityInfo memoryAffinity {
+            get {
+                return this.memoryAffinityField;
+            }
+            set {
+                this.memoryAffinityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineNetworkShaperInfo networkShaper {
+            get {
+                return this.networkShaperField;
+            }
+            set {
+                this.networkShaperField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("cpuFeatureMask")]
+        public VirtualMachineCpuIdInfoSpec[] cpuFeatureMask {
+            get {
+                return this.cpuFeatureMaskField;
+            }
+            set {
+                this.cpuFeatureMaskField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("extraConfig")]
+        public OptionValue[] extraConfig {
+            get {
+                return this.extraConfigField;
+            }
+            set {
+                this.extraConfigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string swapPlacement {
+            get {
+                return this.swapPlacementField;
+            }
+            set {
+                this.swapPlacementField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VirtualMachineBootOptions bootOptions {
+            get {
+                return this.bootOptionsField;
+            }
+            set {
+                this.bootOptionsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public VmConfigSpec vAppConfig {
+            get {
+                return this.vAppConfigField;
+            }
+            set {
+                this.vAppConfigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public FaultToleranceConfigInfo ftInfo {
+            get {
+                return this.ftInfoField;
+            }
+            set {
+                this.ftInfoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool vAppConfigRemoved {
+            get {
+                return this.vAppConfigRemovedField;
+            }
+            set {
+                this.vAppConfigRemovedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool vAppConfigRemovedSpecified {
+            get {
+                return this.vAppConfigRemovedFieldSpecified;
+            }
+            set {
+                this.vAppConfigRemovedFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool vAssertsEnabled {
+            get {
+                return this.vAssertsEnabledField;
+            }
+            set {
+                this.vAssertsEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool vAssertsEnabledSpecified {
+            get {
+                return this.vAssertsEnabledFieldSpecified;
+            }
+            set {
+                this.vAssertsEnabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool changeTrackingEnabled {
+            get {
+                return this.changeTrackingEnabledField;
+            }
+            set {
+                this.changeTrackingEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool changeTrackingEnabledSpecified {
+            get {
+                return this.changeTrackingEnabledFieldSpecified;
+            }
+            set {
+                this.changeTrackingEnabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string firmware {
+            get {
+                return this.firmwareField;
+            }
+            set {
+                this.firmwareField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedByInfo managedBy {
+            get {
+                return this.managedByField;
+            }
+            set {
+                this.managedByField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool memoryReservationLockedToMax {
+            get {
+                return this.memoryReservationLockedToMaxField;
+            }
+            set {
+                this.memoryReservationLockedToMaxField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool memoryReservationLockedToMaxSpecified {
+            get {
+                return this.memoryReservationLockedToMaxFieldSpecified;
+            }
+            set {
+                this.memoryReservationLockedToMaxFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualNicManagerNetConfig : DynamicData {
+        private string nicTypeField;
+        private bool multiSelectAllowedField;
+        private HostVirtualNic[] candidateVnicField;
+        private string[] selectedVnicField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string nicType {
+            get {
+                return this.nicTypeField;
+            }
+            set {
+                this.nicTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool multiSelectAllowed {
+            get {
+                return this.multiSelectAllowedField;
+            }
+            set {
+                this.multiSelectAllowedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("candidateVnic")]
+        public HostVirtualNic[] candidateVnic {
+            get {
+                return this.candidateVnicField;
+            }
+            set {
+                this.candidateVnicField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("selectedVnic")]
+        public string[] selectedVnic {
+            get {
+                return this.selectedVnicField;
+            }
+            set {
+                this.selectedVnicField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostFileSystemVolumeInfo : DynamicData {
+        private HostFileSystemMountInfo[] mountInfoField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("mountInfo")]
+        public HostFileSystemMountInfo[] mountInfo {
+            get {
+                return this.mountInfoField;
+            }
+            set {
+                this.mountInfoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostFileSystemMountInfo : DynamicData {
+        private HostMountInfo mountInfoField;
+        private HostFileSystemVolume volumeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostMountInfo mountInfo {
+            get {
+                return this.mountInfoField;
+            }
+            set {
+                this.mountInfoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostFileSystemVolume volume {
+            get {
+                return this.volumeField;
+            }
+            set {
+                this.volumeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostMountInfo : DynamicData {
+        private string pathField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string path {
+            get {
+                return this.pathField;
+            }
+            set {
+                this.pathField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostVmfsVolume))]
+    public partial class HostFileSystemVolume : DynamicData {
+        private string typeField;
+        private string nameField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostVmfsVolume : HostFileSystemVolume {
+        private string uuidField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string uuid {
+            get {
+                return this.uuidField;
+            }
+            set {
+                this.uuidField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DatastoreHostMount : DynamicData {
+        private ManagedObjectReference keyField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ManagedObjectReference key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VmfsDatastoreInfo : DatastoreInfo {
+        private HostVmfsVolume vmfsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HostVmfsVolume vmfs {
+            get {
+                return this.vmfsField;
+            }
+            set {
+                this.vmfsField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class GuestOsDescriptor : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class OvfManagerCommonParams : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualMachineProfileSpec : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class HostMaintenanceSpec : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public enum HostServicePolicy {
+        
+        /// <remarks/>
+        on,
+        
+        /// <remarks/>
+        automatic,
+        
+        /// <remarks/>
+        off,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualLsiLogicController : VirtualSCSIController {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualLsiLogicSASController : VirtualSCSIController {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ParaVirtualSCSIController : VirtualSCSIController {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class VirtualBusLogicController : VirtualSCSIController {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class CustomizationLinuxPrep : CustomizationIdentitySettings {
+        private CustomizationName hostNameField;
+        private string domainField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public CustomizationName hostName {
+            get {
+                return this.hostNameField;
+            }
+            set {
+                this.hostNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string domain {
+            get {
+                return this.domainField;
+            }
+            set {
+                this.domainField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationFixedName))]
+    public partial class CustomizationName : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class CustomizationFixedName : CustomizationName {
+        private string nameField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationDhcpIpGenerator))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationFixedIp))]
+    public partial class CustomizationIpGenerator : DynamicData {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class CustomizationDhcpIpGenerator : CustomizationIpGenerator {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class CustomizationFixedIp : CustomizationIpGenerator {
+        private string ipAddressField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string ipAddress {
+            get {
+                return this.ipAddressField;
+            }
+            set {
+                this.ipAddressField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DVSConfigInfo : DynamicData {
+        private ManagedObjectReference[] uplinkPortgroupField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("uplinkPortgroup")]
+        public ManagedObjectReference[] uplinkPortgroup {
+            get {
+                return this.uplinkPortgroupField;
+            }
+            set {
+                this.uplinkPortgroupField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class AuthorizationRole : DynamicData {
+        private int roleIdField;
+        private bool systemField;
+        private string nameField;
+        private Description infoField;
+        private string[] privilegeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int roleId {
+            get {
+                return this.roleIdField;
+            }
+            set {
+                this.roleIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool system {
+            get {
+                return this.systemField;
+            }
+            set {
+                this.systemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public Description info {
+            get {
+                return this.infoField;
+            }
+            set {
+                this.infoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("privilege")]
+        public string[] privilege {
+            get {
+                return this.privilegeField;
+            }
+            set {
+                this.privilegeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class DatastoreCapability : DynamicData {
+        private bool directoryHierarchySupportedField;
+        private bool rawDiskMappingsSupportedField;
+        private bool perFileThinProvisioningSupportedField;
+        private bool topLevelDirectoryCreateSupportedField;
+        private bool topLevelDirectoryCreateSupportedFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool directoryHierarchySupported {
+            get {
+                return this.directoryHierarchySupportedField;
+            }
+            set {
+                this.directoryHierarchySupportedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool rawDiskMappingsSupported {
+            get {
+                return this.rawDiskMappingsSupportedField;
+            }
+            set {
+                this.rawDiskMappingsSupportedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool perFileThinProvisioningSupported {
+            get {
+                return this.perFileThinProvisioningSupportedField;
+            }
+            set {
+                this.perFileThinProvisioningSupportedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool topLevelDirectoryCreateSupported {
+            get {
+                return this.topLevelDirectoryCreateSupportedField;
+            }
+            set {
+                this.topLevelDirectoryCreateSupportedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool topLevelDirectoryCreateSupportedSpecified {
+            get {
+                return this.topLevelDirectoryCreateSupportedFieldSpecified;
+            }
+            set {
+                this.topLevelDirectoryCreateSupportedFieldSpecified = value;
+            }
+        }
     }
 }

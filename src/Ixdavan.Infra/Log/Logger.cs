@@ -27,6 +27,35 @@ namespace Ixdavan.Infra.Log
             Log(ToNLogLevel(level), message);
         }
 
+        /// <summary>
+        /// Logs the message as it is (no format arguments), with the method it comes from.
+        /// </summary>
+        public void Info(string nonFormattableMessage, Exception exception = null, string methodName = null)
+        {
+            LogWithMethod(NLog.LogLevel.Info, exception, nonFormattableMessage, methodName);
+        }
+
+        public void Error(string nonFormattableMessage, Exception exception = null, string methodName = null)
+        {
+            LogWithMethod(NLog.LogLevel.Error, exception, nonFormattableMessage, methodName);
+        }
+
+        public void Error(Exception exception, string nonFormattableMessage, string methodName)
+        {
+            LogWithMethod(NLog.LogLevel.Error, exception, nonFormattableMessage, methodName);
+        }
+
+        public void Warn(Exception exception, string nonFormattableMessage, string methodName)
+        {
+            LogWithMethod(NLog.LogLevel.Warn, exception, nonFormattableMessage, methodName);
+        }
+
+        private void LogWithMethod(NLog.LogLevel level, Exception exception, string message, string methodName)
+        {
+            string text = methodName == null ? message : methodName + ": " + message;
+            Log(new NLog.LogEventInfo(level, Name, null, text, null, exception));
+        }
+
         private static NLog.LogLevel ToNLogLevel(LogLevel level)
         {
             switch (level)

@@ -1,0 +1,10 @@
+namespace VCenterSoapSDK.Factory
+{
+    /// <summary>
+    /// How request answers are read.
+    /// </summary>
+    public enum FormatterType
+    {
+        XmlFormatter
+    }
+}
