@@ -6,7 +6,6 @@ namespace Vim25Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Web.Services.WebServiceBindingAttribute(Name="VimBinding", Namespace="urn:vim25")]
-    
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostScsiDiskPartition))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostUnresolvedVmfsVolume))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostUnresolvedVmfsResolutionSpec))]
@@ -242,10 +241,15 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationFixedName))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationDhcpIpGenerator))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomizationFixedIp))]
-    
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ManagedObjectReference[]))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AuthorizationRole[]))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostVirtualNic[]))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DatastoreHostMount[]))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DiagnosticManagerBundleInfo[]))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(int[]))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(string[]))]
     public partial class VimService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-    
         private System.Threading.SendOrPostCallback AttachVmfsExtentOperationCompleted;
         
         private AttachVmfsExtentCompletedEventHandler se;
@@ -2408,7 +2412,6 @@ namespace Vim25Api {
             return ((ManagedObjectReference)(results[0]));
         }
         
-    
     }
     
     /// <remarks/>
