@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Ixdavan.Zalrolin.Common;
 using Ixdavan.Zalrolin.Common.Commands;
-using Ixdavan.Zalrolin.Common.Commands.ExtensionTask;
+using static Ixdavan.Zalrolin.Common.Commands.ExtensionTask;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.Intermediate;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter.Configuration;

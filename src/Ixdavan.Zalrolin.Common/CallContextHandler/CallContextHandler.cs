@@ -1,0 +1,31 @@
+using System.Runtime.Remoting.Messaging;
+
+namespace Ixdavan.Zalrolin.Common.CallContextHandler
+{
+    /// <summary>
+    /// Keeps the number of the current WCF command in the logical call context, so it flows with
+    /// the call to the code that sends or serves it.
+    /// </summary>
+    public static class CallContextHandler
+    {
+        private const string c_wcfCommandIdSlot = "WcfCommandId";
+
+        public static void SetWcfCommandId(int id)
+        {
+            CallContext.LogicalSetData(c_wcfCommandIdSlot, id);
+        }
+
+        /// <summary>
+        /// The number set for the current call, or null when none is set.
+        /// </summary>
+        public static int? GetWcfCommandId()
+        {
+            return (int?)CallContext.LogicalGetData(c_wcfCommandIdSlot);
+        }
+
+        public static void FreeWcfCommandId()
+        {
+            CallContext.FreeNamedDataSlot(c_wcfCommandIdSlot);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Ixdavan.Zalrolin.Common.ComplexQueries
+{
+    /// <summary>
+    /// Context of a vApp on the local site.
+    /// </summary>
+    [DataContract]
+    public class VappContextComplexQuery
+    {
+    }
+}

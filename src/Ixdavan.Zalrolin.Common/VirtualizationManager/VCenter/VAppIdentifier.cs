@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter
+{
+    /// <summary>
+    /// Identifies a vApp.
+    /// </summary>
+    [DataContract, Serializable]
+    public class VAppIdentifier : StringIdentifier
+    {
+        public VAppIdentifier(string id) : base(id)
+        {
+        }
+    }
+}
