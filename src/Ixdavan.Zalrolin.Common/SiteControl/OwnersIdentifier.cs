@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace Ixdavan.Zalrolin.Common.SiteControl
 {
     /// <summary>
-    /// Identifies the owners of a site's data.
+    /// Names the owners of items kept for a peer site.
     /// </summary>
     [DataContract, Serializable]
     public class OwnersIdentifier : StringIdentifier

@@ -3,10 +3,12 @@ using System.Runtime.Serialization;
 namespace Ixdavan.Zalrolin.Common.Backup.Jobs
 {
     /// <summary>
-    /// What a backup job is asked to do.
+    /// What started a backup job.
     /// </summary>
     [DataContract]
     public enum BackupJobActionType
     {
+        [EnumMember] Scheduled,
+        [EnumMember] Manual
     }
 }

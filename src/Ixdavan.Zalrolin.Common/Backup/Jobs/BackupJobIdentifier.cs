@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace Ixdavan.Zalrolin.Common.Backup.Jobs
 {
     /// <summary>
-    /// Identifies a backup job.
+    /// Names one VPG backup job.
     /// </summary>
     [DataContract, Serializable]
     public class BackupJobIdentifier : StringIdentifier

@@ -1,12 +1,16 @@
+using System;
 using System.Runtime.Serialization;
+using Ixdavan.Zalrolin.Common.SiteControl;
 
 namespace Ixdavan.Zalrolin.Common.Backup.Target
 {
     /// <summary>
-    /// A backup repository of a peer site.
+    /// A backup repository of a peer site, kept here under the owners of that site.
     /// </summary>
-    [DataContract]
-    public class PeerSiteBackupTargetInfo
+    [DataContract, Serializable]
+    public class PeerSiteBackupTargetInfo : BackupTargetInfo
     {
+        [DataMember]
+        public OwnersIdentifier OwningPeerSiteIdentifier { get; set; }
     }
 }

@@ -1,11 +1,12 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter
 {
     /// <summary>
-    /// One disk of a VM.
+    /// One particular disk of the platform.
     /// </summary>
-    [DataContract]
+    [DataContract, Serializable]
     public class SpecificDisk
     {
     }

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter
 {
     /// <summary>
-    /// Identifies a vApp.
+    /// Identifies a vCenter vApp.
     /// </summary>
     [DataContract, Serializable]
     public class VAppIdentifier : StringIdentifier
