@@ -8,7 +8,7 @@ namespace Ixdavan.Zalrolin.Common.CallContextHandler
     /// </summary>
     public static class CallContextHandler
     {
-        private const string c_wcfCommandIdSlot = "WcfCommandId";
+        private const string c_wcfCommandIdSlot = "Ixdavan.Zalrolin.WcfCommandId";
 
         public static void SetWcfCommandId(int id)
         {
