@@ -126,13 +126,13 @@ namespace VCenterStandIn
             {
                 throw new VimFaultException("NotImplemented", "The operation " + call.Operation + " is not implemented by the vCenter stand-in.");
             }
+            if (call.Session == null && !m_anonymous.Contains(call.Operation))
+            {
+                throw VimFaultException.NotAuthenticated(target);
+            }
             if (target != null)
             {
                 call.This = m_state.Get(target[0], target[1]);
-            }
-            if (call.Session == null && !m_anonymous.Contains(call.Operation))
-            {
-                throw VimFaultException.NotAuthenticated(call.This);
             }
 
             IEnumerable<XElement> returnValues = handler(call) ?? Enumerable.Empty<XElement>();

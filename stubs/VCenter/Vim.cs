@@ -143,10 +143,13 @@ namespace VCenterStandIn
 
         public object[] Fields { get; }
 
-        public static VimFaultException NotAuthenticated(ManagedObject mo)
+        /// <summary>
+        /// <paramref name="target"/> is the (type, value) of the object of the call, or null.
+        /// </summary>
+        public static VimFaultException NotAuthenticated(string[] target)
         {
             return new VimFaultException("NotAuthenticated", "The session is not authenticated.",
-                mo == null ? null : Vim.MoRef("object", mo), Vim.Field("privilegeId", "System.View"));
+                target == null ? null : Vim.MoRef("object", target[0], target[1]), Vim.Field("privilegeId", "System.View"));
         }
 
         public static VimFaultException ManagedObjectNotFound(string type, string value)
