@@ -103,6 +103,12 @@ namespace VCenterStandIn
                 return Reply(Fault(new VimFaultException("InvalidRequest", "The request is not well-formed XML: " + e.Message)),
                     500, "Internal Server Error", call.HttpResponse);
             }
+            catch (Exception e)
+            {
+                Console.WriteLine("  -> failed: {0}", e);
+                return Reply(Fault(new VimFaultException("SystemError", "A general system error occurred: " + e.Message, Vim.Field("reason", e.Message))),
+                    500, "Internal Server Error", call.HttpResponse);
+            }
             return Reply(answer, 200, "OK", call.HttpResponse);
         }
 
