@@ -4,10 +4,13 @@ using System.Collections.Generic;
 using Vim25Api;
 using Ixdavan.Infra;
 using Ixdavan.Infra.Log;
+using Ixdavan.Zalrolin.Common.StorageInterfaces;
 using Ixdavan.Zalrolin.Common;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter;
 using System.Linq;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.Hypervisor;
+using Ixdavan.Zalrolin.Common.CheckpointEngine;
+using VimSoapVirtualDiskManagerShim;
 
 namespace VCenterConnectionLayer
 {

@@ -8,6 +8,8 @@ using Ixdavan.Infra.Log;
 using Ixdavan.Zalrolin.Common;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter.Configuration;
+using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter.Monitoring;
+using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenterConnectionLayer;
 using Vim25Api;
 using VCenterSoapSDK;
 using VCenterSoapSDK.Entities;

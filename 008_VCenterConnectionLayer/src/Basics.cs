@@ -11,6 +11,8 @@ using System.Net;
 using System.Collections.Concurrent;
 using System.Security.Cryptography.X509Certificates;
 using System.Diagnostics;
+using Ixdavan.Infra.Diagnostics.Tracing;
+using Vim25Api.Sms;
 using Ixdavan.Infra.Log;
 using VCenterSoapSDK.Factory;
 using Ixdavan.Infra.Concurrency.Utils;
