@@ -19,6 +19,7 @@ namespace VCenterSoapSDK
     {
         private const string c_soapAction = "urn:vim25/6.0";
         private static readonly XNamespace s_soapEnvelope = "http://schemas.xmlsoap.org/soap/envelope/";
+        private static readonly XNamespace s_xsi = "http://www.w3.org/2001/XMLSchema-instance";
 
         private readonly string m_url;
 
@@ -34,6 +35,13 @@ namespace VCenterSoapSDK
             if (answer == null)
             {
                 return default(T);
+            }
+
+            // The entities do not carry the server's type names, so those are dropped, except on a
+            // property value and inside it, whose raw nodes the caller reads.
+            foreach (XElement element in answer.DescendantsAndSelf().Where(e => !e.AncestorsAndSelf().Any(a => a.Name.LocalName == "val")).ToList())
+            {
+                element.Attribute(s_xsi + "type")?.Remove();
             }
 
             using (XmlReader reader = answer.CreateReader())
