@@ -8,9 +8,6 @@ namespace VCenterSoapSDK.Entities
     /// </summary>
     public class HostDatastoreBrowserSearchResultsEx
     {
-        [XmlElement("folderPath")]
-        public string FolderPath { get; set; }
-
         [XmlElement("file")]
         public List<FileFolderInfoEx> File { get; set; }
     }

@@ -450,42 +450,6 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class InvalidPowerState : InvalidState {
-        private VirtualMachinePowerState requestedStateField;
-        private bool requestedStateFieldSpecified;
-        private VirtualMachinePowerState existingStateField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public VirtualMachinePowerState requestedState {
-            get {
-                return this.requestedStateField;
-            }
-            set {
-                this.requestedStateField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool requestedStateSpecified {
-            get {
-                return this.requestedStateFieldSpecified;
-            }
-            set {
-                this.requestedStateFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public VirtualMachinePowerState existingState {
-            get {
-                return this.existingStateField;
-            }
-            set {
-                this.existingStateField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -768,7 +732,6 @@ namespace Vim25Api {
         private string vendorField;
         private string versionField;
         private string buildField;
-        private string apiTypeField;
         private string apiVersionField;
         private string instanceUuidField;
         private string productLineIdField;
@@ -830,17 +793,6 @@ namespace Vim25Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
-        public string apiType {
-            get {
-                return this.apiTypeField;
-            }
-            set {
-                this.apiTypeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
         public string apiVersion {
             get {
                 return this.apiVersionField;
@@ -882,7 +834,6 @@ namespace Vim25Api {
     public partial class ServiceContent : DynamicData {
         private ManagedObjectReference rootFolderField;
         private ManagedObjectReference propertyCollectorField;
-        private ManagedObjectReference viewManagerField;
         private AboutInfo aboutField;
         private ManagedObjectReference settingField;
         private ManagedObjectReference sessionManagerField;
@@ -919,17 +870,6 @@ namespace Vim25Api {
             }
             set {
                 this.propertyCollectorField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public ManagedObjectReference viewManager {
-            get {
-                return this.viewManagerField;
-            }
-            set {
-                this.viewManagerField = value;
             }
         }
         
@@ -1605,7 +1545,6 @@ namespace Vim25Api {
     public partial class ObjectContent : DynamicData {
         private ManagedObjectReference objField;
         private DynamicProperty[] propSetField;
-        private MissingProperty[] missingSetField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -1626,17 +1565,6 @@ namespace Vim25Api {
             }
             set {
                 this.propSetField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("missingSet")]
-        public MissingProperty[] missingSet {
-            get {
-                return this.missingSetField;
-            }
-            set {
-                this.missingSetField = value;
             }
         }
     }
@@ -1887,7 +1815,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class PropertyChange : DynamicData {
         private string nameField;
-        private PropertyChangeOp opField;
         private object valField;
         
         /// <remarks/>
@@ -1898,17 +1825,6 @@ namespace Vim25Api {
             }
             set {
                 this.nameField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public PropertyChangeOp op {
-            get {
-                return this.opField;
-            }
-            set {
-                this.opField = value;
             }
         }
         
@@ -1952,7 +1868,6 @@ namespace Vim25Api {
     public partial class ObjectUpdate : DynamicData {
         private ObjectUpdateKind kindField;
         private ManagedObjectReference objField;
-        private PropertyChange[] changeSetField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -1973,17 +1888,6 @@ namespace Vim25Api {
             }
             set {
                 this.objField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("changeSet")]
-        public PropertyChange[] changeSet {
-            get {
-                return this.changeSetField;
-            }
-            set {
-                this.changeSetField = value;
             }
         }
     }
@@ -2045,7 +1949,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class UpdateSet : DynamicData {
         private string versionField;
-        private PropertyFilterUpdate[] filterSetField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -2055,17 +1958,6 @@ namespace Vim25Api {
             }
             set {
                 this.versionField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("filterSet")]
-        public PropertyFilterUpdate[] filterSet {
-            get {
-                return this.filterSetField;
-            }
-            set {
-                this.filterSetField = value;
             }
         }
     }
@@ -2281,7 +2173,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(EventEx))]
     public partial class Event : DynamicData {
         private int keyField;
-        private int chainIdField;
         private System.DateTime createdTimeField;
         private string userNameField;
         private string fullFormattedMessageField;
@@ -2294,17 +2185,6 @@ namespace Vim25Api {
             }
             set {
                 this.keyField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int chainId {
-            get {
-                return this.chainIdField;
-            }
-            set {
-                this.chainIdField = value;
             }
         }
         
@@ -2384,8 +2264,6 @@ namespace Vim25Api {
     public partial class EventFilterSpecByTime : DynamicData {
         private System.DateTime beginTimeField;
         private bool beginTimeFieldSpecified;
-        private System.DateTime endTimeField;
-        private bool endTimeFieldSpecified;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -2406,28 +2284,6 @@ namespace Vim25Api {
             }
             set {
                 this.beginTimeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public System.DateTime endTime {
-            get {
-                return this.endTimeField;
-            }
-            set {
-                this.endTimeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool endTimeSpecified {
-            get {
-                return this.endTimeFieldSpecified;
-            }
-            set {
-                this.endTimeFieldSpecified = value;
             }
         }
     }
@@ -2591,7 +2447,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(AlarmInfo))]
     public partial class AlarmSpec : DynamicData {
         private string nameField;
-        private string systemNameField;
         private string descriptionField;
         private bool enabledField;
         private AlarmExpression expressionField;
@@ -2605,17 +2460,6 @@ namespace Vim25Api {
             }
             set {
                 this.nameField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string systemName {
-            get {
-                return this.systemNameField;
-            }
-            set {
-                this.systemNameField = value;
             }
         }
         
@@ -3077,19 +2921,7 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class CustomizationAdapterMapping : DynamicData {
-        private string macAddressField;
         private CustomizationIPSettings adapterField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string macAddress {
-            get {
-                return this.macAddressField;
-            }
-            set {
-                this.macAddressField = value;
-            }
-        }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -3158,18 +2990,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(LongPolicy))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DVSTrafficShapingPolicy))]
     public partial class InheritablePolicy : DynamicData {
-        private bool inheritedField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool inherited {
-            get {
-                return this.inheritedField;
-            }
-            set {
-                this.inheritedField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -3709,9 +3529,7 @@ namespace Vim25Api {
     public partial class DiagnosticManagerLogDescriptor : DynamicData {
         private string keyField;
         private string fileNameField;
-        private string creatorField;
         private string formatField;
-        private string mimeTypeField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -3737,34 +3555,12 @@ namespace Vim25Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
-        public string creator {
-            get {
-                return this.creatorField;
-            }
-            set {
-                this.creatorField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
         public string format {
             get {
                 return this.formatField;
             }
             set {
                 this.formatField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string mimeType {
-            get {
-                return this.mimeTypeField;
-            }
-            set {
-                this.mimeTypeField = value;
             }
         }
     }
@@ -3776,42 +3572,6 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class DiagnosticManagerLogHeader : DynamicData {
-        private int lineStartField;
-        private int lineEndField;
-        private string[] lineTextField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int lineStart {
-            get {
-                return this.lineStartField;
-            }
-            set {
-                this.lineStartField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int lineEnd {
-            get {
-                return this.lineEndField;
-            }
-            set {
-                this.lineEndField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("lineText")]
-        public string[] lineText {
-            get {
-                return this.lineTextField;
-            }
-            set {
-                this.lineTextField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -3889,7 +3649,6 @@ namespace Vim25Api {
     public partial class DiskChangeInfo : DynamicData {
         private long startOffsetField;
         private long lengthField;
-        private DiskChangeExtent[] changedAreaField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -3910,17 +3669,6 @@ namespace Vim25Api {
             }
             set {
                 this.lengthField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("changedArea")]
-        public DiskChangeExtent[] changedArea {
-            get {
-                return this.changedAreaField;
-            }
-            set {
-                this.changedAreaField = value;
             }
         }
     }
@@ -4036,25 +3784,10 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class VmDiskFileInfo : FileInfo {
-        private string diskTypeField;
         private long capacityKbField;
         private bool capacityKbFieldSpecified;
-        private int hardwareVersionField;
-        private bool hardwareVersionFieldSpecified;
-        private string controllerTypeField;
         private bool thinField;
         private bool thinFieldSpecified;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string diskType {
-            get {
-                return this.diskTypeField;
-            }
-            set {
-                this.diskTypeField = value;
-            }
-        }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -4075,39 +3808,6 @@ namespace Vim25Api {
             }
             set {
                 this.capacityKbFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int hardwareVersion {
-            get {
-                return this.hardwareVersionField;
-            }
-            set {
-                this.hardwareVersionField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool hardwareVersionSpecified {
-            get {
-                return this.hardwareVersionFieldSpecified;
-            }
-            set {
-                this.hardwareVersionFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string controllerType {
-            get {
-                return this.controllerTypeField;
-            }
-            set {
-                this.controllerTypeField = value;
             }
         }
         
@@ -4230,26 +3930,9 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class VmDiskFileQueryFlags : DynamicData {
-        private bool diskTypeField;
         private bool capacityKbField;
-        private bool hardwareVersionField;
-        private bool controllerTypeField;
-        private bool controllerTypeFieldSpecified;
-        private bool diskExtentsField;
-        private bool diskExtentsFieldSpecified;
         private bool thinField;
         private bool thinFieldSpecified;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool diskType {
-            get {
-                return this.diskTypeField;
-            }
-            set {
-                this.diskTypeField = value;
-            }
-        }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -4259,61 +3942,6 @@ namespace Vim25Api {
             }
             set {
                 this.capacityKbField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool hardwareVersion {
-            get {
-                return this.hardwareVersionField;
-            }
-            set {
-                this.hardwareVersionField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool controllerType {
-            get {
-                return this.controllerTypeField;
-            }
-            set {
-                this.controllerTypeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool controllerTypeSpecified {
-            get {
-                return this.controllerTypeFieldSpecified;
-            }
-            set {
-                this.controllerTypeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool diskExtents {
-            get {
-                return this.diskExtentsField;
-            }
-            set {
-                this.diskExtentsField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool diskExtentsSpecified {
-            get {
-                return this.diskExtentsFieldSpecified;
-            }
-            set {
-                this.diskExtentsFieldSpecified = value;
             }
         }
         
@@ -4347,44 +3975,8 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class VmDiskFileQueryFilter : DynamicData {
-        private string[] diskTypeField;
-        private int[] matchHardwareVersionField;
-        private string[] controllerTypeField;
         private bool thinField;
         private bool thinFieldSpecified;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("diskType")]
-        public string[] diskType {
-            get {
-                return this.diskTypeField;
-            }
-            set {
-                this.diskTypeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("matchHardwareVersion")]
-        public int[] matchHardwareVersion {
-            get {
-                return this.matchHardwareVersionField;
-            }
-            set {
-                this.matchHardwareVersionField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("controllerType")]
-        public string[] controllerType {
-            get {
-                return this.controllerTypeField;
-            }
-            set {
-                this.controllerTypeField = value;
-            }
-        }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -4454,8 +4046,6 @@ namespace Vim25Api {
         private bool searchCaseInsensitiveField;
         private bool searchCaseInsensitiveFieldSpecified;
         private string[] matchPatternField;
-        private bool sortFoldersFirstField;
-        private bool sortFoldersFirstFieldSpecified;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("query")]
@@ -4509,28 +4099,6 @@ namespace Vim25Api {
             }
             set {
                 this.matchPatternField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool sortFoldersFirst {
-            get {
-                return this.sortFoldersFirstField;
-            }
-            set {
-                this.sortFoldersFirstField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool sortFoldersFirstSpecified {
-            get {
-                return this.sortFoldersFirstFieldSpecified;
-            }
-            set {
-                this.sortFoldersFirstFieldSpecified = value;
             }
         }
     }
@@ -4633,18 +4201,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(NamePasswordAuthentication))]
     public partial class GuestAuthentication : DynamicData {
-        private bool interactiveSessionField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool interactiveSession {
-            get {
-                return this.interactiveSessionField;
-            }
-            set {
-                this.interactiveSessionField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -4654,19 +4210,7 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class NamePasswordAuthentication : GuestAuthentication {
-        private string usernameField;
         private string passwordField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string username {
-            get {
-                return this.usernameField;
-            }
-            set {
-                this.usernameField = value;
-            }
-        }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -4687,66 +4231,6 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class GuestFileAttributes : DynamicData {
-        private System.DateTime modificationTimeField;
-        private bool modificationTimeFieldSpecified;
-        private System.DateTime accessTimeField;
-        private bool accessTimeFieldSpecified;
-        private string symlinkTargetField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public System.DateTime modificationTime {
-            get {
-                return this.modificationTimeField;
-            }
-            set {
-                this.modificationTimeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool modificationTimeSpecified {
-            get {
-                return this.modificationTimeFieldSpecified;
-            }
-            set {
-                this.modificationTimeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public System.DateTime accessTime {
-            get {
-                return this.accessTimeField;
-            }
-            set {
-                this.accessTimeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool accessTimeSpecified {
-            get {
-                return this.accessTimeFieldSpecified;
-            }
-            set {
-                this.accessTimeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string symlinkTarget {
-            get {
-                return this.symlinkTargetField;
-            }
-            set {
-                this.symlinkTargetField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -4814,7 +4298,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class GuestListFileInfo : DynamicData {
         private GuestFileInfo[] filesField;
-        private int remainingField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("files")]
@@ -4824,17 +4307,6 @@ namespace Vim25Api {
             }
             set {
                 this.filesField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int remaining {
-            get {
-                return this.remainingField;
-            }
-            set {
-                this.remainingField = value;
             }
         }
     }
@@ -4849,12 +4321,7 @@ namespace Vim25Api {
         private string nameField;
         private long pidField;
         private string ownerField;
-        private string cmdLineField;
         private System.DateTime startTimeField;
-        private System.DateTime endTimeField;
-        private bool endTimeFieldSpecified;
-        private int exitCodeField;
-        private bool exitCodeFieldSpecified;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -4891,67 +4358,12 @@ namespace Vim25Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
-        public string cmdLine {
-            get {
-                return this.cmdLineField;
-            }
-            set {
-                this.cmdLineField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime startTime {
             get {
                 return this.startTimeField;
             }
             set {
                 this.startTimeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public System.DateTime endTime {
-            get {
-                return this.endTimeField;
-            }
-            set {
-                this.endTimeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool endTimeSpecified {
-            get {
-                return this.endTimeFieldSpecified;
-            }
-            set {
-                this.endTimeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int exitCode {
-            get {
-                return this.exitCodeField;
-            }
-            set {
-                this.exitCodeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool exitCodeSpecified {
-            get {
-                return this.exitCodeFieldSpecified;
-            }
-            set {
-                this.exitCodeFieldSpecified = value;
             }
         }
     }
@@ -4966,7 +4378,6 @@ namespace Vim25Api {
         private string programPathField;
         private string argumentsField;
         private string workingDirectoryField;
-        private string[] envVariablesField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -5000,17 +4411,6 @@ namespace Vim25Api {
                 this.workingDirectoryField = value;
             }
         }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("envVariables")]
-        public string[] envVariables {
-            get {
-                return this.envVariablesField;
-            }
-            set {
-                this.envVariablesField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -5035,8 +4435,6 @@ namespace Vim25Api {
         private bool startDelayFieldSpecified;
         private int stopDelayField;
         private bool stopDelayFieldSpecified;
-        private bool waitForHeartbeatField;
-        private bool waitForHeartbeatFieldSpecified;
         private string stopActionField;
         
         /// <remarks/>
@@ -5107,28 +4505,6 @@ namespace Vim25Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
-        public bool waitForHeartbeat {
-            get {
-                return this.waitForHeartbeatField;
-            }
-            set {
-                this.waitForHeartbeatField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool waitForHeartbeatSpecified {
-            get {
-                return this.waitForHeartbeatFieldSpecified;
-            }
-            set {
-                this.waitForHeartbeatFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
         public string stopAction {
             get {
                 return this.stopActionField;
@@ -5149,7 +4525,6 @@ namespace Vim25Api {
         private ManagedObjectReference keyField;
         private int startOrderField;
         private int startDelayField;
-        private string waitForHeartbeatField;
         private string startActionField;
         private int stopDelayField;
         private string stopActionField;
@@ -5184,17 +4559,6 @@ namespace Vim25Api {
             }
             set {
                 this.startDelayField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string waitForHeartbeat {
-            get {
-                return this.waitForHeartbeatField;
-            }
-            set {
-                this.waitForHeartbeatField = value;
             }
         }
         
@@ -5364,7 +4728,6 @@ namespace Vim25Api {
     public partial class HostNetworkInfo : DynamicData {
         private PhysicalNic[] pnicField;
         private HostPortGroup[] portgroupField;
-        private HostVirtualNic[] vnicField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("pnic")]
@@ -5385,17 +4748,6 @@ namespace Vim25Api {
             }
             set {
                 this.portgroupField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("vnic")]
-        public HostVirtualNic[] vnic {
-            get {
-                return this.vnicField;
-            }
-            set {
-                this.vnicField = value;
             }
         }
     }
@@ -5455,7 +4807,6 @@ namespace Vim25Api {
         private string keyField;
         private string labelField;
         private bool requiredField;
-        private bool uninstallableField;
         private bool runningField;
         private string policyField;
         
@@ -5489,17 +4840,6 @@ namespace Vim25Api {
             }
             set {
                 this.requiredField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool uninstallable {
-            get {
-                return this.uninstallableField;
-            }
-            set {
-                this.uninstallableField = value;
             }
         }
         
@@ -6292,42 +5632,6 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class DistributedVirtualSwitchPortConnection : DynamicData {
-        private string switchUuidField;
-        private string portgroupKeyField;
-        private string portKeyField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string switchUuid {
-            get {
-                return this.switchUuidField;
-            }
-            set {
-                this.switchUuidField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string portgroupKey {
-            get {
-                return this.portgroupKeyField;
-            }
-            set {
-                this.portgroupKeyField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string portKey {
-            get {
-                return this.portKeyField;
-            }
-            set {
-                this.portKeyField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -6403,30 +5707,6 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class IscsiPortInfo : DynamicData {
-        private string vnicDeviceField;
-        private string pnicDeviceField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string vnicDevice {
-            get {
-                return this.vnicDeviceField;
-            }
-            set {
-                this.vnicDeviceField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string pnicDevice {
-            get {
-                return this.pnicDeviceField;
-            }
-            set {
-                this.pnicDeviceField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -6436,30 +5716,6 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class OpaqueNetworkSummary : DynamicData {
-        private string opaqueNetworkIdField;
-        private string opaqueNetworkTypeField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string opaqueNetworkId {
-            get {
-                return this.opaqueNetworkIdField;
-            }
-            set {
-                this.opaqueNetworkIdField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string opaqueNetworkType {
-            get {
-                return this.opaqueNetworkTypeField;
-            }
-            set {
-                this.opaqueNetworkTypeField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -6597,12 +5853,8 @@ namespace Vim25Api {
     public partial class OvfFileItem : DynamicData {
         private string deviceIdField;
         private string pathField;
-        private string compressionMethodField;
-        private long chunkSizeField;
-        private bool chunkSizeFieldSpecified;
         private long sizeField;
         private bool sizeFieldSpecified;
-        private int cimTypeField;
         private bool createField;
         
         /// <remarks/>
@@ -6629,39 +5881,6 @@ namespace Vim25Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
-        public string compressionMethod {
-            get {
-                return this.compressionMethodField;
-            }
-            set {
-                this.compressionMethodField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public long chunkSize {
-            get {
-                return this.chunkSizeField;
-            }
-            set {
-                this.chunkSizeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool chunkSizeSpecified {
-            get {
-                return this.chunkSizeFieldSpecified;
-            }
-            set {
-                this.chunkSizeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
         public long size {
             get {
                 return this.sizeField;
@@ -6679,17 +5898,6 @@ namespace Vim25Api {
             }
             set {
                 this.sizeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int cimType {
-            get {
-                return this.cimTypeField;
-            }
-            set {
-                this.cimTypeField = value;
             }
         }
         
@@ -6772,11 +5980,8 @@ namespace Vim25Api {
         private string keyField;
         private string importKeyField;
         private string urlField;
-        private string sslThumbprintField;
         private bool diskField;
         private bool diskFieldSpecified;
-        private string targetIdField;
-        private string datastoreKeyField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -6813,17 +6018,6 @@ namespace Vim25Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
-        public string sslThumbprint {
-            get {
-                return this.sslThumbprintField;
-            }
-            set {
-                this.sslThumbprintField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
         public bool disk {
             get {
                 return this.diskField;
@@ -6843,28 +6037,6 @@ namespace Vim25Api {
                 this.diskFieldSpecified = value;
             }
         }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string targetId {
-            get {
-                return this.targetIdField;
-            }
-            set {
-                this.targetIdField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string datastoreKey {
-            get {
-                return this.datastoreKeyField;
-            }
-            set {
-                this.datastoreKeyField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -6877,8 +6049,6 @@ namespace Vim25Api {
         private ManagedObjectReference leaseField;
         private ManagedObjectReference entityField;
         private HttpNfcLeaseDeviceUrl[] deviceUrlField;
-        private long totalDiskCapacityInKBField;
-        private int leaseTimeoutField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -6912,28 +6082,6 @@ namespace Vim25Api {
                 this.deviceUrlField = value;
             }
         }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public long totalDiskCapacityInKB {
-            get {
-                return this.totalDiskCapacityInKBField;
-            }
-            set {
-                this.totalDiskCapacityInKBField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int leaseTimeout {
-            get {
-                return this.leaseTimeoutField;
-            }
-            set {
-                this.leaseTimeoutField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -6944,9 +6092,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class PerfCounterInfo : DynamicData {
         private int keyField;
-        private ElementDescription nameInfoField;
-        private ElementDescription groupInfoField;
-        private ElementDescription unitInfoField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -6956,39 +6101,6 @@ namespace Vim25Api {
             }
             set {
                 this.keyField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public ElementDescription nameInfo {
-            get {
-                return this.nameInfoField;
-            }
-            set {
-                this.nameInfoField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public ElementDescription groupInfo {
-            get {
-                return this.groupInfoField;
-            }
-            set {
-                this.groupInfoField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public ElementDescription unitInfo {
-            get {
-                return this.unitInfoField;
-            }
-            set {
-                this.unitInfoField = value;
             }
         }
     }
@@ -7042,19 +6154,7 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class PerfMetricId : DynamicData {
-        private int counterIdField;
         private string instanceField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int counterId {
-            get {
-                return this.counterIdField;
-            }
-            set {
-                this.counterIdField = value;
-            }
-        }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -7078,13 +6178,6 @@ namespace Vim25Api {
         private ManagedObjectReference entityField;
         private System.DateTime startTimeField;
         private bool startTimeFieldSpecified;
-        private System.DateTime endTimeField;
-        private bool endTimeFieldSpecified;
-        private int maxSampleField;
-        private bool maxSampleFieldSpecified;
-        private PerfMetricId[] metricIdField;
-        private int intervalIdField;
-        private bool intervalIdFieldSpecified;
         private string formatField;
         
         /// <remarks/>
@@ -7117,83 +6210,6 @@ namespace Vim25Api {
             }
             set {
                 this.startTimeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public System.DateTime endTime {
-            get {
-                return this.endTimeField;
-            }
-            set {
-                this.endTimeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool endTimeSpecified {
-            get {
-                return this.endTimeFieldSpecified;
-            }
-            set {
-                this.endTimeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int maxSample {
-            get {
-                return this.maxSampleField;
-            }
-            set {
-                this.maxSampleField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool maxSampleSpecified {
-            get {
-                return this.maxSampleFieldSpecified;
-            }
-            set {
-                this.maxSampleFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("metricId")]
-        public PerfMetricId[] metricId {
-            get {
-                return this.metricIdField;
-            }
-            set {
-                this.metricIdField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int intervalId {
-            get {
-                return this.intervalIdField;
-            }
-            set {
-                this.intervalIdField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool intervalIdSpecified {
-            get {
-                return this.intervalIdFieldSpecified;
-            }
-            set {
-                this.intervalIdFieldSpecified = value;
             }
         }
         
@@ -7337,7 +6353,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineCpuIdInfoSpec))]
     public partial class ArrayUpdateSpec : DynamicData {
         private ArrayUpdateOperation operationField;
-        private object removeKeyField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -7347,17 +6362,6 @@ namespace Vim25Api {
             }
             set {
                 this.operationField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public object removeKey {
-            get {
-                return this.removeKeyField;
-            }
-            set {
-                this.removeKeyField = value;
             }
         }
     }
@@ -8639,33 +7643,7 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ParaVirtualSCSIController))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualBusLogicController))]
     public partial class VirtualSCSIController : VirtualController {
-        private bool hotAddRemoveField;
-        private bool hotAddRemoveFieldSpecified;
         private VirtualSCSISharing sharedBusField;
-        private int scsiCtlrUnitNumberField;
-        private bool scsiCtlrUnitNumberFieldSpecified;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool hotAddRemove {
-            get {
-                return this.hotAddRemoveField;
-            }
-            set {
-                this.hotAddRemoveField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool hotAddRemoveSpecified {
-            get {
-                return this.hotAddRemoveFieldSpecified;
-            }
-            set {
-                this.hotAddRemoveFieldSpecified = value;
-            }
-        }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -8675,28 +7653,6 @@ namespace Vim25Api {
             }
             set {
                 this.sharedBusField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int scsiCtlrUnitNumber {
-            get {
-                return this.scsiCtlrUnitNumberField;
-            }
-            set {
-                this.scsiCtlrUnitNumberField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool scsiCtlrUnitNumberSpecified {
-            get {
-                return this.scsiCtlrUnitNumberFieldSpecified;
-            }
-            set {
-                this.scsiCtlrUnitNumberFieldSpecified = value;
             }
         }
     }
@@ -8709,8 +7665,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class VirtualDisk : VirtualDevice {
         private long capacityInKBField;
-        private long capacityInBytesField;
-        private bool capacityInBytesFieldSpecified;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -8720,28 +7674,6 @@ namespace Vim25Api {
             }
             set {
                 this.capacityInKBField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public long capacityInBytes {
-            get {
-                return this.capacityInBytesField;
-            }
-            set {
-                this.capacityInBytesField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool capacityInBytesSpecified {
-            get {
-                return this.capacityInBytesFieldSpecified;
-            }
-            set {
-                this.capacityInBytesFieldSpecified = value;
             }
         }
     }
@@ -8755,30 +7687,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualVmxnet))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualVmxnet3))]
     public partial class VirtualEthernetCard : VirtualDevice {
-        private string addressTypeField;
-        private string macAddressField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string addressType {
-            get {
-                return this.addressTypeField;
-            }
-            set {
-                this.addressTypeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string macAddress {
-            get {
-                return this.macAddressField;
-            }
-            set {
-                this.macAddressField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -8980,8 +7888,6 @@ namespace Vim25Api {
     public partial class VirtualMachineRelocateSpecDiskLocator : DynamicData {
         private int diskIdField;
         private ManagedObjectReference datastoreField;
-        private string diskMoveTypeField;
-        private VirtualDeviceBackingInfo diskBackingInfoField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -9004,28 +7910,6 @@ namespace Vim25Api {
                 this.datastoreField = value;
             }
         }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string diskMoveType {
-            get {
-                return this.diskMoveTypeField;
-            }
-            set {
-                this.diskMoveTypeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public VirtualDeviceBackingInfo diskBackingInfo {
-            get {
-                return this.diskBackingInfoField;
-            }
-            set {
-                this.diskBackingInfoField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -9037,7 +7921,6 @@ namespace Vim25Api {
     public partial class VirtualMachineRelocateSpec : DynamicData {
         private ManagedObjectReference folderField;
         private ManagedObjectReference datastoreField;
-        private string diskMoveTypeField;
         private ManagedObjectReference poolField;
         private ManagedObjectReference hostField;
         private VirtualMachineRelocateSpecDiskLocator[] diskField;
@@ -9061,17 +7944,6 @@ namespace Vim25Api {
             }
             set {
                 this.datastoreField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string diskMoveType {
-            get {
-                return this.diskMoveTypeField;
-            }
-            set {
-                this.diskMoveTypeField = value;
             }
         }
         
@@ -9244,8 +8116,6 @@ namespace Vim25Api {
     public partial class VirtualMachineQuickStats : DynamicData {
         private int overallCpuUsageField;
         private bool overallCpuUsageFieldSpecified;
-        private int guestMemoryUsageField;
-        private bool guestMemoryUsageFieldSpecified;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -9266,28 +8136,6 @@ namespace Vim25Api {
             }
             set {
                 this.overallCpuUsageFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public int guestMemoryUsage {
-            get {
-                return this.guestMemoryUsageField;
-            }
-            set {
-                this.guestMemoryUsageField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool guestMemoryUsageSpecified {
-            get {
-                return this.guestMemoryUsageFieldSpecified;
-            }
-            set {
-                this.guestMemoryUsageFieldSpecified = value;
             }
         }
     }
@@ -9362,18 +8210,6 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class VirtualMachineAffinityInfo : DynamicData {
-        private int[] affinitySetField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("affinitySet")]
-        public int[] affinitySet {
-            get {
-                return this.affinitySetField;
-            }
-            set {
-                this.affinitySetField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -9385,10 +8221,6 @@ namespace Vim25Api {
     public partial class HostCpuIdInfo : DynamicData {
         private int levelField;
         private string vendorField;
-        private string eaxField;
-        private string ebxField;
-        private string ecxField;
-        private string edxField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -9409,50 +8241,6 @@ namespace Vim25Api {
             }
             set {
                 this.vendorField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string eax {
-            get {
-                return this.eaxField;
-            }
-            set {
-                this.eaxField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string ebx {
-            get {
-                return this.ebxField;
-            }
-            set {
-                this.ebxField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string ecx {
-            get {
-                return this.ecxField;
-            }
-            set {
-                this.ecxField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string edx {
-            get {
-                return this.edxField;
-            }
-            set {
-                this.edxField = value;
             }
         }
     }
@@ -9495,9 +8283,6 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class VirtualMachineFileInfo : DynamicData {
         private string vmPathNameField;
-        private string snapshotDirectoryField;
-        private string suspendDirectoryField;
-        private string logDirectoryField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -9507,39 +8292,6 @@ namespace Vim25Api {
             }
             set {
                 this.vmPathNameField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string snapshotDirectory {
-            get {
-                return this.snapshotDirectoryField;
-            }
-            set {
-                this.snapshotDirectoryField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string suspendDirectory {
-            get {
-                return this.suspendDirectoryField;
-            }
-            set {
-                this.suspendDirectoryField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string logDirectory {
-            get {
-                return this.logDirectoryField;
-            }
-            set {
-                this.logDirectoryField = value;
             }
         }
     }
@@ -9778,7 +8530,6 @@ namespace Vim25Api {
     public partial class VirtualMachineConfigInfo : DynamicData {
         private string changeVersionField;
         private string nameField;
-        private string guestFullNameField;
         private string versionField;
         private string uuidField;
         private string instanceUuidField;
@@ -9835,17 +8586,6 @@ namespace Vim25Api {
             }
             set {
                 this.nameField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public string guestFullName {
-            get {
-                return this.guestFullNameField;
-            }
-            set {
-                this.guestFullNameField = value;
             }
         }
         
@@ -10983,9 +9723,7 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class VirtualNicManagerNetConfig : DynamicData {
         private string nicTypeField;
-        private bool multiSelectAllowedField;
         private HostVirtualNic[] candidateVnicField;
-        private string[] selectedVnicField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -10999,17 +9737,6 @@ namespace Vim25Api {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool multiSelectAllowed {
-            get {
-                return this.multiSelectAllowedField;
-            }
-            set {
-                this.multiSelectAllowedField = value;
-            }
-        }
-        
-        /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("candidateVnic")]
         public HostVirtualNic[] candidateVnic {
             get {
@@ -11017,17 +9744,6 @@ namespace Vim25Api {
             }
             set {
                 this.candidateVnicField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("selectedVnic")]
-        public string[] selectedVnic {
-            get {
-                return this.selectedVnicField;
-            }
-            set {
-                this.selectedVnicField = value;
             }
         }
     }
@@ -11494,44 +10210,8 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class DatastoreCapability : DynamicData {
-        private bool directoryHierarchySupportedField;
-        private bool rawDiskMappingsSupportedField;
-        private bool perFileThinProvisioningSupportedField;
         private bool topLevelDirectoryCreateSupportedField;
         private bool topLevelDirectoryCreateSupportedFieldSpecified;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool directoryHierarchySupported {
-            get {
-                return this.directoryHierarchySupportedField;
-            }
-            set {
-                this.directoryHierarchySupportedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool rawDiskMappingsSupported {
-            get {
-                return this.rawDiskMappingsSupportedField;
-            }
-            set {
-                this.rawDiskMappingsSupportedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute()]
-        public bool perFileThinProvisioningSupported {
-            get {
-                return this.perFileThinProvisioningSupportedField;
-            }
-            set {
-                this.perFileThinProvisioningSupportedField = value;
-            }
-        }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
