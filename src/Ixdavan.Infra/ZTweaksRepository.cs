@@ -112,7 +112,7 @@ namespace Ixdavan.Infra
             this.SshServerRuleSetKey = store.RegisterTweak("t_sshServerRuleSetKey", "sshServer", "Firewall rule set of the SSH server");
             this.IgnoreProtocolViolationExceptionOnOvfDeployment = store.RegisterTweak("t_ignoreProtocolViolationExceptionOnOvfDeployment", 0, "Nonzero ignores protocol violations while uploading an OVF");
             this.UseResilientReflection = store.RegisterTweak("t_useResilientReflection", true, "Keep VMs lacking config or UUIDs in the reflection");
-            this.IsPbmEnabled = store.RegisterTweak("t_isPbmEnabled", 2, "Storage policy use: 0 off, 1 on, 2 auto");
+            this.IsPbmEnabled = store.RegisterTweak("t_isPbmEnabled", 1, "Storage policy use: 0 off, 1 on, 2 auto");
             this.RemoveAllVMSnapshotsTimeoutInMs = store.RegisterTweak("t_removeAllVMSnapshotsTimeoutInMs", 3600000, "Timeout of removing all snapshots of a VM");
             this.ZalrolinBulkOperationApplyConfigSpecNumOfRetry = store.RegisterTweak("t_zalrolinBulkOperationApplyConfigSpecNumOfRetry", 3, "Attempts of a bulk reconfiguration");
             this.ZalrolinBulkOperationApplyConfigSpecRetryFrequencyInMs = store.RegisterTweak("t_zalrolinBulkOperationApplyConfigSpecRetryFrequencyInMs", 5000, "Wait between attempts of a bulk reconfiguration");
