@@ -23,6 +23,11 @@ namespace VCenterStandIn
             SessionOperations.Register(soap, state);
             PropertyCollectorOperations.Register(soap, state);
             ExtensionOperations.Register(soap, state);
+            InventoryOperations.Register(soap, state);
+            PropertyFilterOperations.Register(soap, state);
+            TaskOperations.Register(soap, state);
+            EventOperations.Register(soap, state);
+            AlarmOperations.Register(soap, state);
 
             var server = new HttpsServer(port, SelfSignedCertificate.Create("127.0.0.1"));
             server.AddPath("/sdk", soap.Handle);

@@ -8,41 +8,33 @@ namespace VCenterStandIn
     /// <summary>
     /// Answers property specs from the managed objects' property getters. A path "a.b.c" reads property "a"
     /// and then the child elements "b" and "c" of its value. The objects are those the object specs name
-    /// (unless skip); following selectSet traversal specs comes with the inventory.
+    /// (unless skip) and those their selectSet traversal specs reach.
     /// </summary>
     internal static class PropertyCollectorOperations
     {
         public static void Register(SoapEndpoint soap, VCenterState state)
         {
             soap.Add("RetrieveProperties", call => Retrieve(call, state));
-            soap.Add("RetrievePropertiesEx", call =>
-            {
-                List<XElement> objects = Retrieve(call, state);
-                if (objects.Count == 0)
-                {
-                    return null;
-                }
-                return new[] { Vim.Data("returnval", "RetrieveResult", objects.Select(o => Vim.Rename(o, "objects"))) };
-            });
         }
 
         /// <summary>
-        /// The ObjectContent of each object the specSet names, with the properties its specs ask for its type.
+        /// The ObjectContent of each object the specSet names or its traversal specs reach, with the properties
+        /// its specs ask for its type; each object once, in the order found.
         /// </summary>
-        private static List<XElement> Retrieve(SoapCall call, VCenterState state)
+        public static List<XElement> Retrieve(SoapCall call, VCenterState state)
+        {
+            return Retrieve(call.Args("specSet"), state, call.Session);
+        }
+
+        public static List<XElement> Retrieve(IEnumerable<XElement> specSet, VCenterState state, Session session)
         {
             var result = new List<XElement>();
-            foreach (XElement spec in call.Args("specSet"))
+            foreach (XElement spec in specSet)
             {
-                foreach (XElement objectSpec in Vim.Children(spec, "objectSet"))
+                List<XElement> propSpecs = Vim.Children(spec, "propSet").ToList();
+                foreach (ManagedObject mo in Objects(spec, state))
                 {
-                    if (Vim.ChildText(objectSpec, "skip") == "true")
-                    {
-                        continue;
-                    }
-                    string[] reference = Vim.ReadMoRef(Vim.Child(objectSpec, "obj"));
-                    ManagedObject mo = state.Get(reference[0], reference[1]);
-                    XElement content = ObjectContent(mo, Vim.Children(spec, "propSet"), call.Session);
+                    XElement content = ObjectContent(mo, propSpecs, session);
                     if (content != null)
                     {
                         result.Add(content);
@@ -53,10 +45,75 @@ namespace VCenterStandIn
         }
 
         /// <summary>
+        /// The objects of a PropertyFilterSpec: each object spec's object (unless skip) and those its selectSet
+        /// reaches. A TraversalSpec applies to an object of its type: it reads the path property, takes the
+        /// references there (unless skip) and goes on from them with its own selectSet; a SelectionSpec names a
+        /// TraversalSpec given anywhere in the filter spec. Each (object, spec) is followed once.
+        /// </summary>
+        public static List<ManagedObject> Objects(XElement filterSpec, VCenterState state)
+        {
+            var named = new Dictionary<string, XElement>();
+            foreach (XElement selection in filterSpec.Descendants().Where(e => e.Name.LocalName == "selectSet" && Vim.Child(e, "path") != null))
+            {
+                string name = Vim.ChildText(selection, "name");
+                if (name != null && !named.ContainsKey(name))
+                {
+                    named[name] = selection;
+                }
+            }
+
+            var found = new List<ManagedObject>();
+            var seen = new HashSet<string>();
+            var followed = new HashSet<string>();
+            foreach (XElement objectSpec in Vim.Children(filterSpec, "objectSet"))
+            {
+                string[] reference = Vim.ReadMoRef(Vim.Child(objectSpec, "obj"));
+                ManagedObject mo = state.Get(reference[0], reference[1]);
+                if (Vim.ChildText(objectSpec, "skip") != "true" && seen.Add(mo.Value))
+                {
+                    found.Add(mo);
+                }
+                Follow(mo, Vim.Children(objectSpec, "selectSet"), named, state, found, seen, followed);
+            }
+            return found;
+        }
+
+        private static void Follow(ManagedObject mo, IEnumerable<XElement> selectSet, Dictionary<string, XElement> named, VCenterState state,
+            List<ManagedObject> found, HashSet<string> seen, HashSet<string> followed)
+        {
+            foreach (XElement selection in selectSet)
+            {
+                XElement traversal = selection;
+                if (Vim.Child(selection, "path") == null && !named.TryGetValue(Vim.ChildText(selection, "name") ?? "", out traversal))
+                {
+                    throw VimFaultException.InvalidArgument("selectSet.name " + Vim.ChildText(selection, "name"));
+                }
+                if (!mo.Types.Contains(Vim.ChildText(traversal, "type")) || !followed.Add(mo.Value + "/" + (Vim.ChildText(traversal, "name") ?? traversal.GetHashCode().ToString())))
+                {
+                    continue;
+                }
+
+                XElement value = Read(mo, Vim.ChildText(traversal, "path").Trim(), null);
+                IEnumerable<XElement> references = value == null ? Enumerable.Empty<XElement>()
+                    : value.Attribute("type") != null ? new[] { value } : value.Elements().Where(e => e.Attribute("type") != null);
+                foreach (XElement reference in references.ToList())
+                {
+                    string[] target = Vim.ReadMoRef(reference);
+                    ManagedObject next = state.Get(target[0], target[1]);
+                    if (Vim.ChildText(traversal, "skip") != "true" && seen.Add(next.Value))
+                    {
+                        found.Add(next);
+                    }
+                    Follow(next, Vim.Children(traversal, "selectSet"), named, state, found, seen, followed);
+                }
+            }
+        }
+
+        /// <summary>
         /// Null when no property spec is for the object's type. Unset properties are left out; a property the
         /// object does not have is an InvalidProperty fault.
         /// </summary>
-        private static XElement ObjectContent(ManagedObject mo, IEnumerable<XElement> propSpecs, Session session)
+        public static XElement ObjectContent(ManagedObject mo, IEnumerable<XElement> propSpecs, Session session)
         {
             List<XElement> specs = propSpecs.Where(p => mo.Types.Contains(Vim.ChildText(p, "type"))).ToList();
             if (specs.Count == 0)
@@ -85,7 +142,7 @@ namespace VCenterStandIn
             return Vim.Data("ObjectContent", "ObjectContent", Vim.MoRef("obj", mo), propSet);
         }
 
-        private static XElement Read(ManagedObject mo, string path, Session session)
+        public static XElement Read(ManagedObject mo, string path, Session session)
         {
             string[] segments = path.Split('.');
             System.Func<Session, XElement> getter;

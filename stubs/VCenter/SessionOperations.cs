@@ -30,7 +30,9 @@ namespace VCenterStandIn
         private static XElement[] Login(SoapCall call, VCenterState state)
         {
             string userName = call.ArgText("userName");
-            if (userName != state.User || call.ArgText("password") != state.Password)
+            string password;
+            if ((userName != state.User || call.ArgText("password") != state.Password)
+                && (userName == null || !state.Users.TryGetValue(userName, out password) || call.ArgText("password") != password))
             {
                 Console.WriteLine("  login refused for user '{0}'", userName);
                 throw new VimFaultException("InvalidLogin", "Cannot complete login due to an incorrect user name or password.");

@@ -143,6 +143,11 @@ namespace VCenterStandIn
         public ManagedObject ServiceInstance { get; }
 
         /// <summary>
+        /// More users that can log in (the inventory's), with their passwords.
+        /// </summary>
+        public Dictionary<string, string> Users { get; } = new Dictionary<string, string>();
+
+        /// <summary>
         /// Sessions by cookie.
         /// </summary>
         public Dictionary<string, Session> Sessions { get; } = new Dictionary<string, Session>();
@@ -156,6 +161,14 @@ namespace VCenterStandIn
         {
             m_objects[mo.Value] = mo;
             return mo;
+        }
+
+        /// <summary>
+        /// Drops an object (a destroyed collector, filter, task or alarm); its reference is then not found.
+        /// </summary>
+        public void Remove(ManagedObject mo)
+        {
+            m_objects.Remove(mo.Value);
         }
 
         /// <summary>

@@ -64,6 +64,7 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(RuntimeFault))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostCommunication))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNotConnected))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RequestCanceled))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(LocalizedMethodFault))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(LocalizableMessage))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(KeyAnyValue))]
@@ -403,6 +404,7 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(RuntimeFault))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostCommunication))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNotConnected))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RequestCanceled))]
     public partial class MethodFault : DynamicData {
     }
     
@@ -430,7 +432,17 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostCommunication))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNotConnected))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RequestCanceled))]
     public partial class RuntimeFault : MethodFault {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class RequestCanceled : RuntimeFault {
     }
     
     /// <remarks/>

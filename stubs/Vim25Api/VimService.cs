@@ -196,6 +196,7 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DuplicateName))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostCommunication))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNotConnected))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RequestCanceled))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmConfigFault))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GenericVmConfigFault))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(TraversalSpec))]

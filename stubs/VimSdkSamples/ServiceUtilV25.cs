@@ -169,18 +169,17 @@ namespace Vim25Api
             return null;
         }
 
+        /// <summary>
+        /// The objects of the type under root, each as an object[] holding only its reference (the rows of
+        /// GetDecendentMoRefsForMultipleTypes with no fields).
+        /// </summary>
         public ArrayList GetDecendentMoRefs(ManagedObjectReference root, string type)
         {
-            var result = new ArrayList();
-            foreach (object[] row in GetDecendentMoRefsForMultipleTypes(root, new Dictionary<string, string[]> { { type, new string[0] } }, TraversalFlags.FullTraversal))
-            {
-                result.Add(row[0]);
-            }
-            return result;
+            return GetDecendentMoRefsForMultipleTypes(root, new Dictionary<string, string[]> { { type, new string[0] } }, TraversalFlags.FullTraversal);
         }
 
         /// <summary>
-        /// The objects of the given types found from root, each as an object[] holding the
+        /// The objects of the given types found from root (the root folder when null), each as an object[] holding the
         /// reference and then the values of that type's fields in the order given (null where
         /// unset). NoTraversal reads root itself; FullTraversal walks the whole inventory under
         /// root; FullTraversalWithoutFolders does not descend into the sub-folders of root.
@@ -189,7 +188,7 @@ namespace Vim25Api
         {
             var objectSpec = new ObjectSpec
             {
-                obj = root,
+                obj = root ?? m_connection.ServiceContent.rootFolder,
                 skip = traversalFlags != TraversalFlags.NoTraversal,
                 skipSpecified = true,
                 selectSet = traversalFlags == TraversalFlags.NoTraversal ? null : BuildInventoryTraversal(traversalFlags == TraversalFlags.FullTraversal)
