@@ -176,6 +176,8 @@ namespace VCenterStandIn
                         .Concat(all("VirtualMachine").Where(vm => (string)vm.Attribute("pool") == id)));
                     if (mo.Type == "VirtualApp")
                     {
+                        XElement vAppConfig = element.Element(Vim.Ns + "vAppConfig");
+                        mo.Properties["vAppConfig"] = session => vAppConfig == null ? null : WithEntityConfig(vAppConfig, childrenOf(element, "VirtualMachine").Concat(childrenOf(element, "VirtualApp")).Select(moRef));
                         bool inVApp = parentElement.Name == Vim.Ns + "VirtualApp";
                         mo.Properties["parent"] = one(inVApp ? (string)parentElement.Attribute("id") : (string)element.Attribute("pool"));
                         mo.Properties["parentFolder"] = one(inVApp ? null : (string)parentElement.Attribute("id"));
@@ -208,11 +210,34 @@ namespace VCenterStandIn
                     break;
             }
 
-            foreach (XElement value in element.Elements().Where(e => !IsEntity(e)))
+            mo.Properties["recentTask"] = session => Vim.ArrayOf("val", "ManagedObjectReference", TaskOperations.RecentTasks(mo).Select(t => Vim.MoRef("ManagedObjectReference", t)).ToList());
+            foreach (XElement value in element.Elements().Where(e => !IsEntity(e) && !(mo.Type == "VirtualApp" && e.Name.LocalName == "vAppConfig")))
             {
                 XElement stored = value;
                 mo.Properties[value.Name.LocalName] = session => stored;
             }
+        }
+
+        /// <summary>
+        /// A vApp's VAppConfigInfo with an entityConfig (VAppEntityConfigInfo) for each VM and vApp it holds,
+        /// before the annotation.
+        /// </summary>
+        private static XElement WithEntityConfig(XElement vAppConfig, IEnumerable<XElement> children)
+        {
+            XElement value = new XElement(vAppConfig);
+            List<XElement> entityConfigs = children.Select((child, i) => Vim.Data("entityConfig", "VAppEntityConfigInfo", Vim.Rename(child, "key"),
+                Vim.Field("tag", child.Value), Vim.Field("startOrder", i + 1), Vim.Field("startDelay", 120), Vim.Field("startAction", "powerOn"),
+                Vim.Field("stopDelay", 120), Vim.Field("stopAction", "powerOff"))).ToList();
+            XElement annotation = value.Element(Vim.Ns + "annotation");
+            if (annotation != null)
+            {
+                annotation.AddBeforeSelf(entityConfigs);
+            }
+            else
+            {
+                value.Add(entityConfigs);
+            }
+            return value;
         }
 
         /// <summary>

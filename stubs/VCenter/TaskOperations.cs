@@ -122,11 +122,19 @@ namespace VCenterStandIn
         /// </summary>
         public static Dictionary<string, HistoryCollector> Collectors => s_collectors;
 
+        /// <summary>
+        /// The tasks that are not ended or ended in the last ten minutes, of the entity given (all when null).
+        /// </summary>
+        public static IEnumerable<ManagedObject> RecentTasks(ManagedObject entity)
+        {
+            return s_tasks.Where(t => (!t.Ended || t.CompleteTime > DateTime.UtcNow.AddMinutes(-10)) && (entity == null || t.Entity[1] == entity.Value))
+                .Select(t => t.Mo).ToList();
+        }
+
         public static void Register(SoapEndpoint soap, VCenterState state)
         {
             ManagedObject taskManager = state.ByField("taskManager");
-            taskManager.Properties["recentTask"] = session => Vim.ArrayOf("val", "ManagedObjectReference",
-                s_tasks.Where(t => !t.Ended || t.CompleteTime > DateTime.UtcNow.AddMinutes(-10)).Select(t => Vim.MoRef("ManagedObjectReference", t.Mo)).ToList());
+            taskManager.Properties["recentTask"] = session => Vim.ArrayOf("val", "ManagedObjectReference", RecentTasks(null).Select(t => Vim.MoRef("ManagedObjectReference", t)).ToList());
 
             soap.Add("CreateTask", call =>
             {

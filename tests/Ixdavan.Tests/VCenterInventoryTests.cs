@@ -105,7 +105,8 @@ namespace Ixdavan.Tests
                 m_basics.GetDatastoresInformationFromDatacenter(m_basics.GetMoRefProp(dc, "datastoreFolder")).Select(e => e.Name).OrderBy(n => n, StringComparer.Ordinal));
             ManagedObjectReference networkFolder = m_basics.GetRootNetworkFolder(dc);
             Assert.Contains(m_basics.GetNetworksInformation(networkFolder), e => e.Name == "VM Network");
-            Assert.Equal("dv-backend", m_basics.GetDistributedVirtualPortgroupEntities(networkFolder).Single().Name);
+            Assert.Equal(new[] { "dv-backend", "dvs-main-DVUplinks" }, m_basics.GetDistributedVirtualPortgroupEntities(networkFolder).Select(e => e.Name).OrderBy(n => n));
+            Assert.Equal(new[] { "network-17", "dvportgroup-19", "opaquenetwork-20" }, m_basics.GetHostNetworks(host).Select(n => n.Value));
             Assert.Equal("nsx-segment", m_basics.GetOpaqueNetworkEntities(networkFolder).Single().Name);
         }
 
