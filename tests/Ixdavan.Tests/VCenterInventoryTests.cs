@@ -40,6 +40,10 @@ namespace Ixdavan.Tests
             while ((line = m_process.StandardOutput.ReadLine()) != null && !line.StartsWith("PORT="))
             {
             }
+            if (line == null)
+            {
+                throw new InvalidOperationException($"The vCenter stand-in {exe} ended without listening (exit code {m_process.ExitCode}).");
+            }
             Host = "127.0.0.1:" + line.Substring(5);
             new System.Threading.Thread(() => m_process.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
         }
