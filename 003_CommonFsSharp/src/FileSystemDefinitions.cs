@@ -59,6 +59,8 @@ namespace CommonFsSharp
         Compressed = 1<<0,
         Sparse = 1<<1,
         Deduplicated = 1<<2,
-        Encrypted = 1<<3
+        Encrypted = 1<<3,
+        ReparsePoint = 1<<4,
+        IsPlaceHolder = 1<<5
     }
 }

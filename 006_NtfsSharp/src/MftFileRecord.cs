@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Ixdavan.Infra.Log;
+using NtfsSharp.MftRecordAttributeHelpres;
 
 namespace NtfsSharp
 {
@@ -19,6 +20,8 @@ namespace NtfsSharp
         }
 
         public FileReference SelfFileReference => m_fileReference;
+
+        internal Ntfs Partition => m_partition;
 
         public bool IsValid
         {

@@ -2,10 +2,10 @@ namespace CommonFsSharp.Interfaces
 {
     public static class ContentProviderExtensions
     {
-        public static byte[] ReadFully(this IContentProvider content, ulong offsetBytes, uint lengthBytes)
+        public static byte[] ReadFully(this IContentProvider content, ulong offset, uint bytesToRead)
         {
-            var result = new byte[lengthBytes];
-            content.ReadFully(result, 0, offsetBytes, lengthBytes);
+            var result = new byte[bytesToRead];
+            content.ReadFully(result, 0, offset, bytesToRead);
             return result;
         }
 

@@ -42,6 +42,10 @@ namespace Ixdavan.Infra.DataStructures
 
         public int CompareTo(Size other) => Bytes.CompareTo(other.Bytes);
 
+        public static bool operator ==(Size left, Size right) => left.Equals(right);
+
+        public static bool operator !=(Size left, Size right) => !left.Equals(right);
+
         public override string ToString() => Bytes + " bytes";
     }
 
