@@ -9,6 +9,7 @@ using Ixdavan.Infra.DataStructures;
 using Ixdavan.Vba.Infra;
 using NtfsSharp;
 using NtfsSharp.FileParsers;
+using NtfsSharp.Journal;
 using NtfsSharp.MFT;
 using Xunit;
 
@@ -33,7 +34,15 @@ namespace Ixdavan.Tests
             FsImages.Bytes(100, 2).CopyTo(Contents["sparse.bin"], 0);
             FsImages.Bytes(5000, 3).CopyTo(Contents["sparse.bin"], 1 << 20);
             Contents["linked.bin"] = FsImages.Bytes(6000, 4);
-            Image = Images.Ntfs("ntfs.img", 8 << 20, Fill);
+            try
+            {
+                Image = Images.Ntfs("ntfs.img", 8 << 20, Fill);
+            }
+            catch
+            {
+                Images.Dispose();
+                throw;
+            }
 
             // The journal: a zero-filled first cluster, two rows, zeros to the cluster's end, a third row.
             var journal = new byte[3 * 4096];
@@ -49,6 +58,7 @@ namespace Ixdavan.Tests
         private void Fill(string mnt)
         {
             File.WriteAllBytes(Path.Combine(mnt, "small.txt"), Contents["small.txt"]);
+            File.WriteAllBytes(Path.Combine(mnt, "undo.txt"), System.Text.Encoding.ASCII.GetBytes("new text!!"));
             FsImages.SetXattr(Path.Combine(mnt, "small.txt"), "user.alt", System.Text.Encoding.ASCII.GetBytes("alternate data"));
             Directory.CreateDirectory(Path.Combine(mnt, "dir1"));
             File.WriteAllBytes(Path.Combine(mnt, "dir1/inner.bin"), Contents["dir1/inner.bin"]);
@@ -140,6 +150,27 @@ namespace Ixdavan.Tests
                 dir = dir.GetEntries(parts[i]).Single().AsDirectory();
             }
             return dir.GetEntries(parts.Last()).Single();
+        }
+
+        /// <summary>
+        /// Image offset of the first user MFT record holding the name (the MFT of a fresh image is contiguous).
+        /// </summary>
+        internal static long FindRecord(FileStream f, string fileName)
+        {
+            byte[] name = FsImages.Utf16(fileName);
+            var boot = new byte[512];
+            f.Position = 0;
+            f.Read(boot, 0, 512);
+            var record = new byte[1024];
+            for (long at = BitConverter.ToInt64(boot, 48) * 4096 + 64 * 1024; ; at += 1024)
+            {
+                f.Position = at;
+                Assert.Equal(1024, f.Read(record, 0, 1024));
+                if (Enumerable.Range(0, 1024 - name.Length).Any(i => record.Skip(i).Take(name.Length).SequenceEqual(name)))
+                {
+                    return at;
+                }
+            }
         }
 
         [Fact]
@@ -259,25 +290,11 @@ namespace Ixdavan.Tests
         {
             string copy = m_fixture.Images.Path_("broken.img");
             File.Copy(m_fixture.Image, copy, true);
-            byte[] name = FsImages.Utf16("small.txt");
             using (var f = new FileStream(copy, FileMode.Open))
             {
-                var boot = new byte[512];
-                f.Read(boot, 0, 512);
-                long mft = BitConverter.ToInt64(boot, 48) * 4096;
-                var record = new byte[1024];
-                for (long at = mft + 64 * 1024; ; at += 1024)
-                {
-                    f.Position = at;
-                    f.Read(record, 0, 1024);
-                    if (Enumerable.Range(0, 1024 - name.Length).Any(i => record.Skip(i).Take(name.Length).SequenceEqual(name)))
-                    {
-                        // A wrong sequence number at the end of the first sector fails the fixup.
-                        f.Position = at + 510;
-                        f.Write(new byte[] { 0xEE, 0xEE }, 0, 2);
-                        break;
-                    }
-                }
+                // A wrong sequence number at the end of the record's first sector fails the fixup.
+                f.Position = FindRecord(f, "small.txt") + 510;
+                f.Write(new byte[] { 0xEE, 0xEE }, 0, 2);
             }
 
             using (var disk = new FileDisk(copy))
@@ -303,6 +320,141 @@ namespace Ixdavan.Tests
                 Assert.Equal(5UL, rows[0].ParentFileReference.RecordNumber);
                 Assert.Equal(new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc), rows[2].TimestampUtc);
             }
+        }
+
+        [Fact]
+        public void JournalIsReadAndReplayedRedoingTheCommittedAndUndoingTheOpenTransaction()
+        {
+            string copy = m_fixture.Images.Path_("journal.img");
+            File.Copy(m_fixture.Image, copy, true);
+            var records = new Dictionary<string, byte[]>();
+            var offsets = new Dictionary<string, long>();
+            using (var f = new FileStream(copy, FileMode.Open))
+            {
+                foreach (var name in new[] { "small.txt", "undo.txt" })
+                {
+                    offsets[name] = FindRecord(f, name);
+                    records[name] = new byte[1024];
+                    f.Position = offsets[name];
+                    f.Read(records[name], 0, 1024);
+                }
+            }
+
+            // $LogFile of 16 pages of 4 KiB: restart page 0, version 1 (so records start at page 4),
+            // page 4 holding an update of small.txt, its ForgetTransaction, and an update of undo.txt left open.
+            var log = new byte[16 * 4096];
+            var page = new byte[4096];
+            var lsns = new List<ulong>();
+            int at = 0x40;
+            at = Align8(at + LogRecord(page, at, lsns, 1, LogOperationTypes.UpdateResidentValue, offsets["small.txt"], records["small.txt"], "HELLO NTFS", "hello ntfs"));
+            at = Align8(at + LogRecord(page, at, lsns, 1, LogOperationTypes.ForgetTransaction, 0, null, null, null));
+            LogRecord(page, at, lsns, 2, LogOperationTypes.UpdateResidentValue, offsets["undo.txt"], records["undo.txt"], "new text!!", "old text!!");
+            System.Text.Encoding.ASCII.GetBytes("RCRD").CopyTo(page, 0);
+            BitConverter.GetBytes(lsns[2]).CopyTo(page, 8);
+            BitConverter.GetBytes(lsns[2]).CopyTo(page, 32);
+            Protect(page, 0x28).CopyTo(log, 4 * 4096);
+
+            var restart = new byte[4096];
+            System.Text.Encoding.ASCII.GetBytes("RSTR").CopyTo(restart, 0);
+            var fields = new (int, object)[] { (0x10, 4096u), (0x14, 4096u), (0x18, (ushort)0x30), (0x1C, (ushort)1),
+                (0x30, lsns[2]), (0x38, (ushort)1), (0x40, 50u), (0x44, (ushort)0x40), (0x46, (ushort)0x30), (0x48, (ulong)log.Length),
+                (0x54, (ushort)0x30), (0x56, (ushort)0x40), (0x60, lsns[0]), (0x68, lsns[0]) };
+            foreach (var (offset, value) in fields)
+            {
+                var bytes = value is uint u ? BitConverter.GetBytes(u) : value is ushort us ? BitConverter.GetBytes(us) : BitConverter.GetBytes((ulong)value);
+                bytes.CopyTo(restart, offset);
+            }
+            Protect(restart, 0x1E).CopyTo(log, 0);
+            File.WriteAllBytes(m_fixture.Images.Path_("logfile"), log);
+            FsImages.Run("ntfscp", $"-f {copy} {m_fixture.Images.Path_("logfile")} /$LogFile");
+
+            using (var f = new FileStream(copy, FileMode.Open))
+            {
+                // small.txt's record is older than the journal (redo applies); undo.txt's is newer (undo applies).
+                f.Position = offsets["small.txt"] + 8;
+                f.Write(BitConverter.GetBytes(0UL), 0, 8);
+                f.Position = offsets["undo.txt"] + 8;
+                f.Write(BitConverter.GetBytes(lsns[2] + 1), 0, 8);
+            }
+
+            using (var disk = new FileDisk(copy))
+            {
+                Assert.Equal("hello ntfs", ReadText(Open(disk), "small.txt"));
+                var ntfs = Open(disk, new NtfsSettings());
+                Assert.Equal("HELLO NTFS", ReadText(ntfs, "small.txt"));
+                Assert.Equal("old text!!", ReadText(ntfs, "undo.txt"));
+
+                var logFile = ntfs.GetLogFile();
+                Assert.Equal(4096u, logFile.RestartHeader.LogPageSizeBytes);
+                Assert.Equal(lsns[0], logFile.RestartHeader.ClientOldestSln.RawLsn);
+                Assert.Equal(lsns[2], logFile.Pages[4].LastLsn.RawLsn);
+                Assert.Equal(lsns, logFile.LogRecords.Select(r => r.Lsn.RawLsn).ToList());
+                var transactions = logFile.ToList();
+                Assert.Equal(new[] { true, false }, transactions.Select(t => t.IsCommitted));
+                Assert.Equal("HELLO NTFS", System.Text.Encoding.ASCII.GetString(transactions[0].Single().GetRedoData()));
+                Assert.Equal("old text!!", System.Text.Encoding.ASCII.GetString(transactions[1].Single().GetUndoData()));
+            }
+        }
+
+        private static string ReadText(Ntfs ntfs, string name)
+        {
+            return System.Text.Encoding.ASCII.GetString(CommonFsSharp.Streams.StreamExtensions.ToArray(Find(ntfs, name).AsFile().GetDataStream()));
+        }
+
+        private static int Align8(int value) => (value + 7) / 8 * 8;
+
+        /// <summary>
+        /// Writes a log record at <paramref name="at"/> of page 4 and returns its length: the header, the
+        /// operation header with one target cluster, then the redo and undo bytes.
+        /// </summary>
+        private static int LogRecord(byte[] page, int at, List<ulong> lsns, ushort transaction, LogOperationTypes op, long recordOffset, byte[] record, string redo, string undo)
+        {
+            ulong lsn = (1UL << 14) | (ulong)((4 * 4096 + at) >> 3);
+            lsns.Add(lsn);
+            var redoBytes = System.Text.Encoding.ASCII.GetBytes(redo ?? string.Empty);
+            var undoBytes = System.Text.Encoding.ASCII.GetBytes(undo ?? string.Empty);
+            int clientLength = 0x28 + Align8(redoBytes.Length) + undoBytes.Length;
+            BitConverter.GetBytes(lsn).CopyTo(page, at);
+            BitConverter.GetBytes(clientLength).CopyTo(page, at + 0x18);
+            page[at + 0x20] = 1;
+            BitConverter.GetBytes(transaction).CopyTo(page, at + 0x22);
+            int data = at + 0x30;
+            BitConverter.GetBytes((ushort)op).CopyTo(page, data);
+            if (record != null)
+            {
+                int attribute = BitConverter.ToUInt16(record, 20);
+                while (BitConverter.ToUInt32(record, attribute) != 0x80)
+                {
+                    attribute += BitConverter.ToUInt16(record, attribute + 4);
+                }
+                var fields = new ushort[] { (ushort)op, 0x28, (ushort)redoBytes.Length, (ushort)(0x28 + Align8(redoBytes.Length)), (ushort)undoBytes.Length, 0, 1,
+                    (ushort)attribute, BitConverter.ToUInt16(record, attribute + 0x14), (ushort)(recordOffset % 4096 / 512) };
+                for (int i = 0; i < fields.Length; i++)
+                {
+                    BitConverter.GetBytes(fields[i]).CopyTo(page, data + 2 + 2 * i);
+                }
+                BitConverter.GetBytes((ulong)(recordOffset / 4096)).CopyTo(page, data + 0x20);
+                redoBytes.CopyTo(page, data + 0x28);
+                undoBytes.CopyTo(page, data + 0x28 + Align8(redoBytes.Length));
+            }
+            return 0x30 + clientLength;
+        }
+
+        /// <summary>
+        /// Puts the update sequence array at <paramref name="table"/>: number 1, then the last two bytes of
+        /// each 512-byte sector, which the number replaces (as the disk writes a protected page).
+        /// </summary>
+        private static byte[] Protect(byte[] page, int table)
+        {
+            BitConverter.GetBytes((ushort)table).CopyTo(page, 4);
+            BitConverter.GetBytes((ushort)9).CopyTo(page, 6);
+            BitConverter.GetBytes((ushort)1).CopyTo(page, table);
+            for (int i = 0; i < 8; i++)
+            {
+                Array.Copy(page, (i + 1) * 512 - 2, page, table + 2 * (i + 1), 2);
+                BitConverter.GetBytes((ushort)1).CopyTo(page, (i + 1) * 512 - 2);
+            }
+            return page;
         }
     }
 }
