@@ -125,6 +125,7 @@ namespace Ixdavan.Tests
         public void Dispose() => Images.Dispose();
     }
 
+    [Collection("Tweaks")]
     public class NtfsSharpTests : IClassFixture<NtfsImageFixture>
     {
         private static readonly NtfsSettings s_noJournal = new NtfsSettings { DisableJournalProcessing = true };
@@ -190,6 +191,30 @@ namespace Ixdavan.Tests
                 Assert.True(ntfs.GetRootDir().GetEntries("DIR1").Single().IsDirectory);
                 Assert.Equal("fsTest", ntfs.Name);
                 Assert.Equal(FsType.Ntfs, ntfs.FileSystemInfo.Type);
+            }
+        }
+
+        [Fact]
+        public void ProbeConstructRefusesAnEmptyJournalUnlessTheTweakSwitchesItOff()
+        {
+            string tweaks = m_fixture.Images.Path_("tweaks.txt");
+            File.WriteAllText(tweaks, "t_disableJournalProcessing=1\n");
+            using (var disk = new FileDisk(m_fixture.Image))
+            {
+                var volume = new PartitionOverRawSample(disk, disk.Size.Bytes, "raw");
+                var ex = Assert.ThrowsAny<Exception>(() => new NtfsFsPartitionProbe().Construct(volume, "vol"));
+                Assert.Contains("no good restart page", ex.Message);
+                try
+                {
+                    Ixdavan.Infra.Tweaks.Load(tweaks);
+                    var fs = new NtfsFsPartitionProbe().Construct(volume, "vol");
+                    Assert.Equal("vol", fs.Id);
+                    Assert.Contains(fs.GetRootDir().GetEntries(), e => e.Name == "small.txt");
+                }
+                finally
+                {
+                    Ixdavan.Infra.Tweaks.Unload();
+                }
             }
         }
 
