@@ -31,7 +31,7 @@ namespace VolumeFsSharp.UnsupportedFilesystems.FAT
 		/// <summary>
 		/// Label and other strings are left empty; only the filesystem type is meaningful.
 		/// </summary>
-		public FileSystemInfo FileSystemInfo => new FileSystemInfo(string.Empty, FsType.Msfat, string.Empty, null);
+		public FileSystemInfo FileSystemInfo => new FileSystemInfo(string.Empty, FsType.FAT32, string.Empty, null);
 
 		public IReadOnlyCollection<IContentProvider> Disks => m_contentProvider.Disks;
 
