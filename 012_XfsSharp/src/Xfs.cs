@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CommonFsSharp.Interfaces;
+using CommonFsSharp.Util;
 using XfsSharp.Directories.BlockDirectory;
 using XfsSharp.Directories.BTreeDirectory;
 using XfsSharp.Inode;
@@ -58,6 +59,15 @@ namespace XfsSharp
 				default:
 					throw new NotSupportedException("directory inode format " + inode.Format + " is not read");
 			}
+		}
+
+		/// <summary>
+		/// A big-endian 64-bit value. CommonFsSharp's BigEndian.ToUInt64 shifts its high half in a 32-bit
+		/// variable and so ORs the two halves together; until it is mended, XfsSharp reads through here.
+		/// </summary>
+		internal static ulong ToUInt64(byte[] data, uint offset)
+		{
+			return ((ulong)BigEndian.ToUInt32(data, offset) << 32) | BigEndian.ToUInt32(data, offset + 4);
 		}
 
 		private ulong ToAbsoluteBlock(ulong fsBlock)

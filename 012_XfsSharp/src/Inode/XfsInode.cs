@@ -35,7 +35,7 @@ namespace XfsSharp.Inode
 			Partition       = partition;
 			Mode            = BigEndian.ToUInt16(data, 2);
 			Format          = (InodeFormat)data[5];
-			Size            = BigEndian.ToUInt64(data, 56);
+			Size            = Xfs.ToUInt64(data, 56);
 			NumberOfExtents = BigEndian.ToUInt32(data, 76);
 
 			var forkStart = data[4] >= 3 ? 176 : 100;

@@ -5,7 +5,7 @@ namespace XfsSharp.Directories.BTreeDirectory
 {
 	/// <summary>
 	/// Header of an extent-map B+tree block (long form, big-endian): magic 4 bytes, level 2, record
-	/// count 2, left and right sibling blocks 8 each.
+	/// count 2, left and right sibling blocks 8 each (not read).
 	/// </summary>
 	internal class BTreeExtentHeader
 	{
@@ -22,10 +22,6 @@ namespace XfsSharp.Directories.BTreeDirectory
 		public ushort Level { get; }
 
 		public ushort NumberOfRecords { get; }
-
-		public ulong LeftSibling { get; }
-
-		public ulong RightSibling { get; }
 
 		public virtual uint Size
 		{
@@ -45,8 +41,6 @@ namespace XfsSharp.Directories.BTreeDirectory
 
 			Level = BigEndian.ToUInt16(buffer, 4);
 			NumberOfRecords = BigEndian.ToUInt16(buffer, 6);
-			LeftSibling = BigEndian.ToUInt64(buffer, 8);
-			RightSibling = BigEndian.ToUInt64(buffer, 16);
 		}
 	}
 }

@@ -45,7 +45,7 @@ namespace XfsSharp.Directories.BTreeDirectory
 			var extents = new List<Extent>();
 			for (uint i = 0; i < Header.NumberOfRecords; i++)
 			{
-				var child = Partition.ReadBlocks(BigEndian.ToUInt64(m_buffer, pointers + i * 8), 1);
+				var child = Partition.ReadBlocks(Xfs.ToUInt64(m_buffer, pointers + i * 8), 1);
 				extents.AddRange(CreateChildNode(child).GetAllExtents());
 			}
 

@@ -16,7 +16,7 @@ namespace XfsSharp.Directories.BlockDirectory
 
 		public BlockDirectoryEntry(byte[] block, int offset, bool hasFileType)
 		{
-			InodeNumber = BigEndian.ToUInt64(block, (uint)offset);
+			InodeNumber = Xfs.ToUInt64(block, (uint)offset);
 			var nameLength = block[offset + 8];
 			Name = Encoding.UTF8.GetString(block, offset + 9, nameLength);
 			FileType = hasFileType ? block[offset + 9 + nameLength] : (byte)0;

@@ -29,7 +29,7 @@ namespace XfsSharp.Inode.Btree
 			var extents = new List<Extent>();
 			for (uint i = 0; i < count; i++)
 			{
-				var block = partition.ReadBlocks(BigEndian.ToUInt64(fork, pointers + i * 8), 1);
+				var block = partition.ReadBlocks(Xfs.ToUInt64(fork, pointers + i * 8), 1);
 				IBTreeExtentNode child;
 				if (level == 1)
 				{

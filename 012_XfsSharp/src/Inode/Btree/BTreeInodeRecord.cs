@@ -14,6 +14,7 @@ namespace XfsSharp.Inode.Btree
             this.m_freeCount = BigEndian.ToUInt32(block, offset + 4);
             byte[] bytes = new byte[8];
             Array.Copy(block, offset + 8, bytes, 0, 8);
+            Array.Reverse(bytes);
             base.Free = new BitArray(bytes);
         }
     }

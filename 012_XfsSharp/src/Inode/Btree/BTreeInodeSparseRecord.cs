@@ -20,9 +20,10 @@ namespace XfsSharp.Inode.Btree
             this.m_allocatedCount = block[offset + 6];
             this.m_freeCount = block[offset + 7];
             byte[] bytes = new byte[8];
-            // The last 8 bytes are copied in disk order, and BitArray takes the least significant
-            // bit of each byte first.
+            // The last 8 bytes are a big-endian mask, reversed so that BitArray's bit i (least
+            // significant bit of each byte first) is the mask's bit i, inode StartInode + i.
             Array.Copy(block, offset + 8, bytes, 0, 8);
+            Array.Reverse(bytes);
             base.Free = new BitArray(bytes);
         }
     }

@@ -17,8 +17,8 @@ namespace XfsSharp.Inode.Extents
 
 		public Extent(byte[] data, int offset)
 		{
-			var high = BigEndian.ToUInt64(data, (uint)offset);
-			var low  = BigEndian.ToUInt64(data, (uint)offset + 8);
+			var high = Xfs.ToUInt64(data, (uint)offset);
+			var low  = Xfs.ToUInt64(data, (uint)offset + 8);
 			IsUnwritten = (high >> 63) != 0;
 			StartOffset = (high >> 9) & ((1UL << 54) - 1);
 			StartBlock  = ((high & 0x1FF) << 43) | (low >> 21);

@@ -49,7 +49,7 @@ namespace XfsSharp.Metadata.Records
 			}
 
 			BlockSize         = BigEndian.ToUInt32(block, 4);
-			RootInode         = BigEndian.ToUInt64(block, 56);
+			RootInode         = Xfs.ToUInt64(block, 56);
 			AgBlocks          = BigEndian.ToUInt32(block, 84);
 			AgCount           = BigEndian.ToUInt32(block, 88);
 			SbVersion         = BigEndian.ToUInt16(block, 100) & 0xFU;
