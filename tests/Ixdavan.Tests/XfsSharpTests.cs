@@ -133,5 +133,33 @@ namespace Ixdavan.Tests
                 Assert.Throws<BadPartitionMetadata>(() => new BTreeHeader(block, version == 5 ? 4u : 5u));
             }
         }
+        [Theory]
+        [InlineData(4)]
+        [InlineData(5)]
+        public void AnExtentMapNodeReachesItsLeaves(int version)
+        {
+            // mkfs.xfs -p stops at a root over leaves, so the test writes the interior block itself:
+            // magic, level 1, one record; key 0 and the pointer to the volume's leaf of "big".
+            string image = m_fixture.Image[version];
+            using (var disk = new FileDisk(image))
+            {
+                var xfs = Open(disk);
+                var inode = xfs.GetInode(InodeOf(image, "big"));
+                ulong leaf = ulong.Parse(Db(image, "path /big", $"p {(version == 5 ? "u3" : "u")}.bmbt.ptrs").Split('=')[1]);
+                int header = version == 5 ? 72 : 24, maxRecords = (4096 - header) / 16;
+                var node = new byte[4096];
+                Encoding.ASCII.GetBytes(version == 5 ? "BMA3" : "BMAP").CopyTo(node, 0);
+                node[5] = 1;
+                node[7] = 1;
+                BitConverter.GetBytes(leaf).Reverse().ToArray().CopyTo(node, header + maxRecords * 8);
+
+                IBTreeExtentNode reader = version == 5 ? new BTreeExtentNodeV5(xfs, node) : new BTreeExtentNode(xfs, node);
+
+                Assert.Equal(new BTreeExtentRoot(inode).GetAllExtents().Select(e => e.StartBlock), reader.GetAllExtents().Select(e => e.StartBlock));
+                Assert.Equal(48, reader.GetAllExtents().Count);
+                // the other version's magic is refused
+                Assert.Throws<BadPartitionMetadata>(() => version == 5 ? new BTreeExtentNode(xfs, node) : new BTreeExtentNodeV5(xfs, node));
+            }
+        }
     }
 }
