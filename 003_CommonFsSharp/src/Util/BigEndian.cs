@@ -13,7 +13,7 @@ namespace CommonFsSharp.Util
 		public static ulong ToUInt64(byte[] arr, uint offsetBytes)
 		{
 			Debug.Assert(arr != null);
-			var val = ToUInt32(arr, offsetBytes);
+			ulong val = ToUInt32(arr, offsetBytes);
 			val <<= 32;
 			val |= ToUInt32(arr, offsetBytes + 4);
 			return val;
