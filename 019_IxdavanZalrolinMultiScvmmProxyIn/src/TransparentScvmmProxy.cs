@@ -10,7 +10,7 @@ using Ixdavan.Infra;
 using Ixdavan.Infra.Diagnostics.Monitoring;
 using Ixdavan.Infra.IO.FileSystem;
 using Ixdavan.Zalrolin.Common;
-using Ixdavan.Zalrolin.Common.Commands.ExtensionTask;
+using static Ixdavan.Zalrolin.Common.Commands.ExtensionTask;
 using Ixdavan.Zalrolin.Common.Events;
 using Ixdavan.Zalrolin.Common.Protection;
 using Ixdavan.Zalrolin.Common.Protection.Types;

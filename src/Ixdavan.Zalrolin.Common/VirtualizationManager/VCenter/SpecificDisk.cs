@@ -9,5 +9,10 @@ namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter
     [DataContract, Serializable]
     public class SpecificDisk
     {
+        /// <summary>
+        /// The disk file's path on the host's storage.
+        /// </summary>
+        [DataMember]
+        public string Path { get; set; }
     }
 }

@@ -9,5 +9,10 @@ namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter.Configuration
     [DataContract, Serializable]
     public class HostReflection
     {
+        [DataMember]
+        public HostIdentifier Identifier { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
     }
 }

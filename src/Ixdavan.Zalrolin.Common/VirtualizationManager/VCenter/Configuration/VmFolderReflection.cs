@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter.Configuration
@@ -9,5 +10,10 @@ namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter.Configuration
     [DataContract, Serializable]
     public class VmFolderReflection
     {
+        [DataMember]
+        public FolderIdentifier Identifier { get; set; }
+
+        [DataMember]
+        public List<VirtualMachineReflection> VirtualMachines { get; set; }
     }
 }

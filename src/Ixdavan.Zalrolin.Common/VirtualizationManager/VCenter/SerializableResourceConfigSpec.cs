@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter
+{
+    /// <summary>
+    /// A resource configuration that crosses the wire.
+    /// </summary>
+    [DataContract, Serializable]
+    public class SerializableResourceConfigSpec
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Ixdavan.Zalrolin.HypervisorServices
+{
+    /// <summary>
+    /// Runs operations on many VMs at once.
+    /// </summary>
+    public interface IBulkOperationManager
+    {
+    }
+}

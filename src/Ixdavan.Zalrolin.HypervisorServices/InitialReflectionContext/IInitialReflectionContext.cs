@@ -1,0 +1,11 @@
+using System;
+
+namespace Ixdavan.Zalrolin.HypervisorServices.InitialReflectionContext
+{
+    /// <summary>
+    /// What a reflection scan starts from.
+    /// </summary>
+    public interface IInitialReflectionContext
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Ixdavan.Zalrolin.HypervisorServices.Jobs
+{
+    /// <summary>
+    /// Reports the progress of a hypervisor task.
+    /// </summary>
+    public delegate void ReportTaskInfoFuncType();
+}
