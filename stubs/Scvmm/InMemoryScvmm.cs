@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using Microsoft.SystemCenter.VirtualMachineManager;
 using ScvmmBasics.Scvmm.Microsoft.Hosting.VirtualMachineManagement.DataContracts;
 
@@ -50,7 +49,8 @@ namespace Ixdavan.Stubs.Scvmm
         public string Version { get; }
 
         /// <summary>
-        /// How long a login takes.
+        /// How long the server takes to answer a login; the connecting client waits it out on its
+        /// own thread (ScvmmServer.Connect), as it would for a slow server.
         /// </summary>
         public TimeSpan LoginDelay { get; set; }
 
@@ -61,7 +61,6 @@ namespace Ixdavan.Stubs.Scvmm
 
         public void Login(string user, string password, string domain)
         {
-            Thread.Sleep(LoginDelay);
             if (user != m_user || password != m_password || !string.Equals(domain, m_domain, StringComparison.OrdinalIgnoreCase))
             {
                 throw new UnauthorizedAccessException(string.Format("Login of {0}\\{1} refused", domain, user));

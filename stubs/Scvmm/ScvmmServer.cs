@@ -7,6 +7,7 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Serialization.Formatters;
+using System.Threading;
 
 namespace Ixdavan.Stubs.Scvmm
 {
@@ -43,6 +44,7 @@ namespace Ixdavan.Stubs.Scvmm
             EnsureClientChannel();
             var port = new Uri("tcp://" + serverName).Port;
             var scvmm = (InMemoryScvmm)Activator.GetObject(typeof(InMemoryScvmm), string.Format("tcp://{0}/{1}{2}", serverName, ObjectUri, port));
+            Thread.Sleep(scvmm.LoginDelay);
             scvmm.Login(user, password, domain);
             return scvmm;
         }
@@ -53,9 +55,7 @@ namespace Ixdavan.Stubs.Scvmm
             {
                 if (ChannelServices.GetChannel("scvmm-client") == null)
                 {
-                    var properties = new Hashtable { ["name"] = "scvmm-client", ["port"] = -1 };
-                    var serverSink = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full };
-                    ChannelServices.RegisterChannel(new TcpChannel(properties, new BinaryClientFormatterSinkProvider(), serverSink), false);
+                    ChannelServices.RegisterChannel(new TcpClientChannel("scvmm-client", new BinaryClientFormatterSinkProvider()), false);
                 }
             }
         }
