@@ -16,8 +16,6 @@ namespace Ixdavan.Zalrolin.ScvmmServices.Scvmm.Agent
 
         private bool m_disposed;
 
-        public bool IsDisposed => m_disposed;
-
         public override object InitializeLifetimeService()
         {
             return null;
