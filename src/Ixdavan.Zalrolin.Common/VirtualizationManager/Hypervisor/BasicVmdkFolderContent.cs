@@ -5,6 +5,7 @@ namespace Ixdavan.Zalrolin.Common.VirtualizationManager.Hypervisor
     /// <summary>
     /// The sub-folders and disk files of a datastore folder; empty when the folder has none.
     /// </summary>
+    [System.Serializable]
     public class BasicVmdkFolderContent
     {
         public BasicVmdkFolderContent()

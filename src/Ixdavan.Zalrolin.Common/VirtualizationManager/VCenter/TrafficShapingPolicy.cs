@@ -3,6 +3,7 @@ namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter
     /// <summary>
     /// Traffic shaping to set on a port group: when disabled the values are not applied.
     /// </summary>
+    [System.Serializable]
     public class TrafficShapingPolicy
     {
         public bool Enabled { get; set; }
