@@ -76,7 +76,13 @@ namespace VCenterStandIn
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FileName);
             XElement inventory = XDocument.Load(path).Root;
 
-            ManagedObject rootFolder = state.ByField("rootFolder");
+            // The root folder is a managed entity too (property specs of type ManagedEntity take it).
+            ManagedObject rootFolder = new ManagedObject("Folder", state.ByField("rootFolder").Value, s_baseTypes["Folder"]);
+            foreach (KeyValuePair<string, Func<Session, XElement>> property in state.ByField("rootFolder").Properties)
+            {
+                rootFolder.Properties[property.Key] = property.Value;
+            }
+            state.Add(rootFolder);
             var tree = new Dictionary<ManagedObject, XElement> { { rootFolder, inventory } };
             AddEntities(state, inventory, tree);
             AuthorizationOperations.Load(state, inventory);

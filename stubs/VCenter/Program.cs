@@ -28,9 +28,13 @@ namespace VCenterStandIn
             TaskOperations.Register(soap, state);
             EventOperations.Register(soap, state);
             AlarmOperations.Register(soap, state);
+            DatastoreFileOperations.Register(soap, state);
+            GuestOperations.Register(soap, state);
 
             var server = new HttpsServer(port, SelfSignedCertificate.Create("127.0.0.1"));
             server.AddPath("/sdk", soap.Handle);
+            server.AddPath("/folder", DatastoreFileOperations.HandleFolder);
+            server.AddPath("/guestFile", GuestOperations.HandleTransfer);
             server.Start();
 
             Console.WriteLine("vCenter stand-in listening on https://127.0.0.1:{0}/sdk", server.Port);
