@@ -28,9 +28,15 @@ namespace VCenterStandIn
             TaskOperations.Register(soap, state);
             EventOperations.Register(soap, state);
             AlarmOperations.Register(soap, state);
+            HostOperations.Register(soap, state);
+            HostStorageOperations.Register(soap, state);
+            PerformanceOperations.Register(soap, state);
+            PbmOperations.Register(state);
 
             var server = new HttpsServer(port, SelfSignedCertificate.Create("127.0.0.1"));
             server.AddPath("/sdk", soap.Handle);
+            server.AddPath("/pbm", http => PbmOperations.Handle(state, http));
+            server.AddPath("/diagnostics", http => HostOperations.HandleBundle(state, http));
             server.Start();
 
             Console.WriteLine("vCenter stand-in listening on https://127.0.0.1:{0}/sdk", server.Port);
