@@ -149,7 +149,7 @@ namespace VCenterStandIn
             soap.Add("RebootHost_Task", call => RunTask(state, call.This, "HostSystem.reboot", () =>
             {
                 HostState host = Of(call.This);
-                CheckMayPowerDown(host, call.ArgText("force") == "true", "reboot");
+                CheckMayPowerDown(host, call.ArgText("force") == "true", "rebooted");
                 foreach (XElement service in host.Config.Element(Vim.Ns + "service").Elements(Vim.Ns + "service"))
                 {
                     HostState.Set(service, "running", Vim.ChildText(service, "policy") == "on");
