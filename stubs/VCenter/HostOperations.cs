@@ -208,11 +208,6 @@ namespace VCenterStandIn
                 host.Log("module {0} options '{1}' (take effect at reboot)", name, host.ModuleOptions[name]);
                 return null;
             });
-            soap.Add("QueryConfiguredModuleOptionString", call =>
-            {
-                string options;
-                return new[] { Vim.Field("returnval", Of(call.This).ModuleOptions.TryGetValue(call.ArgText("name"), out options) ? options : "") };
-            });
 
             soap.Add("StartService", call => SetService(call, "running", true));
             soap.Add("StopService", call => SetService(call, "running", false));
@@ -461,12 +456,7 @@ namespace VCenterStandIn
 
             mo.Properties["configManager"] = session => Vim.Data("val", "HostConfigManager",
                 s_managers.Select(m => Vim.MoRef(m[0], host.Managers[m[0]])));
-            host.Managers["serviceSystem"].Properties["serviceInfo"] = session => Vim.Rename(config.Element(Vim.Ns + "service"), "val");
-            host.Managers["firewallSystem"].Properties["firewallInfo"] = session => Vim.Rename(config.Element(Vim.Ns + "firewall"), "val");
-            host.Managers["networkSystem"].Properties["networkInfo"] = session => Vim.Rename(config.Element(Vim.Ns + "network"), "val");
             host.Managers["vmotionSystem"].Properties["netConfig"] = session => NetConfig(host, "vmotion", "val", "HostVMotionNetConfig");
-            host.Managers["virtualNicManager"].Properties["info"] = session => Vim.Data("val", "HostVirtualNicManagerInfo",
-                new[] { "management", "vmotion" }.Select(type => NetConfig(host, type, "netConfig", "VirtualNicManagerNetConfig")));
             host.Log("host {0} started", host.Name);
         }
 

@@ -1,7 +1,6 @@
 // Stand-in for a vCenter server: its storage policy service (PBM), SOAP 1.1 in urn:pbm at /pbm, in the session of a
 // vim25 login (the vmware_soap_session cookie, sent as the vcSessionCookie header or as the cookie): PbmRetrieveServiceContent,
-// PbmQueryProfile, PbmRetrieveContent, PbmQueryMatchingHub, PbmCheckCompatibility, PbmCheckCompliance,
-// PbmQueryAssociatedProfile, PbmQueryAssociatedProfiles, PbmQueryAssociatedEntity. The storage profiles are the
+// PbmQueryProfile, PbmRetrieveContent, PbmQueryMatchingHub, PbmCheckCompliance. The storage profiles are the
 // <storageProfile id name datastores vms> entries of Inventory.xml.
 using System;
 using System.Collections.Generic;
@@ -68,30 +67,11 @@ namespace VCenterStandIn
                     new XElement(Ns + "createdBy", "Temporary user handle"), new XElement(Ns + "resourceType", new XElement(Ns + "resourceType", "STORAGE")),
                     new XElement(Ns + "profileCategory", "REQUIREMENT"))).ToList();
             s_handlers["PbmQueryMatchingHub"] = (s, request) => Hubs(s, request, Profile(Text(Child(request, "profile"), "uniqueId"))).Select(h => Hub("returnval", h)).ToList();
-            s_handlers["PbmCheckCompatibility"] = (s, request) =>
-            {
-                StorageProfile profile = Profile(Text(Child(request, "profile"), "uniqueId"));
-                return Hubs(s, request, null).Select(h => new XElement(Ns + "returnval", Hub("hub", h),
-                    profile.Datastores.Contains(h) ? null : new XElement(Ns + "error", new XElement(Ns + "localizedMessage", "The datastore does not satisfy the profile " + profile.Name + ".")))).ToList();
-            };
             s_handlers["PbmCheckCompliance"] = (s, request) =>
             {
                 string profileId = Text(Child(request, "profile"), "uniqueId");
                 return Children(request, "entities").Select(entity => Compliance(s, entity, profileId)).ToList();
             };
-            s_handlers["PbmQueryAssociatedProfile"] = (s, request) =>
-            {
-                string vm = Entity(s, Child(request, "entity"));
-                return s_profiles.Where(p => p.Vms.Contains(vm)).Select(p => ProfileId("returnval", p)).ToList();
-            };
-            s_handlers["PbmQueryAssociatedProfiles"] = (s, request) => Children(request, "entities").Select(entity =>
-            {
-                string vm = Entity(s, entity);
-                return new XElement(Ns + "returnval", Rename(entity, "object"), s_profiles.Where(p => p.Vms.Contains(vm)).Select(p => ProfileId("profileId", p)));
-            }).ToList();
-            s_handlers["PbmQueryAssociatedEntity"] = (s, request) => Profile(Text(Child(request, "profile"), "uniqueId")).Vms
-                .Select(vm => new XElement(Ns + "returnval", new XElement(Ns + "key", vm), new XElement(Ns + "objectType", "virtualMachine"),
-                    new XElement(Ns + "serverUuid", s.InstanceUuid))).ToList();
         }
 
         /// <summary>

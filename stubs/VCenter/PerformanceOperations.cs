@@ -1,5 +1,5 @@
-// Stand-in for a vCenter server: the performance manager (perfCounter, historicalInterval, QueryPerfCounter,
-// QueryAvailablePerfMetric, QueryPerf) with real-time samples of hosts and VMs made from their state.
+// Stand-in for a vCenter server: the performance manager (QueryPerfCounter, QueryAvailablePerfMetric, QueryPerf) with
+// samples of hosts and VMs made from their state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,20 +27,13 @@ namespace VCenterStandIn
             new object[] { 143, "net", "usage", "kiloBytesPerSecond", "average" },
         };
 
-        private static readonly int[][] s_intervals =
-        {
-            new[] { 300, 86400 }, new[] { 1800, 604800 }, new[] { 7200, 2592000 }, new[] { 86400, 31536000 },
-        };
+        /// <summary>
+        /// The sampling periods of the historical intervals (past day, week, month, year).
+        /// </summary>
+        private static readonly int[] s_intervals = { 300, 1800, 7200, 86400 };
 
         public static void Register(SoapEndpoint soap, VCenterState state)
         {
-            ManagedObject perfManager = state.ByField("perfManager");
-            perfManager.Properties["perfCounter"] = session => Vim.ArrayOf("val", "PerfCounterInfo", s_counters.Select(c => Counter(c, "PerfCounterInfo")).ToList());
-            perfManager.Properties["historicalInterval"] = session => Vim.ArrayOf("val", "PerfInterval", s_intervals.Select((i, n) => Vim.Data("PerfInterval", "PerfInterval",
-                Vim.Field("key", n + 1), Vim.Field("samplingPeriod", i[0]), Vim.Field("name", "Past " + TimeSpan.FromSeconds(i[1]).TotalDays + " days"),
-                Vim.Field("length", i[1]), Vim.Field("level", 1), Vim.Field("enabled", true))).ToList());
-            perfManager.Properties["description"] = session => null;
-
             soap.Add("QueryPerfCounter", call =>
             {
                 var ids = new HashSet<int>(call.Args("counterId").Select(e => int.Parse(e.Value)));
@@ -167,7 +160,7 @@ namespace VCenterStandIn
         private static int Interval(string intervalId)
         {
             int interval = intervalId == null ? RealTimeInterval : int.Parse(intervalId);
-            if (interval != RealTimeInterval && !s_intervals.Any(i => i[0] == interval))
+            if (interval != RealTimeInterval && !s_intervals.Contains(interval))
             {
                 throw new VimFaultException("InvalidArgument", "A specified parameter was not correct: intervalId", Vim.Field("invalidProperty", "intervalId"));
             }
