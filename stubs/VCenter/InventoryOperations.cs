@@ -23,6 +23,11 @@ namespace VCenterStandIn
         public const string FileName = "Inventory.xml";
 
         /// <summary>
+        /// The loaded inventory's root element (operations that change the inventory change this tree).
+        /// </summary>
+        public static XElement Inventory { get; private set; }
+
+        /// <summary>
         /// The types of the inventory, each with its base types.
         /// </summary>
         private static readonly Dictionary<string, string[]> s_baseTypes = new Dictionary<string, string[]>
@@ -75,6 +80,7 @@ namespace VCenterStandIn
         {
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FileName);
             XElement inventory = XDocument.Load(path).Root;
+            Inventory = inventory;
 
             // The root folder is a managed entity too (property specs of type ManagedEntity take it).
             ManagedObject rootFolder = new ManagedObject("Folder", state.ByField("rootFolder").Value, s_baseTypes["Folder"]);
@@ -114,7 +120,7 @@ namespace VCenterStandIn
             return element.Name.Namespace == Vim.Ns && s_baseTypes.ContainsKey(element.Name.LocalName) && element.Attribute("id") != null;
         }
 
-        private static void SetProperties(VCenterState state, ManagedObject mo, XElement element, Dictionary<ManagedObject, XElement> tree)
+        internal static void SetProperties(VCenterState state, ManagedObject mo, XElement element, Dictionary<ManagedObject, XElement> tree)
         {
             foreach (string type in mo.Types.Where(s_properties.ContainsKey))
             {

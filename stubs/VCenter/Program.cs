@@ -28,9 +28,12 @@ namespace VCenterStandIn
             TaskOperations.Register(soap, state);
             EventOperations.Register(soap, state);
             AlarmOperations.Register(soap, state);
+            VmLifecycleOperations.Register(soap, state);
+            OvfOperations.Register(soap, state);
 
             var server = new HttpsServer(port, SelfSignedCertificate.Create("127.0.0.1"));
             server.AddPath("/sdk", soap.Handle);
+            server.AddPath("/nfc", OvfOperations.Transfer);
             server.Start();
 
             Console.WriteLine("vCenter stand-in listening on https://127.0.0.1:{0}/sdk", server.Port);
