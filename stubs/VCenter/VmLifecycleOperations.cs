@@ -1,6 +1,6 @@
 // Stand-in for a vCenter server: the life of VMs (CreateVM_Task, CreateChildVM_Task, RegisterVM_Task, UnregisterVM,
 // CloneVM_Task, Rename_Task, Destroy_Task, ReconfigVM_Task, UpgradeVM_Task, RelocateVM_Task, MigrateVM_Task,
-// CustomizeVM_Task), their power (PowerOnVM_Task, PowerOffVM_Task, SuspendVM_Task, ResetVM_Task, ShutdownGuest),
+// CustomizeVM_Task, PromoteDisks_Task), their power (PowerOnVM_Task, PowerOffVM_Task, SuspendVM_Task, ResetVM_Task, ShutdownGuest),
 // snapshots (CreateSnapshot_Task, RevertToCurrentSnapshot_Task, RemoveSnapshot_Task, RemoveAllSnapshots_Task),
 // disabled methods (DisableMethods, EnableMethods), vApps and resource pools (CreateVApp, CreateResourcePool,
 // UpdateConfig, UpdateVAppConfig, PowerOnVApp_Task, PowerOffVApp_Task, MoveIntoResourcePool), storage DRS
@@ -48,6 +48,8 @@ namespace VCenterStandIn
         /// </summary>
         private static readonly Dictionary<string, XElement> s_unregistered = new Dictionary<string, XElement>();
 
+        private static readonly Dictionary<string, List<string>> s_disabled = new Dictionary<string, List<string>>();
+
         private static int s_next = 100;
 
         public static void Register(SoapEndpoint soap, VCenterState state)
@@ -62,15 +64,19 @@ namespace VCenterStandIn
             {
                 Watch(state, state.Get("VirtualMachine", (string)vm.Attribute("id")));
             }
+            foreach (XElement vApp in inventory.Descendants(Vim.Ns + "VirtualApp"))
+            {
+                WatchDisabledMethods(state.Get("VirtualApp", (string)vApp.Attribute("id")));
+            }
 
-            soap.Add("QueryConfigTarget", call => new[] { ConfigTarget(state, call) });
+            Add(soap, "QueryConfigTarget", call => new[] { ConfigTarget(state, call) });
 
-            soap.Add("CreateVM_Task", call => RunTask(state, call.This, "Folder.createVm", () =>
+            Add(soap, "CreateVM_Task", call => RunTask(state, call.This, "Folder.createVm", () =>
                 Result(NewVm(state, Element(call.This), call.Arg("config"), Ref(call, "pool"), Ref(call, "host")))));
-            soap.Add("CreateChildVM_Task", call => RunTask(state, call.This, "VirtualApp.createChildVm", () =>
+            Add(soap, "CreateChildVM_Task", call => RunTask(state, call.This, "VirtualApp.createChildVm", () =>
                 Result(NewVm(state, Element(call.This), call.Arg("config"), call.This.Value, Ref(call, "host")))));
-            soap.Add("RegisterVM_Task", call => RunTask(state, call.This, "Folder.registerVm", () => Result(RegisterVm(state, call))));
-            soap.Add("UnregisterVM", call =>
+            Add(soap, "RegisterVM_Task", call => RunTask(state, call.This, "Folder.registerVm", () => Result(RegisterVm(state, call))));
+            Add(soap, "UnregisterVM", call =>
             {
                 XElement vm = Element(call.This);
                 RequirePowerState(vm, "poweredOff", "suspended");
@@ -78,8 +84,8 @@ namespace VCenterStandIn
                 RemoveEntity(state, vm);
                 return null;
             });
-            soap.Add("CloneVM_Task", call => RunTask(state, call.This, "VirtualMachine.clone", () => Result(Clone(state, call))));
-            soap.Add("Rename_Task", call => RunTask(state, call.This, call.This.Type + ".rename", () =>
+            Add(soap, "CloneVM_Task", call => RunTask(state, call.This, "VirtualMachine.clone", () => Result(Clone(state, call))));
+            Add(soap, "Rename_Task", call => RunTask(state, call.This, call.This.Type + ".rename", () =>
             {
                 XElement element = Element(call.This);
                 string name = call.ArgText("newName");
@@ -88,31 +94,31 @@ namespace VCenterStandIn
                 SetChild(Vim.Child(element, "config"), "name", name);
                 return null;
             }));
-            soap.Add("Destroy_Task", call => RunTask(state, call.This, call.This.Type + ".destroy", () =>
+            Add(soap, "Destroy_Task", call => RunTask(state, call.This, call.This.Type + ".destroy", () =>
             {
                 Destroy(state, Element(call.This));
                 return null;
             }));
-            soap.Add("ReconfigVM_Task", call => RunTask(state, call.This, "VirtualMachine.reconfigure", () =>
+            Add(soap, "ReconfigVM_Task", call => RunTask(state, call.This, "VirtualMachine.reconfigure", () =>
             {
                 Reconfigure(Element(call.This), call.Arg("spec"));
                 return null;
             }));
-            soap.Add("UpgradeVM_Task", call => RunTask(state, call.This, "VirtualMachine.upgradeVirtualHardware", () =>
+            Add(soap, "UpgradeVM_Task", call => RunTask(state, call.This, "VirtualMachine.upgradeVirtualHardware", () =>
             {
                 XElement vm = Element(call.This);
                 RequirePowerState(vm, "poweredOff");
                 SetChild(Vim.Child(vm, "config"), "version", call.ArgText("version") ?? c_latestHardwareVersion);
                 return null;
             }));
-            soap.Add("RelocateVM_Task", call => RunTask(state, call.This, "VirtualMachine.relocate", () =>
+            Add(soap, "RelocateVM_Task", call => RunTask(state, call.This, "VirtualMachine.relocate", () =>
             {
                 XElement spec = call.Arg("spec");
                 Move(state, Element(call.This), Vim.ReadMoRef(Vim.Child(spec, "pool"))?[1], Vim.ReadMoRef(Vim.Child(spec, "host"))?[1],
                     Vim.ReadMoRef(Vim.Child(spec, "datastore"))?[1], Vim.ReadMoRef(Vim.Child(spec, "folder"))?[1]);
                 return null;
             }));
-            soap.Add("MigrateVM_Task", call => RunTask(state, call.This, "VirtualMachine.migrate", () =>
+            Add(soap, "MigrateVM_Task", call => RunTask(state, call.This, "VirtualMachine.migrate", () =>
             {
                 XElement vm = Element(call.This);
                 if (call.ArgText("state") != null)
@@ -122,7 +128,18 @@ namespace VCenterStandIn
                 Move(state, vm, Ref(call, "pool"), Ref(call, "host"), null, null);
                 return null;
             }));
-            soap.Add("CustomizeVM_Task", call => RunTask(state, call.This, "VirtualMachine.customize", () =>
+            Add(soap, "PromoteDisks_Task", call => RunTask(state, call.This, "VirtualMachine.promoteDisks", () =>
+            {
+                XElement vm = Element(call.This);
+                List<string> keys = call.Args("disks").Select(d => Vim.ChildText(d, "key")).ToList();
+                foreach (XElement disk in Vim.Child(Vim.Child(vm, "config"), "hardware").Elements(Vim.Ns + "device")
+                    .Where(d => (string)d.Attribute(Vim.XsiType) == "VirtualDisk" && (keys.Count == 0 || keys.Contains(Vim.ChildText(d, "key")))))
+                {
+                    Vim.Child(disk, "backing")?.Elements(Vim.Ns + "parent").Remove();
+                }
+                return null;
+            }));
+            Add(soap, "CustomizeVM_Task", call => RunTask(state, call.This, "VirtualMachine.customize", () =>
             {
                 XElement vm = Element(call.This);
                 RequirePowerState(vm, "poweredOff");
@@ -137,7 +154,7 @@ namespace VCenterStandIn
                 return null;
             }));
 
-            soap.Add("PowerOnVM_Task", call => RunTask(state, call.This, "VirtualMachine.powerOn", () =>
+            Add(soap, "PowerOnVM_Task", call => RunTask(state, call.This, "VirtualMachine.powerOn", () =>
             {
                 XElement vm = Element(call.This);
                 RequirePowerState(vm, "poweredOff", "suspended");
@@ -149,10 +166,10 @@ namespace VCenterStandIn
                 SetPowerState(vm, "poweredOn");
                 return null;
             }));
-            soap.Add("PowerOffVM_Task", call => PowerTask(state, call, "VirtualMachine.powerOff", "poweredOff", "poweredOn", "suspended"));
-            soap.Add("SuspendVM_Task", call => PowerTask(state, call, "VirtualMachine.suspend", "suspended", "poweredOn"));
-            soap.Add("ResetVM_Task", call => PowerTask(state, call, "VirtualMachine.reset", "poweredOn", "poweredOn"));
-            soap.Add("ShutdownGuest", call =>
+            Add(soap, "PowerOffVM_Task", call => PowerTask(state, call, "VirtualMachine.powerOff", "poweredOff", "poweredOn", "suspended"));
+            Add(soap, "SuspendVM_Task", call => PowerTask(state, call, "VirtualMachine.suspend", "suspended", "poweredOn"));
+            Add(soap, "ResetVM_Task", call => PowerTask(state, call, "VirtualMachine.reset", "poweredOn", "poweredOn"));
+            Add(soap, "ShutdownGuest", call =>
             {
                 XElement vm = Element(call.This);
                 RequirePowerState(vm, "poweredOn");
@@ -160,7 +177,7 @@ namespace VCenterStandIn
                 return null;
             });
 
-            soap.Add("CreateSnapshot_Task", call => RunTask(state, call.This, "VirtualMachine.createSnapshot", () =>
+            Add(soap, "CreateSnapshot_Task", call => RunTask(state, call.This, "VirtualMachine.createSnapshot", () =>
             {
                 XElement vm = Element(call.This);
                 SnapshotList list = SnapshotsOf(call.This);
@@ -184,7 +201,7 @@ namespace VCenterStandIn
                 list.Current = snapshot;
                 return Result(snapshot.Mo);
             }));
-            soap.Add("RevertToCurrentSnapshot_Task", call => RunTask(state, call.This, "VirtualMachine.revertToCurrentSnapshot", () =>
+            Add(soap, "RevertToCurrentSnapshot_Task", call => RunTask(state, call.This, "VirtualMachine.revertToCurrentSnapshot", () =>
             {
                 XElement vm = Element(call.This);
                 Snapshot current = SnapshotsOf(call.This).Current;
@@ -198,7 +215,7 @@ namespace VCenterStandIn
                 SetPowerState(vm, current.Memory ? (suppressPowerOn ? "suspended" : "poweredOn") : "poweredOff");
                 return null;
             }));
-            soap.Add("RemoveSnapshot_Task", call =>
+            Add(soap, "RemoveSnapshot_Task", call =>
             {
                 KeyValuePair<string, SnapshotList> owner = s_snapshots.First(p => p.Value.All.Any(s => s.Mo == call.This));
                 return RunTask(state, state.Get("VirtualMachine", owner.Key), "VirtualMachineSnapshot.remove", () =>
@@ -215,7 +232,7 @@ namespace VCenterStandIn
                     return null;
                 });
             });
-            soap.Add("RemoveAllSnapshots_Task", call => RunTask(state, call.This, "VirtualMachine.removeAllSnapshots", () =>
+            Add(soap, "RemoveAllSnapshots_Task", call => RunTask(state, call.This, "VirtualMachine.removeAllSnapshots", () =>
             {
                 SnapshotList list = SnapshotsOf(call.This);
                 list.All.ForEach(s => state.Remove(s.Mo));
@@ -224,29 +241,26 @@ namespace VCenterStandIn
                 return null;
             }));
 
-            soap.Add("DisableMethods", call =>
+            Add(soap, "DisableMethods", call =>
             {
                 foreach (XElement entity in call.Args("entity"))
                 {
-                    XElement element = Element(state, Vim.ReadMoRef(entity)[1]);
-                    List<string> methods = DisabledMethods(element);
+                    List<string> methods = DisabledBy(Vim.ReadMoRef(entity)[1]);
                     methods.AddRange(call.Args("method").Select(m => Vim.ChildText(m, "method")).Where(m => !methods.Contains(m)));
-                    SetDisabledMethods(state, element, methods);
                 }
                 return null;
             });
-            soap.Add("EnableMethods", call =>
+            Add(soap, "EnableMethods", call =>
             {
                 foreach (XElement entity in call.Args("entity"))
                 {
-                    XElement element = Element(state, Vim.ReadMoRef(entity)[1]);
                     List<string> enabled = call.Args("method").Select(m => m.Value).ToList();
-                    SetDisabledMethods(state, element, DisabledMethods(element).Where(m => !enabled.Contains(m)).ToList());
+                    DisabledBy(Vim.ReadMoRef(entity)[1]).RemoveAll(enabled.Contains);
                 }
                 return null;
             });
 
-            soap.Add("CreateResourcePool", call =>
+            Add(soap, "CreateResourcePool", call =>
             {
                 XElement parent = Element(call.This);
                 CheckNameIsFree(parent, call.ArgText("name"), null);
@@ -255,7 +269,7 @@ namespace VCenterStandIn
                 parent.Add(pool);
                 return new[] { Vim.MoRef("returnval", AddEntity(state, pool, "ResourcePool", "ManagedEntity")) };
             });
-            soap.Add("CreateVApp", call =>
+            Add(soap, "CreateVApp", call =>
             {
                 XElement parent = Element(call.This);
                 string[] folder = Vim.ReadMoRef(call.Arg("vmFolder"));
@@ -282,7 +296,7 @@ namespace VCenterStandIn
                 Refresh(state, inventoryParent);
                 return new[] { Vim.MoRef("returnval", mo) };
             });
-            soap.Add("UpdateConfig", call =>
+            Add(soap, "UpdateConfig", call =>
             {
                 XElement element = Element(call.This);
                 if (call.ArgText("name") != null)
@@ -298,7 +312,7 @@ namespace VCenterStandIn
                 }
                 return null;
             });
-            soap.Add("UpdateVAppConfig", call =>
+            Add(soap, "UpdateVAppConfig", call =>
             {
                 XElement vApp = Element(call.This);
                 XElement config = vApp.Element(Vim.Ns + "vAppConfig");
@@ -309,7 +323,7 @@ namespace VCenterStandIn
                 }
                 return null;
             });
-            soap.Add("PowerOnVApp_Task", call => RunTask(state, call.This, "VirtualApp.powerOn", () =>
+            Add(soap, "PowerOnVApp_Task", call => RunTask(state, call.This, "VirtualApp.powerOn", () =>
             {
                 foreach (XElement vm in Element(call.This).Descendants(Vim.Ns + "VirtualMachine").Where(v => PowerState(v) != "poweredOn"))
                 {
@@ -317,7 +331,7 @@ namespace VCenterStandIn
                 }
                 return null;
             }));
-            soap.Add("PowerOffVApp_Task", call => RunTask(state, call.This, "VirtualApp.powerOff", () =>
+            Add(soap, "PowerOffVApp_Task", call => RunTask(state, call.This, "VirtualApp.powerOff", () =>
             {
                 foreach (XElement vm in Element(call.This).Descendants(Vim.Ns + "VirtualMachine").Where(v => PowerState(v) != "poweredOff"))
                 {
@@ -325,7 +339,7 @@ namespace VCenterStandIn
                 }
                 return null;
             }));
-            soap.Add("MoveIntoResourcePool", call =>
+            Add(soap, "MoveIntoResourcePool", call =>
             {
                 foreach (XElement moved in call.Args("list").Select(l => Element(state, Vim.ReadMoRef(l)[1])))
                 {
@@ -356,7 +370,7 @@ namespace VCenterStandIn
                 return null;
             });
 
-            soap.Add("ConfigureStorageDrsForPod_Task", call => RunTask(state, call.This, "StorageResourceManager.configureStorageDrsForPod", () =>
+            Add(soap, "ConfigureStorageDrsForPod_Task", call => RunTask(state, call.This, "StorageResourceManager.configureStorageDrsForPod", () =>
             {
                 XElement pod = Element(state, Vim.ReadMoRef(call.Arg("pod"))[1]);
                 XElement vmConfigs = Vim.Child(Vim.Child(pod, "podStorageDrsEntry"), "storageDrsConfig");
@@ -378,6 +392,22 @@ namespace VCenterStandIn
                 }
                 return null;
             }));
+        }
+
+        /// <summary>
+        /// Adds an operation that a DisableMethods on the object of the call refuses (MethodDisabled) until an
+        /// EnableMethods.
+        /// </summary>
+        private static void Add(SoapEndpoint soap, string operation, Func<SoapCall, IEnumerable<XElement>> handler)
+        {
+            soap.Add(operation, call =>
+            {
+                if (call.This != null && DisabledBy(call.This.Value).Contains(operation))
+                {
+                    throw new VimFaultException("MethodDisabled", "The method " + operation + " is disabled on " + call.This.Value + ".", Vim.Field("source", "Ixdavan Source"));
+                }
+                return handler(call);
+            });
         }
 
         /// <summary>
@@ -433,6 +463,10 @@ namespace VCenterStandIn
             if (type == "VirtualMachine")
             {
                 Watch(state, mo);
+            }
+            else if (type == "VirtualApp")
+            {
+                WatchDisabledMethods(mo);
             }
             return mo;
         }
@@ -520,7 +554,7 @@ namespace VCenterStandIn
             vm.SetAttributeValue("id", id);
             vm.SetAttributeValue("name", name);
             vm.SetAttributeValue("pool", (string)source.Attribute("pool") ?? (string)source.Parent.Attribute("id"));
-            vm.Elements().Where(e => new[] { "guest", "disabledMethod" }.Contains(e.Name.LocalName)).Remove();
+            vm.Elements(Vim.Ns + "guest").Remove();
             XElement config = Vim.Child(vm, "config");
             SetChild(config, "name", name);
             SetChild(config, "uuid", Guid.NewGuid().ToString());
@@ -789,10 +823,11 @@ namespace VCenterStandIn
         }
 
         /// <summary>
-        /// The VM's snapshot and rootSnapshot properties, read from its snapshot list.
+        /// The VM's snapshot and rootSnapshot properties, read from its snapshot list, and its disabledMethod.
         /// </summary>
         private static void Watch(VCenterState state, ManagedObject vm)
         {
+            WatchDisabledMethods(vm);
             vm.Properties["snapshot"] = session =>
             {
                 SnapshotList list = SnapshotsOf(vm);
@@ -886,16 +921,43 @@ namespace VCenterStandIn
             }
         }
 
-        private static List<string> DisabledMethods(XElement element)
+        /// <summary>
+        /// The methods disabled on an entity through DisableMethods.
+        /// </summary>
+        private static List<string> DisabledBy(string id)
         {
-            return Vim.Children(Vim.Child(element, "disabledMethod"), "string").Select(s => s.Value).ToList();
+            List<string> methods;
+            if (!s_disabled.TryGetValue(id, out methods))
+            {
+                s_disabled[id] = methods = new List<string>();
+            }
+            return methods;
         }
 
-        private static void SetDisabledMethods(VCenterState state, XElement element, List<string> methods)
+        /// <summary>
+        /// An entity's disabledMethod: those its power state rules out (a VM's, or a vApp's from its VMs: on when
+        /// any is on) and those disabled through DisableMethods.
+        /// </summary>
+        private static void WatchDisabledMethods(ManagedObject mo)
         {
-            element.Elements(Vim.Ns + "disabledMethod").Remove();
-            element.Add(Vim.ArrayOf("disabledMethod", "xsd:string", methods.Select(m => Vim.Field("string", m)).ToList()));
-            Refresh(state, element);
+            mo.Properties["disabledMethod"] = session =>
+            {
+                XElement element = Element(mo);
+                IEnumerable<string> byState;
+                if (mo.Type == "VirtualMachine")
+                {
+                    string power = PowerState(element);
+                    byState = power == "poweredOn" ? new[] { "PowerOnVM_Task", "Destroy_Task", "UpgradeVM_Task", "CustomizeVM_Task" }
+                        : power == "suspended" ? new[] { "SuspendVM_Task", "ResetVM_Task", "ShutdownGuest", "RebootGuest", "StandbyGuest" }
+                        : new[] { "PowerOffVM_Task", "SuspendVM_Task", "ResetVM_Task", "ShutdownGuest", "RebootGuest", "StandbyGuest" };
+                }
+                else
+                {
+                    bool on = element.Descendants(Vim.Ns + "VirtualMachine").Any(vm => PowerState(vm) == "poweredOn");
+                    byState = new[] { on ? "PowerOnVApp_Task" : "PowerOffVApp_Task" };
+                }
+                return Vim.ArrayOf("val", "xsd:string", byState.Concat(DisabledBy(mo.Value).Where(m => !byState.Contains(m))).Select(m => Vim.Field("string", m)).ToList());
+            };
         }
 
         /// <summary>
