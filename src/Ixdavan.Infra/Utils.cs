@@ -99,7 +99,7 @@ namespace Ixdavan.Infra
     public static class RetryUtils
     {
         /// <summary>
-        /// Runs the action up to attempts times while it throws TException, running onFailure and
+        /// Runs the action up to attempts times while it throws TException, running onFailure (if given) and
         /// sleeping between attempts; the last failure is thrown.
         /// </summary>
         public static void RetryAction<TException>(Action action, Action onFailure, int attempts, int sleepBetweenAttemptsInMs)
@@ -114,7 +114,7 @@ namespace Ixdavan.Infra
                 }
                 catch (TException) when (attempt < attempts)
                 {
-                    onFailure();
+                    onFailure?.Invoke();
                     Thread.Sleep(sleepBetweenAttemptsInMs);
                 }
             }

@@ -647,7 +647,8 @@ namespace VCenterStandIn
 
         /// <summary>
         /// Applies a VirtualMachineConfigSpec to a VM's config: name, version, guest, annotation, CPUs and memory
-        /// (only while the VM is off unless hot add is on), managedBy, extraConfig (an empty value removes a key),
+        /// (only while the VM is off unless hot add is on), tools settings, managedBy, extraConfig (an empty value
+        /// removes a key),
         /// and the device changes: add (a new key for a key below one, the controller told of the device, a disk
         /// to be created named after the VM), edit and remove by key.
         /// </summary>
@@ -682,6 +683,19 @@ namespace VCenterStandIn
             {
                 config.Elements(Vim.Ns + allocation).Remove();
                 config.Add(Vim.Rename(Vim.Child(spec, allocation), allocation));
+            }
+            XElement tools = Vim.Child(spec, "tools");
+            if (tools != null)
+            {
+                XElement configTools = Vim.Child(config, "tools");
+                if (configTools == null)
+                {
+                    config.Add(configTools = new XElement(Vim.Ns + "tools"));
+                }
+                foreach (XElement field in tools.Elements())
+                {
+                    SetChild(configTools, field.Name.LocalName, field.Value);
+                }
             }
             XElement managedBy = Vim.Child(spec, "managedBy");
             if (managedBy != null)
