@@ -69,6 +69,36 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
+        public void ResourcePoolAndVAppAreCreatedPoweredAndDestroyed()
+        {
+            ManagedObjectReference cluster = m_basics.GetClusters(m_dc)[0];
+            ManagedObjectReference host = m_basics.GetHostMor(m_dc, "esx2.lab.local");
+            ManagedObjectReference pool = m_basics.CreateEmptyResourcePool(m_basics.GetClusterResourcePool(cluster), "rp-life");
+            ManagedObjectReference vApp = m_basics.CreateEmptyVApp(pool, "app-life", m_vmFolder);
+            Assert.Equal(new[] { vApp.Value }, m_basics.GetVAppsAndResourcePoolsInsideResourcePool(pool).Select(p => p.Value));
+
+            m_basics.CreateVM(cluster, m_basics.GetDatastoreMor(m_dc, "ds-shared"), "app-template", 1024, 1024, 1, VirtualSCSISharing.noSharing, m_vmFolder);
+            ManagedObjectReference template = m_basics.GetVmMorInFolder(m_vmFolder, "app-template");
+            VirtualMachineConfigInfo config = m_basics.GetVmConfigInfo(template);
+            config.name = "app-vm";
+            ManagedObjectReference vm = m_basics.CreateVMFromConfigInVApp(config, host, vApp);
+            Assert.Equal(new[] { vm.Value }, m_basics.GetVMsInsideVApp(vApp).Select(v => v.Value));
+
+            m_basics.VAppPowerOn(vApp);
+            Assert.True(m_basics.IsVmPoweredOn(vm));
+            Assert.False(m_basics.IsVAppPowerOnEnabled(vApp));
+            Assert.Throws<VMwareFaultException>(() => m_basics.DestroyVApp(vApp));
+            m_basics.VAppPowerOff(vApp);
+            m_basics.DestroyVApp(vApp);
+            Assert.False(m_basics.IsVAppExists(m_dc, "app-life"));
+
+            m_basics.MoveIntoResourcePool(pool, template);
+            Assert.Equal(pool.Value, m_basics.GetVMResourcePool(template).Value);
+            m_basics.DestroyResourcePool(pool);
+            Assert.Equal("resgroup-11", m_basics.GetVMResourcePool(template).Value);
+        }
+
+        [Fact]
         public void OvfWithOneDiskIsDeployedThroughTheLease()
         {
             byte[] disk = Enumerable.Range(0, 300000).Select(i => (byte)(i * 7)).ToArray();
