@@ -5,6 +5,7 @@ namespace Ixdavan.Zalrolin.Common
     /// <summary>
     /// A task the product started on the hypervisor manager: its task id and when it was seen.
     /// </summary>
+    [System.Serializable]
     public class IxdavanHypervisorTask
     {
         public IxdavanHypervisorTask(string taskId, DateTime created)

@@ -3,6 +3,7 @@ namespace Ixdavan.Zalrolin.Common
     /// <summary>
     /// The two unique identifiers of a virtual machine: its BIOS UUID and its instance UUID.
     /// </summary>
+    [System.Serializable]
     public class VMUuids
     {
         public VMUuids(string biosUuid, string instanceUuid)

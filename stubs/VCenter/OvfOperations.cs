@@ -13,7 +13,8 @@ namespace VCenterStandIn
     /// memory, SCSI controllers, disks) into a VirtualMachineImportSpec and a file item per disk that has a file.
     /// ImportVApp creates the VM (powered off) and a lease that is ready at once, with a URL per file item. The lease
     /// keeps what each upload sent; an upload shorter than the size the descriptor gave is refused (400) and kept
-    /// as far as it came. Complete ends the lease ("done") when every disk came whole; Abort ("error") destroys the VM.
+    /// as far as it came. Complete ends the lease ("done") when every disk came whole and writes the disks to their
+    /// datastore files; Abort ("error") destroys the VM.
     /// </summary>
     internal static class OvfOperations
     {
@@ -69,6 +70,7 @@ namespace VCenterStandIn
                 {
                     throw new VimFaultException("InvalidState", "The disk " + missing.FileName + " has not been uploaded whole.");
                 }
+                lease.Files.ForEach(f => DatastoreFileOperations.WriteFile(f.DatastorePath, f.Received));
                 lease.State = "done";
                 lease.Progress = 100;
                 TaskOperations.SetState(state, lease.Task, "success", VmLifecycleOperations.Result(lease.Vm), null);
@@ -94,12 +96,6 @@ namespace VCenterStandIn
             lock (s_state.SyncRoot)
             {
                 string[] parts = request.Path.Trim('/').Split('/');
-                if (request.Method == "GET" && request.Query.StartsWith("path=", StringComparison.Ordinal))
-                {
-                    string path = Uri.UnescapeDataString(request.Query.Substring(5));
-                    LeaseFile stored = s_leases.Values.Where(l => l.State == "done").SelectMany(l => l.Files).LastOrDefault(f => f.DatastorePath == path);
-                    return stored == null ? HttpResponse.Text(404, "Not Found", "No imported disk " + path) : new HttpResponse { Body = stored.Received };
-                }
                 Lease lease;
                 LeaseFile file = null;
                 if (parts.Length != 3 || !s_leases.TryGetValue(parts[1], out lease) || (file = lease.Files.FirstOrDefault(f => f.FileName == parts[2])) == null)

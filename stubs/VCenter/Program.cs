@@ -28,11 +28,15 @@ namespace VCenterStandIn
             TaskOperations.Register(soap, state);
             EventOperations.Register(soap, state);
             AlarmOperations.Register(soap, state);
+            DatastoreFileOperations.Register(soap, state);
+            GuestOperations.Register(soap, state);
             VmLifecycleOperations.Register(soap, state);
             OvfOperations.Register(soap, state);
 
             var server = new HttpsServer(port, SelfSignedCertificate.Create("127.0.0.1"));
             server.AddPath("/sdk", soap.Handle);
+            server.AddPath("/folder", DatastoreFileOperations.HandleFolder);
+            server.AddPath("/guestFile", GuestOperations.HandleTransfer);
             server.AddPath("/nfc", OvfOperations.Transfer);
             server.Start();
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter;
 using VCenterConnectionLayer;
 using Vim25Api;
@@ -113,10 +112,8 @@ namespace Ixdavan.Tests
             Assert.Equal(8 * 1024 * 1024, vmdk.capacityInKB);
             string path = ((VirtualDeviceFileBackingInfo)vmdk.backing).fileName;
             Assert.Equal("[ds-local] ovf01/ovf01.vmdk", path);
-            using (var client = new WebClient())
-            {
-                Assert.Equal(disk, client.DownloadData("https://" + m_vcenter.Host + "/nfc?path=" + Uri.EscapeDataString(path)));
-            }
+            m_basics.GetFile(m_dc, m_basics.GetDatastoreMor(m_dc, "ds-local"), "/ovf01/ovf01.vmdk", Path.Combine(m_dir, "stored.vmdk"));
+            Assert.Equal(disk, File.ReadAllBytes(Path.Combine(m_dir, "stored.vmdk")));
         }
 
         [Fact]

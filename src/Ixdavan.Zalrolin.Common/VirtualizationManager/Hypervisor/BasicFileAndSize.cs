@@ -3,6 +3,7 @@ namespace Ixdavan.Zalrolin.Common.VirtualizationManager.Hypervisor
     /// <summary>
     /// A datastore file path and its size in bytes (0 when unknown).
     /// </summary>
+    [System.Serializable]
     public class BasicFileAndSize
     {
         public BasicFileAndSize(string path, ulong size)

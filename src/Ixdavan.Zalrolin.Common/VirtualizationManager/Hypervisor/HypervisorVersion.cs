@@ -6,6 +6,7 @@ namespace Ixdavan.Zalrolin.Common.VirtualizationManager.Hypervisor
     /// The version of a virtualization manager: its kind and API version (major and minor), with
     /// the server's full name for display. Two versions are equal when kind and version match.
     /// </summary>
+    [System.Serializable]
     public class HypervisorVersion : IEquatable<HypervisorVersion>
     {
         public static readonly HypervisorVersion VCenter67 = new HypervisorVersion(HypervisorType.vCenter, new Version(6, 7), "VMware vCenter Server 6.7");

@@ -4,6 +4,7 @@ namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter
     /// A network filter set on a VM NIC through its extra configuration: the filter slot, its name
     /// and its two parameters.
     /// </summary>
+    [System.Serializable]
     public class VslaFenceFilterParameters
     {
         public int FilterIndex { get; set; }
