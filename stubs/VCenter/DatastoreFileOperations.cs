@@ -265,6 +265,20 @@ namespace VCenterStandIn
             return new[] { Vim.MoRef("returnval", task.Mo) };
         }
 
+        /// <summary>
+        /// Writes a file at "[name] path" (of the first datastore of that name), making its folders.
+        /// </summary>
+        internal static void WriteFile(string datastorePath, byte[] content)
+        {
+            DatastoreFiles datastore;
+            string path = Find(datastorePath, null, out datastore, false);
+            for (string folder = DatastoreFiles.Parent(path); folder.Length > 0 && !datastore.Entries.ContainsKey(folder); folder = DatastoreFiles.Parent(folder))
+            {
+                datastore.Entries[folder] = new DatastoreEntry { IsDirectory = true };
+            }
+            datastore.Entries[path] = new DatastoreEntry { Content = content };
+        }
+
         private static DatastoreFiles Of(ManagedObject browser)
         {
             return s_datastores.First(d => d.Browser == browser);

@@ -34,6 +34,8 @@ namespace VCenterStandIn
             HostStorageOperations.Register(soap, state);
             PerformanceOperations.Register(soap, state);
             PbmOperations.Register(state);
+            VmLifecycleOperations.Register(soap, state);
+            OvfOperations.Register(soap, state);
 
             var server = new HttpsServer(port, SelfSignedCertificate.Create("127.0.0.1"));
             server.AddPath("/sdk", soap.Handle);
@@ -41,6 +43,7 @@ namespace VCenterStandIn
             server.AddPath("/guestFile", GuestOperations.HandleTransfer);
             server.AddPath("/pbm", http => PbmOperations.Handle(state, http));
             server.AddPath("/diagnostics", http => HostOperations.HandleBundle(state, http));
+            server.AddPath("/nfc", OvfOperations.Transfer);
             server.Start();
 
             Console.WriteLine("vCenter stand-in listening on https://127.0.0.1:{0}/sdk", server.Port);
