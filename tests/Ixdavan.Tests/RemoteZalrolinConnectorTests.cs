@@ -119,7 +119,7 @@ namespace Ixdavan.Tests
                             && t.Namespace.StartsWith("Ixdavan.Zalrolin.RemoteZalrolinConnector", StringComparison.Ordinal)
                             && t.IsDefined(typeof(ServiceContractAttribute), false))
                 .ToList();
-            Assert.Equal(21, contracts.Count);
+            Assert.Equal(22, contracts.Count);
             foreach (var contract in contracts)
             {
                 ContractDescription description = ContractDescription.GetContract(contract);

@@ -9,6 +9,8 @@ using Ixdavan.Infra.Unity;
 using Ixdavan.Vba.BlocksCache.Vra.Connector;
 using Ixdavan.Vba.Infra.WcfPublisher;
 using Ixdavan.Vba.VbaAnalytics;
+using Ixdavan.Vba.VbaService.Controllers;
+using Ixdavan.Vba.VbaService.Interfaces;
 using Ixdavan.VbaComm.Flr;
 
 namespace Ixdavan.Vba.VbaService.Initializer
@@ -22,6 +24,8 @@ namespace Ixdavan.Vba.VbaService.Initializer
         private static readonly ZTweaksRepository s_tweaksRepository = Tweaks.Get<ZTweaksRepository>();
 
         private ServiceHost m_flrServiceHost;
+
+        private ServiceHost m_pingServiceHost;
 
         private readonly VbaVraConnectorsPool m_vbaVraConnectorsPool;
 
@@ -80,6 +84,7 @@ namespace Ixdavan.Vba.VbaService.Initializer
                 s_logger.Debug("Publish VBA service IVbaFlrController over WCF");
                 var wcfPublisher = new VbaContractsPublisher();
                 m_flrServiceHost = wcfPublisher.PublishFlrControllerContract(m_flrController);
+                m_pingServiceHost = wcfPublisher.PublishContract<IVbaPing>(new VbaPingService());
             }
         }
 
@@ -87,6 +92,7 @@ namespace Ixdavan.Vba.VbaService.Initializer
         {
             // The host exists only if Start took the WCF path.
             m_flrServiceHost?.Abort();
+            m_pingServiceHost?.Abort();
             
             AnalyticsController.Controller.Stop();
         }
