@@ -19,11 +19,15 @@ namespace Ixdavan.Vba.Infra.WebApiPublisher
         public const string ServiceProperty = "VbaService";
         public const string ContractProperty = "VbaServiceContract";
 
+        private const int c_maxConcurrentRequests = 4;
+
         private readonly List<HttpSelfHostConfiguration> m_configurations = new List<HttpSelfHostConfiguration>();
 
         public void RegisterVbaService(Type contractType, object instance, string baseAddress)
         {
-            var configuration = new HttpSelfHostConfiguration(baseAddress);
+            // Under Mono each request a server waits for holds a thread-pool thread, and the
+            // default (100 a processor) starves the pool; a few at a time serve these services.
+            var configuration = new HttpSelfHostConfiguration(baseAddress) { MaxConcurrentRequests = c_maxConcurrentRequests };
             configuration.Properties[ServiceProperty] = instance;
             configuration.Properties[ContractProperty] = contractType;
             configuration.Routes.MapHttpRoute("VbaService", "{operation}", new { controller = "VbaService" });
