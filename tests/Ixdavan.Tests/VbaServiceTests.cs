@@ -142,6 +142,31 @@ namespace Ixdavan.Tests
             Assert.Equal(new[] { "b", "a" }, reports);
         }
 
+        [Fact]
+        public void ObsoleteLogMonitorRemovesOnlyTheProgramsOldLogFiles()
+        {
+            string logFile = NLog.LogManager.Configuration.AllTargets.OfType<NLog.Targets.FileTarget>().Single()
+                .FileName.Render(NLog.LogEventInfo.CreateNullEvent());
+            string logs = Path.GetDirectoryName(logFile);
+            string program = Path.GetFileNameWithoutExtension(logFile);
+            Directory.CreateDirectory(logs);
+            string old = Path.Combine(logs, program + ".1.log");
+            string recent = Path.Combine(logs, program + ".2.log");
+            string other = Path.Combine(logs, "other-program.log");
+            foreach (var file in new[] { old, recent, other })
+            {
+                File.WriteAllText(file, "log");
+                File.SetLastWriteTimeUtc(file, DateTime.UtcNow - ObsoleteLogMonitor.MaxAge - TimeSpan.FromHours(1));
+            }
+            File.SetLastWriteTimeUtc(recent, DateTime.UtcNow - ObsoleteLogMonitor.MaxAge + TimeSpan.FromHours(1));
+
+            new ObsoleteLogMonitor().RemoveObsoleteLogs();
+
+            Assert.Equal(new[] { false, true, true }, new[] { old, recent, other }.Select(File.Exists).ToArray());
+            File.Delete(recent);
+            File.Delete(other);
+        }
+
         private static void WriteDatabaseTweak(string key, string value)
         {
             new SqliteDatabase(s_database, SqliteSchemas.Infra).Execute(
