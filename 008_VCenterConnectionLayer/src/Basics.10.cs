@@ -107,7 +107,7 @@ namespace VCenterConnectionLayer
                 return Enumerable.Empty<ManagedObjectReference>();
             }
 
-            s_logger.Debug($"VM running tasks: {String.Join("; ", tasks)}");
+            s_logger.Debug($"VM running tasks: {String.Join("; ", (object[])tasks)}");
 
             // The filter is lazy: each task's "info" is fetched from the server only when the
             // caller enumerates the result, and again on every later enumeration. A task must

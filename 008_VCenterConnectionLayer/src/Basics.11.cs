@@ -6,8 +6,6 @@ using Ixdavan.Infra;
 using Ixdavan.Infra.Diagnostics;
 using Ixdavan.Infra.Log;
 using Ixdavan.Zalrolin.Common;
-using Ixdavan.Zalrolin.Common.Utils;
-using Ixdavan.Zalrolin.Common.Utils.Exceptions;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter.Configuration;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter.Monitoring;

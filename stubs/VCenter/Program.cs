@@ -23,9 +23,24 @@ namespace VCenterStandIn
             SessionOperations.Register(soap, state);
             PropertyCollectorOperations.Register(soap, state);
             ExtensionOperations.Register(soap, state);
+            InventoryOperations.Register(soap, state);
+            PropertyFilterOperations.Register(soap, state);
+            TaskOperations.Register(soap, state);
+            EventOperations.Register(soap, state);
+            AlarmOperations.Register(soap, state);
+            DatastoreFileOperations.Register(soap, state);
+            GuestOperations.Register(soap, state);
+            HostOperations.Register(soap, state);
+            HostStorageOperations.Register(soap, state);
+            PerformanceOperations.Register(soap, state);
+            PbmOperations.Register(state);
 
             var server = new HttpsServer(port, SelfSignedCertificate.Create("127.0.0.1"));
             server.AddPath("/sdk", soap.Handle);
+            server.AddPath("/folder", DatastoreFileOperations.HandleFolder);
+            server.AddPath("/guestFile", GuestOperations.HandleTransfer);
+            server.AddPath("/pbm", http => PbmOperations.Handle(state, http));
+            server.AddPath("/diagnostics", http => HostOperations.HandleBundle(state, http));
             server.Start();
 
             Console.WriteLine("vCenter stand-in listening on https://127.0.0.1:{0}/sdk", server.Port);

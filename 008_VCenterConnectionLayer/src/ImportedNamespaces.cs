@@ -1,0 +1,32 @@
+// Namespaces and static classes that the usings of 008 (Basics.cs, Basics.4.cs, Basics.5.cs,
+// Basics.8.cs, Basics.10.cs, Basics.11.cs) import but that hold nothing the first commit uses.
+// They are declared empty so those usings resolve; a type added to one later simply joins it.
+
+namespace Ixdavan.Infra.Diagnostics.Tracing { }
+namespace Ixdavan.Zalrolin.StorageLayer { }
+namespace Ixdavan.Zalrolin.Common.Concurrency { }
+namespace Ixdavan.Zalrolin.Common.CheckpointEngine { }
+namespace Ixdavan.Zalrolin.Common.StorageInterfaces { }
+namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenter.Monitoring { }
+namespace Ixdavan.Zalrolin.Common.VirtualizationManager.VCenterConnectionLayer { }
+namespace Vim25Api.Sms { }
+namespace Vim25Service { }
+namespace VimSoapVirtualDiskManagerShim { }
+namespace VCenterConnectionLayer.Abstractions { }
+
+namespace VCenterConnectionLayer
+{
+    /// <summary>
+    /// Task helpers of vCenter 4.0 (Basics.4.cs imports them statically; none is called).
+    /// </summary>
+    public static class VCTasksUtilFor40
+    {
+    }
+
+    /// <summary>
+    /// Deployer of token-exchanged sessions (Basics.4.cs imports it statically; nothing of it is called).
+    /// </summary>
+    public static class TokenExchangedDeployer
+    {
+    }
+}

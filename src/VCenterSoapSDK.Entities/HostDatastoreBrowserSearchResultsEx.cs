@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace VCenterSoapSDK.Entities
+{
+    /// <summary>
+    /// The entries a datastore search found in one folder.
+    /// </summary>
+    public class HostDatastoreBrowserSearchResultsEx
+    {
+        [XmlElement("file")]
+        public List<FileFolderInfoEx> File { get; set; }
+    }
+}
