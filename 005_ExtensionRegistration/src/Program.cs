@@ -158,7 +158,7 @@ namespace ExtensionRegistration
             vcenterProxy.RegisterPlugin(
                 ExtensionTask.AllTasks.Keys.SelectMany(k => new List<string> { $"RecoverySite{k}", $"ProtectedSite{k}", $"LocalSite{k}" }),
                 taskResources,
-                new PrivilegesRepository());
+                new PrivilegesRepository(), pluginIp, httpsPort, zalrolinCommunicationSettings.CertificatePassword);
 
             s_logger.Info("Extension registration completed successfully");
         }

@@ -21,8 +21,11 @@ namespace Ixdavan.Storage.Sqlite
         };
 
         /// <summary>
-        /// The infrastructure's tables; none of its repositories is in the build yet.
+        /// The infrastructure's tables: the passwords of the product's certificates.
         /// </summary>
-        public static readonly string[] Infra = { };
+        public static readonly string[] Infra =
+        {
+            "CREATE TABLE IF NOT EXISTS certificates (type TEXT PRIMARY KEY, password TEXT NOT NULL)"
+        };
     }
 }

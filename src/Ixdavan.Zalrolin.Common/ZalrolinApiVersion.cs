@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace Ixdavan.Zalrolin.Common
@@ -8,5 +9,17 @@ namespace Ixdavan.Zalrolin.Common
     [DataContract]
     public class ZalrolinApiVersion
     {
+        /// <summary>
+        /// Every API version this build speaks.
+        /// </summary>
+        public static readonly IReadOnlyList<ZalrolinApiVersion> AllSupported = new[] { new ZalrolinApiVersion(1) };
+
+        public ZalrolinApiVersion(int version)
+        {
+            Version = version;
+        }
+
+        [DataMember]
+        public int Version { get; private set; }
     }
 }
