@@ -9,6 +9,7 @@ namespace Ixdavan.Tests
     /// <summary>
     /// J26: the vim 7.x request and data types serialize as vim25 XML and read back equal.
     /// </summary>
+    [Collection("Vim25Xml")]
     public class VimExTests
     {
         private static readonly XNamespace s_vim25 = "urn:vim25";
