@@ -142,7 +142,15 @@ namespace VCenterStandIn
                 using (client)
                 using (var ssl = new SslStream(client.GetStream(), false))
                 {
-                    ssl.AuthenticateAsServer(m_certificate, false, SslProtocols.Tls12 | SslProtocols.Tls11 | SslProtocols.Tls, false);
+                    try
+                    {
+                        ssl.AuthenticateAsServer(m_certificate, false, SslProtocols.Tls12 | SslProtocols.Tls11 | SslProtocols.Tls, false);
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine("TLS handshake failed: " + e);
+                        throw;
+                    }
                     var reader = new ConnectionReader(ssl);
                     while (true)
                     {

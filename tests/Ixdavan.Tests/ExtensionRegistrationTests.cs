@@ -182,9 +182,10 @@ namespace Ixdavan.Tests
             m_vcenter.WaitFor("logged out");
         }
 
-        private static void AssertPrinted((int ExitCode, string Output) run, string text)
+        private void AssertPrinted((int ExitCode, string Output) run, string text)
         {
-            Assert.True(run.Output.Contains(text), "'" + text + "' not in the output (exit code " + run.ExitCode + "):\n" + run.Output);
+            Assert.True(run.Output.Contains(text), "'" + text + "' not in the output (exit code " + run.ExitCode + "):\n" + run.Output +
+                "\nThe stand-in vCenter printed:\n" + string.Join("\n", m_vcenter.Lines));
         }
 
         private T WithBasics<T>(Func<Basics, BasicsConnector, T> read)
