@@ -21,11 +21,13 @@ namespace Ixdavan.Storage.Sqlite
         };
 
         /// <summary>
-        /// The infrastructure's tables: the tweaks, one value by key.
+        /// The infrastructure's tables: the tweaks, one value by key, and the passwords of the
+        /// product's certificates.
         /// </summary>
         public static readonly string[] Infra =
         {
-            "CREATE TABLE IF NOT EXISTS tweaks (key TEXT PRIMARY KEY, value TEXT NOT NULL)"
+            "CREATE TABLE IF NOT EXISTS tweaks (key TEXT PRIMARY KEY, value TEXT NOT NULL)",
+            "CREATE TABLE IF NOT EXISTS certificates (type TEXT PRIMARY KEY, password TEXT NOT NULL)"
         };
     }
 }
