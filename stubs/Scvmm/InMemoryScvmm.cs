@@ -104,18 +104,6 @@ namespace Ixdavan.Stubs.Scvmm
         }
 
         /// <summary>
-        /// The paths of the files directly in the folder.
-        /// </summary>
-        public string[] GetFiles(string folderPath)
-        {
-            var prefix = folderPath.TrimEnd('\\') + "\\";
-            lock (m_lock)
-            {
-                return m_files.Keys.Where(f => f.StartsWith(prefix, StringComparison.OrdinalIgnoreCase) && f.IndexOf('\\', prefix.Length) < 0).ToArray();
-            }
-        }
-
-        /// <summary>
         /// Adds a VM (its disks' files too); gives its id.
         /// </summary>
         public string AddVM(VMInfo vm)

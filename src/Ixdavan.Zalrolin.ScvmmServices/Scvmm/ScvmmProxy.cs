@@ -533,12 +533,6 @@ namespace Ixdavan.Zalrolin.ScvmmServices.Scvmm
             return MoveVolumeLenient(sourceVolume, targetVolume, datacenter);
         }
 
-        public BasicVmdkFolderContent GetFolderContents(DatastoreIdentifier datastoreIdentifier, string folderPath)
-        {
-            var folder = datastoreIdentifier.Id.TrimEnd('\\') + "\\" + folderPath.Trim('\\');
-            return new BasicVmdkFolderContent(new List<string>(), Invoke("Listing " + folder, () => m_scvmm.GetFiles(folder)).Select(file => new BasicFileAndSize(file, 0)).ToList());
-        }
-
         /// <summary>
         /// Offers the package in the file repository and runs it on the VM's host; fails when the
         /// server's job does not complete.
