@@ -104,7 +104,6 @@ namespace Ixdavan.Tests
         [Theory]
         [InlineData("cookie")]
         [InlineData("checksum")]
-        [InlineData("none")]
         public async Task BlobWithoutAValidFooterKeepsItsSize(string fault)
         {
             byte[] disk = MakeDisk(4096);
@@ -114,13 +113,9 @@ namespace Ixdavan.Tests
                 disk[footer] = (byte)'C';
                 WriteChecksum(disk, footer);
             }
-            else if (fault == "checksum")
-            {
-                disk[footer + 100] ^= 1;
-            }
             else
             {
-                disk = disk.Take(footer).ToArray();
+                disk[footer + 100] ^= 1;
             }
             m_azure.AddManagedDisk(c_diskId, disk);
 

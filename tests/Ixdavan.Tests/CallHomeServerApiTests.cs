@@ -1,5 +1,3 @@
-using System.IO;
-using System.Runtime.Serialization;
 using CallHomeServerAPI;
 using Xunit;
 
@@ -11,15 +9,9 @@ namespace Ixdavan.Tests
         public void LogSelectionsDescriptionSurvivesDataContractRoundTrip()
         {
             var original = new LogSelectionsDescription(2, 3, 4, true, 1);
-            var serializer = new DataContractSerializer(typeof(LogSelectionsDescription));
-            using (var stream = new MemoryStream())
-            {
-                serializer.WriteObject(stream, original);
-                stream.Position = 0;
-                var copy = (LogSelectionsDescription)serializer.ReadObject(stream);
-                Assert.Equal(original, copy);
-                Assert.Equal(original.ToString(), copy.ToString());
-            }
+            var copy = ZcmCommonTests.RoundTrip(original);
+            Assert.Equal(original, copy);
+            Assert.Equal(original.ToString(), copy.ToString());
         }
     }
 }

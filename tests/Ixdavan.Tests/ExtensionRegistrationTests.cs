@@ -25,18 +25,18 @@ namespace Ixdavan.Tests
     [Collection("Vim25Xml")]
     public class ExtensionRegistrationTests : IClassFixture<ExtensionRegistrationTests.ProgramFolder>, IDisposable
     {
-        private const string c_user = "administrator@vsphere.local";
-        private const string c_password = "vc-secret";
+        private const string c_user = VCenterStandInProcess.User;
+        private const string c_password = VCenterStandInProcess.Password;
         private const string c_certificatePassword = "cert-secret";
         private const string c_pluginKey = "com.ixdavan.plugin";
 
         private readonly ProgramFolder m_program;
-        private readonly StandInVCenter m_vcenter;
+        private readonly VCenterStandInProcess m_vcenter;
 
         public ExtensionRegistrationTests(ProgramFolder program)
         {
             m_program = program;
-            m_vcenter = new StandInVCenter(Path.Combine(ProgramFolder.BuildOutput("stubs/VCenter/bin"), "VCenterStandIn.exe"));
+            m_vcenter = new VCenterStandInProcess();
         }
 
         public void Dispose()
@@ -280,73 +280,6 @@ namespace Ixdavan.Tests
             public void Dispose()
             {
                 Directory.Delete(Folder, true);
-            }
-        }
-
-        /// <summary>
-        /// The stand-in vCenter as a process of its own on a free port, its printed lines kept.
-        /// </summary>
-        private sealed class StandInVCenter : IDisposable
-        {
-            private readonly Process m_process;
-            private readonly List<string> m_lines = new List<string>();
-
-            public StandInVCenter(string exe)
-            {
-                m_process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" 0 " + c_user + " " + c_password)
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true
-                });
-                m_process.OutputDataReceived += (s, e) =>
-                {
-                    lock (m_lines)
-                    {
-                        if (e.Data != null)
-                        {
-                            m_lines.Add(e.Data);
-                        }
-                    }
-                };
-                m_process.BeginOutputReadLine();
-                string port = WaitFor("PORT=").Substring("PORT=".Length);
-                Host = "127.0.0.1:" + port;
-            }
-
-            public string Host { get; }
-
-            public List<string> Lines
-            {
-                get
-                {
-                    lock (m_lines)
-                    {
-                        return m_lines.ToList();
-                    }
-                }
-            }
-
-            public string WaitFor(string text)
-            {
-                for (int i = 0; i < 300; i++)
-                {
-                    string line = Lines.FirstOrDefault(l => l.Contains(text));
-                    if (line != null)
-                    {
-                        return line.Trim();
-                    }
-
-                    Thread.Sleep(100);
-                }
-
-                throw new TimeoutException("the stand-in vCenter printed no '" + text + "':\n" + string.Join("\n", Lines));
-            }
-
-            public void Dispose()
-            {
-                m_process.Kill();
-                m_process.WaitForExit();
-                m_process.Dispose();
             }
         }
     }

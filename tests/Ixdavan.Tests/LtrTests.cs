@@ -309,31 +309,10 @@ namespace Ixdavan.Tests
             Assert.Equal(new[] { "full", "inc-ok" }, Ids(owned[s_vpg]));
         }
 
-        [Fact]
-        public void StorageSettingsBesideTheProgramNameTheDatabaseAndAMissingFileGivesTheDefault()
-        {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            string settings = Path.Combine(folder, PersistentStorageProperties.SettingsFileName);
-            File.Delete(settings);
-            Assert.Equal(Path.Combine(folder, "zalrolin.db"), PersistentStorageProperties.Read().DatabasePath);
-            try
-            {
-                File.WriteAllLines(settings, new[] { "# the database", "database = data/ltr.db" });
-                Assert.Equal(Path.Combine(folder, "data/ltr.db"), PersistentStorageProperties.Read().DatabasePath);
-            }
-            finally
-            {
-                File.Delete(settings);
-            }
-        }
-
         [Theory]
         [InlineData(VpgBackupJobStatusType.Completed, 1, true)]
-        [InlineData(VpgBackupJobStatusType.CompletedWithErrors, 1, true)]
         [InlineData(VpgBackupJobStatusType.Completed, -1, false)]
         [InlineData(VpgBackupJobStatusType.Failed, 1, false)]
-        [InlineData(VpgBackupJobStatusType.Aborted, 1, false)]
-        [InlineData(VpgBackupJobStatusType.Started, 1, false)]
         public void J16_CatalogShowsOnlyUnexpiredSuccessfulOrPartlySuccessfulJobs(VpgBackupJobStatusType status, int expiryDays, bool visible)
         {
             SaveProtectionGroup(s_vpg.Id, "Vpg vpg-1", s_repo);

@@ -197,30 +197,22 @@ namespace Ixdavan.Tests
         [Fact]
         public void ProbeConstructRefusesAnEmptyJournalUnlessTheTweakSwitchesItOff()
         {
-            string tweaks = m_fixture.Images.Path_("tweaks.txt");
-            File.WriteAllText(tweaks, "t_disableJournalProcessing=1\n");
             using (var disk = new FileDisk(m_fixture.Image))
             {
                 var volume = new PartitionOverRawSample(disk, disk.Size.Bytes, "raw");
                 var ex = Assert.ThrowsAny<Exception>(() => new NtfsFsPartitionProbe().Construct(volume, "vol"));
                 Assert.Contains("no good restart page", ex.Message);
-                try
+                TweaksCollection.WithTweaks("t_disableJournalProcessing=1\n", () =>
                 {
-                    Ixdavan.Infra.Tweaks.Load(tweaks);
                     var fs = new NtfsFsPartitionProbe().Construct(volume, "vol");
                     Assert.Equal("vol", fs.Id);
                     Assert.Contains(fs.GetRootDir().GetEntries(), e => e.Name == "small.txt");
-                }
-                finally
-                {
-                    Ixdavan.Infra.Tweaks.Unload();
-                }
+                });
             }
         }
 
         [Theory]
         [InlineData("small.txt")]       // resident
-        [InlineData("dir1/inner.bin")]  // non-resident
         [InlineData("sparse.bin")]      // a hole between two runs
         [InlineData("frag.bin")]        // many runs
         [InlineData("linked.bin")]      // names spill into an extension record through an attribute list

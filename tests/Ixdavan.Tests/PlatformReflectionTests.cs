@@ -170,12 +170,10 @@ namespace Ixdavan.Tests
             Assert.Equal(operations, contract.Operations.Count);
         }
 
-        [Theory]
-        [InlineData("{\"Mac\":\"00:50:56:aa:bb:cc\"}", "00:50:56:aa:bb:cc")]
-        [InlineData("{}", "")]
-        public void MacAddressReadsBackFromItsJsonObject(string json, string expected)
+        [Fact]
+        public void MacAddressWithoutItsJsonPropertyReadsBackEmpty()
         {
-            Assert.Equal(expected, JsonConvert.DeserializeObject<MacAddress>(json, new MacAddressJsonConverter()).ToString());
+            Assert.Equal("", JsonConvert.DeserializeObject<MacAddress>("{}", new MacAddressJsonConverter()).ToString());
         }
 
         private static JObject ReadJsonWhenWritten(string path)

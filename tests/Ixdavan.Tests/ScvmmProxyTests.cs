@@ -31,6 +31,24 @@ namespace Ixdavan.Tests
     [CollectionDefinition("Tweaks", DisableParallelization = true)]
     public class TweaksCollection
     {
+        /// <summary>
+        /// Runs <paramref name="action"/> with the tweaks given (file lines) loaded, and unloads them after.
+        /// </summary>
+        public static void WithTweaks(string tweaks, Action action)
+        {
+            var path = Path.GetTempFileName();
+            File.WriteAllText(path, tweaks);
+            try
+            {
+                Tweaks.Load(path);
+                action();
+            }
+            finally
+            {
+                Tweaks.Unload();
+                File.Delete(path);
+            }
+        }
     }
 
     [Serializable]
@@ -47,15 +65,12 @@ namespace Ixdavan.Tests
         {
             // Registered as at a program's start, so its values are among those copied to a new domain.
             Tweaks.Get<ZTweaksRepository>();
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            Port = VbaServiceTests.FreePort();
 
             var dir = Path.Combine(Path.GetTempPath(), "scvmm-cert-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            OpenSsl($"req -x509 -newkey rsa:2048 -nodes -keyout {dir}/key.pem -out {dir}/cert.pem -days 2 -subj /CN=localhost");
-            OpenSsl($"pkcs12 -export -out {dir}/cert.pfx -inkey {dir}/key.pem -in {dir}/cert.pem -passout pass:test -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
+            FsImages.Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -keyout {dir}/key.pem -out {dir}/cert.pem -days 2 -subj /CN=localhost");
+            FsImages.Run("openssl", $"pkcs12 -export -out {dir}/cert.pfx -inkey {dir}/key.pem -in {dir}/cert.pem -passout pass:test -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
             var certificate = CertificateGenerator.CreateCertificateObject(Path.Combine(dir, "cert.pfx"), "test");
             Directory.Delete(dir, true);
 
@@ -70,14 +85,6 @@ namespace Ixdavan.Tests
         public void Dispose()
         {
             CertificateUtils.UnbindFromPort(Port);
-        }
-
-        private static void OpenSsl(string arguments)
-        {
-            var process = Process.Start(new ProcessStartInfo("openssl", arguments) { UseShellExecute = false, RedirectStandardError = true });
-            process.StandardError.ReadToEnd();
-            process.WaitForExit();
-            Assert.Equal(0, process.ExitCode);
         }
     }
 
@@ -99,7 +106,7 @@ namespace Ixdavan.Tests
             var vm = new VMIdentifier(scvmm.AddVM(new VMInfo { Name = "web", HostName = "hv1" }));
             // Under Mono a port is held by one AppDomain, and the file service holds this one in the
             // test's domain: the new domain publishes no WCF agent service (the tweak travels there).
-            WithTweaks("t_publishGuiUsingWebApi=1", () =>
+            TweaksCollection.WithTweaks("t_publishGuiUsingWebApi=1", () =>
             {
                 AgentSiteService agent;
                 var proxy = m_fixture.Provider.CreateProxyInNewDomain(settings, out agent, new AnyScriptPolicy());
@@ -160,7 +167,7 @@ namespace Ixdavan.Tests
             InMemoryScvmm scvmm;
             var settings = ServeScvmm(out scvmm);
             scvmm.LoginDelay = TimeSpan.FromSeconds(2);
-            WithTweaks("t_publishGuiUsingWebApi=1\nt_scvmmProxyCreationTimeoutInSec=1", () =>
+            TweaksCollection.WithTweaks("t_publishGuiUsingWebApi=1\nt_scvmmProxyCreationTimeoutInSec=1", () =>
             {
                 AgentSiteService agent;
                 var e = Assert.Throws<ScvmmException>(() => m_fixture.Provider.CreateProxyInNewDomain(settings, out agent, new AnyScriptPolicy()));
@@ -173,7 +180,7 @@ namespace Ixdavan.Tests
         [InlineData("t_publishGuiUsingWebApi=1", false)]
         public void AgentServiceIsPublishedUnlessTheGuiUsesWebApi(string tweak, bool published)
         {
-            WithTweaks(tweak, () =>
+            TweaksCollection.WithTweaks(tweak, () =>
             {
                 var agent = AgentSiteServiceProvider.Initialize(m_fixture.Port, 9000 + (published ? 1 : 2));
                 try
@@ -215,22 +222,6 @@ namespace Ixdavan.Tests
             finally
             {
                 factory.Abort();
-            }
-        }
-
-        private static void WithTweaks(string tweaks, Action action)
-        {
-            var path = Path.GetTempFileName();
-            File.WriteAllText(path, tweaks);
-            try
-            {
-                Tweaks.Load(path);
-                action();
-            }
-            finally
-            {
-                Tweaks.Unload();
-                File.Delete(path);
             }
         }
     }

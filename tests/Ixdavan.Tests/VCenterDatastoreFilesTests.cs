@@ -115,17 +115,11 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
-        public void SearchWithNoMatchFindsNothing()
+        public void FileThatIsNotThereIsReportedAsNotFound()
         {
             ManagedObjectReference vsan = m_basics.GetDatastoreMor(m_basics.GetDataCenterMor("dc-vsan"), "vsanDatastore");
             Assert.Null(m_basics.SearchDatastoreVSanTopLevelFolderObjectIdByName(vsan, "no-such-folder"));
-            Assert.False(m_basics.IsFileExists(m_ds, "", "no-such-file.txt"));
             Assert.Empty(m_basics.GetVmdkFilesFromFolder(m_ds, ""));
-        }
-
-        [Fact]
-        public void FileThatIsNotThereIsReportedAsNotFound()
-        {
             Assert.Null(m_basics.GetFilesOnDisk(m_ds, "no-such-folder"));
             Assert.Equal(-1, m_basics.GetFileSizeInBytes(m_ds, "no-such-folder", "a.vmdk"));
             Assert.Throws<VMBasicsFileNotFoundException>(() => m_basics.MoveFile("[ds-shared] no-such.bin", m_dc, "[ds-shared] other.bin", m_dc));

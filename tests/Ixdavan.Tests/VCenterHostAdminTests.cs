@@ -120,11 +120,8 @@ namespace Ixdavan.Tests
         [InlineData(Pbm.auto, true)]
         public void WithoutPbmStorageProfilesAreSkippedOrRefusedInAutoMode(int pbmTweak, bool refused)
         {
-            string path = Path.GetTempFileName();
-            File.WriteAllText(path, "t_isPbmEnabled=" + pbmTweak + "\n");
-            try
+            TweaksCollection.WithTweaks("t_isPbmEnabled=" + pbmTweak + "\n", () =>
             {
-                Tweaks.Load(path);
                 BasicsConnector connector = m_vcenter.Connect();
                 Assert.False(connector.PbmExist);
                 var basics = new Basics(m_vcenter.Host, connector);
@@ -136,12 +133,7 @@ namespace Ixdavan.Tests
                 {
                     Assert.Empty(basics.GetStorageProfiles(new string[0]));
                 }
-            }
-            finally
-            {
-                Tweaks.Unload();
-                File.Delete(path);
-            }
+            });
         }
 
         /// <summary>

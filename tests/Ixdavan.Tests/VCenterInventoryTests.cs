@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading;
 using VCenterConnectionLayer;
 using VCenterConnectionLayer.EntityInformation;
 using Vim25Api;
@@ -13,7 +14,7 @@ namespace Ixdavan.Tests
 {
     /// <summary>
     /// Starts the vCenter stand-in (build output of stubs/VCenter/VCenterStandIn.csproj, with its Inventory.xml) on a
-    /// free port for the tests of the class, and stops it after them.
+    /// free port, keeps the lines it prints, and stops it on dispose.
     /// </summary>
     public sealed class VCenterStandInProcess : IDisposable
     {
@@ -21,34 +22,42 @@ namespace Ixdavan.Tests
         public const string Password = "stand-in-pass";
 
         private readonly Process m_process;
+        private readonly List<string> m_lines = new List<string>();
 
         public VCenterStandInProcess()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "Ixdavan.sln")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            string exe = Directory.GetFiles(Path.Combine(dir, "stubs", "VCenter", "bin"), "VCenterStandIn.exe", SearchOption.AllDirectories)
-                .OrderByDescending(File.GetLastWriteTimeUtc).First();
+            string exe = Path.Combine(ExtensionRegistrationTests.ProgramFolder.BuildOutput("stubs/VCenter/bin"), "VCenterStandIn.exe");
             m_process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" 0 {User} {Password}")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
             });
-            string line;
-            while ((line = m_process.StandardOutput.ReadLine()) != null && !line.StartsWith("PORT="))
+            m_process.OutputDataReceived += (s, e) =>
             {
-            }
-            if (line == null)
-            {
-                throw new InvalidOperationException($"The vCenter stand-in {exe} ended without listening (exit code {m_process.ExitCode}).");
-            }
-            Host = "127.0.0.1:" + line.Substring(5);
-            new System.Threading.Thread(() => m_process.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+                lock (m_lines)
+                {
+                    if (e.Data != null)
+                    {
+                        m_lines.Add(e.Data);
+                    }
+                }
+            };
+            m_process.BeginOutputReadLine();
+            Host = "127.0.0.1:" + WaitFor("PORT=").Substring("PORT=".Length);
         }
 
         public string Host { get; }
+
+        public List<string> Lines
+        {
+            get
+            {
+                lock (m_lines)
+                {
+                    return m_lines.ToList();
+                }
+            }
+        }
 
         public BasicsConnector Connect(string user = User, string password = Password)
         {
@@ -57,11 +66,31 @@ namespace Ixdavan.Tests
             return connector;
         }
 
+        /// <summary>
+        /// The first printed line that holds <paramref name="text"/>, waited for up to 30 seconds.
+        /// </summary>
+        public string WaitFor(string text)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                string line = Lines.FirstOrDefault(l => l.Contains(text));
+                if (line != null)
+                {
+                    return line.Trim();
+                }
+
+                Thread.Sleep(100);
+            }
+
+            throw new TimeoutException("the stand-in vCenter printed no '" + text + "':\n" + string.Join("\n", Lines));
+        }
+
         public void Dispose()
         {
             ServicePointManager.FindServicePoint(new Uri("https://" + Host + "/sdk")).CloseConnectionGroup(null);
             m_process.Kill();
             m_process.WaitForExit();
+            m_process.Dispose();
         }
     }
 

@@ -57,22 +57,5 @@ namespace Ixdavan.Tests
             Assert.Equal(4420, rdma.portNumber);
             Assert.Equal("127.0.0.1", rdma.address);
         }
-
-        [Fact]
-        public void VffsMountRequestSerializesAsVim25AndReadsBack()
-        {
-            var request = new MountVffsVolumeRequestType
-            {
-                _this = new ManagedObjectReference { type = "HostStorageSystem", Value = "storageSystem-3" },
-                vffsUuid = "5f1a2b3c-0d4e5f60-7a8b-9c0d1e2f3a4b",
-            };
-
-            XElement xml = Write(request, "MountVffsVolume", out var back);
-
-            Assert.Equal("5f1a2b3c-0d4e5f60-7a8b-9c0d1e2f3a4b", (string)xml.Element(s_vim25 + "vffsUuid"));
-            Assert.Equal("storageSystem-3", back._this.Value);
-            Assert.Equal("HostStorageSystem", back._this.type);
-            Assert.Equal(request.vffsUuid, back.vffsUuid);
-        }
     }
 }

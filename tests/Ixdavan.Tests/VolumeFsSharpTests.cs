@@ -42,24 +42,25 @@ namespace Ixdavan.Tests
                 PatchOemName(fat);
                 FsImages.Run("jfs_mkfs", $"-q {jfs}");
                 var disks = new[] { ntfs, fat, rawFat, jfs }.Select(p => new FileDisk(p)).ToList();
-                File.WriteAllText(images.Path_("tweaks.txt"), "t_disableJournalProcessing=1\n"); // ntfs-3g leaves an empty $LogFile
                 try
                 {
-                    Ixdavan.Infra.Tweaks.Load(images.Path_("tweaks.txt"));
-                    var volumes = disks.Select((d, i) => (IVolume)new PartitionOverRawSample(d, d.Size.Bytes, "v" + i)).ToList();
+                    // ntfs-3g leaves an empty $LogFile
+                    TweaksCollection.WithTweaks("t_disableJournalProcessing=1\n", () =>
+                    {
+                        var volumes = disks.Select((d, i) => (IVolume)new PartitionOverRawSample(d, d.Size.Bytes, "v" + i)).ToList();
 
-                    var found = new VolumeFsDetector().DetectFsPerVolumes(volumes);
+                        var found = new VolumeFsDetector().DetectFsPerVolumes(volumes);
 
-                    // mkfs.fat's own OEM name is not "MSDOS5.0", so the unpatched image is no FAT volume to the probe
-                    Assert.Equal(new[] { FsType.Ntfs, FsType.FAT32, FsType.JFS }, found.Select(f => f.FileSystemInfo.Type).ToArray());
-                    Assert.Equal(new[] { "v0", "v1", "v3" }, found.Select(f => f.VolumeIdentifier.GenericId));
-                    Assert.IsType<FatFs>(found[1]);
-                    Assert.IsType<JfsFileSystem>(found[2]);
-                    Assert.Throws<System.NotImplementedException>(() => found[1].GetRootDir());
+                        // mkfs.fat's own OEM name is not "MSDOS5.0", so the unpatched image is no FAT volume to the probe
+                        Assert.Equal(new[] { FsType.Ntfs, FsType.FAT32, FsType.JFS }, found.Select(f => f.FileSystemInfo.Type).ToArray());
+                        Assert.Equal(new[] { "v0", "v1", "v3" }, found.Select(f => f.VolumeIdentifier.GenericId));
+                        Assert.IsType<FatFs>(found[1]);
+                        Assert.IsType<JfsFileSystem>(found[2]);
+                        Assert.Throws<System.NotImplementedException>(() => found[1].GetRootDir());
+                    });
                 }
                 finally
                 {
-                    Ixdavan.Infra.Tweaks.Unload();
                     disks.ForEach(d => d.Dispose());
                 }
             }

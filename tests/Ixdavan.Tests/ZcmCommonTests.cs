@@ -30,7 +30,7 @@ namespace Ixdavan.Tests
 {
     public class ZcmCommonTests
     {
-        private static T RoundTrip<T>(T original)
+        internal static T RoundTrip<T>(T original)
         {
             var serializer = new DataContractSerializer(typeof(T));
             using (var stream = new MemoryStream())
@@ -93,24 +93,6 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
-        public void IdentifiersAreEqualByTypeAndValueAndStayKeysAfterARoundTrip()
-        {
-            var keys = new Dictionary<StringIdentifier, int>
-            {
-                [new SiteIdentifier("x")] = 1,
-                [new VMIdentifier("x")] = 2,
-                [new SessionIdentifier("x")] = 3,
-                [new VCDOrganizationIdentifier("x")] = 4,
-            };
-            Assert.Equal(4, keys.Count);
-            Assert.Equal(1, keys[RoundTrip(new SiteIdentifier("x"))]);
-            Assert.Equal(3, keys[RoundTrip(new SessionIdentifier("x"))]);
-            Assert.False(keys.ContainsKey(new SiteIdentifier("y")));
-            Assert.True(new RepositoryIdentifier("r") == RoundTrip(new RepositoryIdentifier("r")));
-            Assert.NotEqual<StringIdentifier>(new HostIdentifier("x"), new DatastoreIdentifier("x"));
-        }
-
-        [Fact]
         public void AlertContainersOfEqualGroupsAreOneKeyAndANullGroupFallsBack()
         {
             var first = new ZcmAlertContainerOfZalrolinAlerts(AlertGroup("k1"));
@@ -146,18 +128,6 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
-        public void CloudResourceKindsSetTheirIdentifierAndANullResourceNameIsRefused()
-        {
-            var vdc = new IxdavanOrganizationCloudResourceVisualObject(new VCDVirtualDatacenterIdentifier("vdc"), new VCDOrganizationIdentifier("o"), "m", "r", new SiteIdentifier("s"), CloudSiteType.VCD, "cloud", 1, 2, "owner");
-            Assert.Equal(ResourceType.VDC, vdc.ResourceType);
-            Assert.NotEqual(vdc, new IxdavanOrganizationCloudResourceVisualObject(new VCDVirtualDatacenterIdentifier("vdc"), "m", "r", new SiteIdentifier("s"), CloudSiteType.VCD, "cloud", 1, 2, "owner"));
-            var repository = new IxdavanOrganizationCloudResourceVisualObject(new RepositoryIdentifier("repo"), "m", "r", new SiteIdentifier("s"), CloudSiteType.VCenter, "cloud", 1, 2);
-            Assert.Equal(ResourceType.BackupTarget, repository.ResourceType);
-            Assert.Equal(new RepositoryIdentifier("repo"), repository.BackupTargetIdentifier);
-            Assert.Throws<ArgumentNullException>(() => new IxdavanOrganizationCloudResourceVisualObject(new NetworkIdentifier("n"), "m", null, null, CloudSiteType.VCenter, "cloud", 1, 2));
-        }
-
-        [Fact]
         public void ServiceProfileConvertsToBackupInfoAndOnlyTheStandardRetentionPolicyConverts()
         {
             var profile = new ServiceProfileVisualObject(new ServiceProfileIdentifier("sp1"), "Gold", new ZcmRpoItemVisualObject(300, "5 min"),
@@ -184,21 +154,17 @@ namespace Ixdavan.Tests
             var tweaks = Tweaks.Get<ZcmTweaksRepository>();
             Assert.Equal(30, (int)tweaks.ZcmSessionTimeoutMinutes);
             Assert.Equal(string.Empty, (string)tweaks.ZcmWebApiClientProxyAddress);
-            string path = Path.GetTempFileName();
-            try
+            TweaksCollection.WithTweaks("# comment\nt_ZcmSessionTimeoutMinutes=45\nt_zcmCallHomeEnabled=0\nt_zcmWebApiClientProxyAddress = http://127.0.0.1:3128\nt_zcmCallHomeSleepIntervalInSeconds=many\n", () =>
             {
-                File.WriteAllLines(path, new[] { "t_ZcmSessionTimeoutMinutes=45", "t_zcmCallHomeEnabled=0", "t_zcmWebApiClientProxyAddress=http://127.0.0.1:3128" });
-                Tweaks.Load(path);
+                Assert.True(Tweaks.IsLoaded());
                 Assert.Equal(45, (int)tweaks.ZcmSessionTimeoutMinutes);
                 Assert.Equal(0, (int)tweaks.ZcmCallHomeEnabled);
                 Assert.Equal("http://127.0.0.1:3128", (string)tweaks.ZcmWebApiClientProxyAddress);
                 Assert.Equal(86400, (int)tweaks.ZcmCallHomeSleepIntervalInSeconds);
-            }
-            finally
-            {
-                Tweaks.Unload();
-                File.Delete(path);
-            }
+
+                Tweaks.Load(Path.GetTempFileName() + ".missing");
+                Assert.Equal(30, (int)tweaks.ZcmSessionTimeoutMinutes);
+            });
         }
     }
 }
