@@ -141,10 +141,7 @@ namespace Ixdavan.Tests
         /// </summary>
         private static byte[] MakeDisk(int dataLength)
         {
-            var random = new Random(dataLength);
-            var data = new byte[dataLength];
-            random.NextBytes(data);
-            return data.Concat(MakeFooter(dataLength)).ToArray();
+            return FsImages.Bytes(dataLength, dataLength).Concat(MakeFooter(dataLength)).ToArray();
         }
 
         /// <summary>

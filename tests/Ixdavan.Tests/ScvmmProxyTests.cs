@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Remoting;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
