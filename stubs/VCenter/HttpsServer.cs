@@ -82,14 +82,15 @@ namespace VCenterStandIn
     internal class HttpsServer
     {
         private readonly TcpListener m_listener;
-        private readonly X509Certificate2 m_certificate;
+        private static readonly object s_handshakeLock = new object();
+        private readonly byte[] m_certificatePkcs12;
         private readonly Dictionary<string, Func<HttpRequest, HttpResponse>> m_handlers = new Dictionary<string, Func<HttpRequest, HttpResponse>>();
         private volatile bool m_stopped;
 
-        public HttpsServer(int port, X509Certificate2 certificate)
+        public HttpsServer(int port, byte[] certificatePkcs12)
         {
             m_listener = new TcpListener(IPAddress.Loopback, port);
-            m_certificate = certificate;
+            m_certificatePkcs12 = certificatePkcs12;
         }
 
         public int Port => ((IPEndPoint)m_listener.LocalEndpoint).Port;
@@ -144,7 +145,14 @@ namespace VCenterStandIn
                 {
                     try
                     {
-                        ssl.AuthenticateAsServer(m_certificate, false, SslProtocols.Tls12 | SslProtocols.Tls11 | SslProtocols.Tls, false);
+                        // Under load, Mono's TLS provider was seen to lose a shared certificate's private key
+                        // (a NullReferenceException in every later handshake), so each handshake opens the
+                        // certificate anew, and handshakes take turns.
+                        lock (s_handshakeLock)
+                        {
+                            var certificate = new X509Certificate2(m_certificatePkcs12, SelfSignedCertificate.Password);
+                            ssl.AuthenticateAsServer(certificate, false, SslProtocols.Tls12 | SslProtocols.Tls11 | SslProtocols.Tls, false);
+                        }
                     }
                     catch (Exception e)
                     {

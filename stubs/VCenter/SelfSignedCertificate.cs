@@ -1,18 +1,19 @@
 // Stand-in for a vCenter server: makes the self-signed TLS certificate the stand-in serves, at each start.
 using System;
 using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
 using Mono.Security.X509;
 
 namespace VCenterStandIn
 {
     internal static class SelfSignedCertificate
     {
+        public const string Password = "stand-in";
+
         /// <summary>
         /// A new RSA key and a certificate for CN=<paramref name="hostName"/> signed by itself, valid from
-        /// yesterday for one year, with its private key.
+        /// yesterday for one year, as PKCS#12 with its private key (opened with <see cref="Password"/>).
         /// </summary>
-        public static X509Certificate2 Create(string hostName)
+        public static byte[] Create(string hostName)
         {
             var key = new RSACryptoServiceProvider(2048);
             var builder = new X509CertificateBuilder(3)
@@ -27,11 +28,10 @@ namespace VCenterStandIn
             };
             byte[] rawCertificate = builder.Sign(key);
 
-            const string password = "stand-in";
-            var pkcs12 = new PKCS12 { Password = password };
+            var pkcs12 = new PKCS12 { Password = Password };
             pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(rawCertificate));
             pkcs12.AddPkcs8ShroudedKeyBag(key);
-            return new X509Certificate2(pkcs12.GetBytes(), password);
+            return pkcs12.GetBytes();
         }
     }
 }
