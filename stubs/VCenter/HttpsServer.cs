@@ -82,15 +82,14 @@ namespace VCenterStandIn
     internal class HttpsServer
     {
         private readonly TcpListener m_listener;
-        private static readonly object s_handshakeLock = new object();
-        private readonly byte[] m_certificatePkcs12;
+        private readonly X509Certificate2 m_certificate;
         private readonly Dictionary<string, Func<HttpRequest, HttpResponse>> m_handlers = new Dictionary<string, Func<HttpRequest, HttpResponse>>();
         private volatile bool m_stopped;
 
-        public HttpsServer(int port, byte[] certificatePkcs12)
+        public HttpsServer(int port, X509Certificate2 certificate)
         {
             m_listener = new TcpListener(IPAddress.Loopback, port);
-            m_certificatePkcs12 = certificatePkcs12;
+            m_certificate = certificate;
         }
 
         public int Port => ((IPEndPoint)m_listener.LocalEndpoint).Port;
@@ -145,14 +144,7 @@ namespace VCenterStandIn
                 {
                     try
                     {
-                        // Under load, Mono's TLS provider was seen to lose a shared certificate's private key
-                        // (a NullReferenceException in every later handshake), so each handshake opens the
-                        // certificate anew, and handshakes take turns.
-                        lock (s_handshakeLock)
-                        {
-                            var certificate = new X509Certificate2(m_certificatePkcs12, SelfSignedCertificate.Password);
-                            ssl.AuthenticateAsServer(certificate, false, SslProtocols.Tls12 | SslProtocols.Tls11 | SslProtocols.Tls, false);
-                        }
+                        ssl.AuthenticateAsServer(m_certificate, false, SslProtocols.Tls12 | SslProtocols.Tls11 | SslProtocols.Tls, false);
                     }
                     catch (Exception e)
                     {

@@ -1,21 +1,31 @@
 // Stand-in for a vCenter server: makes the self-signed TLS certificate the stand-in serves, at each start.
 using System;
+using System.Linq;
 using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using Mono.Security.X509;
 
 namespace VCenterStandIn
 {
     internal static class SelfSignedCertificate
     {
-        public const string Password = "stand-in";
-
         /// <summary>
         /// A new RSA key and a certificate for CN=<paramref name="hostName"/> signed by itself, valid from
-        /// yesterday for one year, as PKCS#12 with its private key (opened with <see cref="Password"/>).
+        /// yesterday for one year, with its private key.
         /// </summary>
-        public static byte[] Create(string hostName)
+        public static X509Certificate2 Create(string hostName)
         {
-            var key = new RSACryptoServiceProvider(2048);
+            // Mono.Security writes the key's numbers at their full length; one with a leading zero byte is not
+            // DER that Mono's TLS provider reads (a NullReferenceException in each handshake), so such a key is
+            // made anew.
+            RSACryptoServiceProvider key;
+            RSAParameters parameters;
+            do
+            {
+                key = new RSACryptoServiceProvider(2048);
+                parameters = key.ExportParameters(true);
+            }
+            while (new[] { parameters.D, parameters.DP, parameters.DQ, parameters.InverseQ }.Any(number => number[0] == 0));
             var builder = new X509CertificateBuilder(3)
             {
                 SerialNumber = Guid.NewGuid().ToByteArray(),
@@ -28,10 +38,11 @@ namespace VCenterStandIn
             };
             byte[] rawCertificate = builder.Sign(key);
 
-            var pkcs12 = new PKCS12 { Password = Password };
+            const string password = "stand-in";
+            var pkcs12 = new PKCS12 { Password = password };
             pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(rawCertificate));
             pkcs12.AddPkcs8ShroudedKeyBag(key);
-            return pkcs12.GetBytes();
+            return new X509Certificate2(pkcs12.GetBytes(), password);
         }
     }
 }
