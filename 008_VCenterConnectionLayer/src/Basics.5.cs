@@ -408,7 +408,7 @@ namespace VCenterConnectionLayer
 
                 // The upload is only committed once the response is read. HTTP errors surface here
                 // as WebException.
-                request.GetResponse();
+                using (request.GetResponse()) { }
             }
             catch (WebException webException)
             {

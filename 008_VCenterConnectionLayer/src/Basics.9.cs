@@ -210,7 +210,7 @@ namespace VCenterConnectionLayer
                     string hostName_ = GetHostNameFromUrl(bundleUrl);
                     CertificatesTrustManager.IgnoreCertificateProblemsOnHost(hostName_);
                     var webRequest = (HttpWebRequest)WebRequest.Create(bundleUrl);
-                    var webResponse = (HttpWebResponse)webRequest.GetResponse();
+                    using var webResponse = (HttpWebResponse)webRequest.GetResponse();
                     Stream webStream = webResponse.GetResponseStream();
 
                     // Copy the diagnostics bundle to the output file

@@ -221,8 +221,8 @@ public class PlatformReflection : IPlatformReflection
                 {
                     m_entities.Remove(e.ID);
                     // Unlinks each removed entity from its parent's list, so the parent of the
-                    // subtree root stops listing it.
-                    if (m_children.ContainsKey(e.ParentID)) m_children[e.ParentID].Remove(e.ID);
+                    // subtree root stops listing it; a root has no parent to unlink from.
+                    if (e.ParentID != null && m_children.ContainsKey(e.ParentID)) m_children[e.ParentID].Remove(e.ID);
                 }
                 return entities.ToArray();
             }

@@ -103,6 +103,10 @@ namespace Ixdavan.Tests
             Assert.Equal(new[] { "a", "b", "b1", "d", "root" }, reflection.Entities.Select(e => ((NodeId)e.ID).Id).OrderBy(s => s));
             Assert.Same(incoming.GetEntity(Id("a")), reflection.GetEntity(Id("a")));
             Assert.Equal(new IIdentifier[] { Id("d") }, reflection.GetChildren(Id("a")));
+            // A full rescan from the root leaves exactly its entities: what the platform dropped goes.
+            Assert.Same(ReflectionResult.OK, controller.Update(Build(new Enumerator { Pair(null, "root"), Pair("root", "b"), Pair("root", "a") })));
+            Assert.Equal(new[] { "a", "b", "root" }, reflection.Entities.Select(e => ((NodeId)e.ID).Id).OrderBy(s => s));
+            Assert.Equal(new IIdentifier[] { Id("b"), Id("a") }, reflection.GetChildren(Id("root")));
             var error = Assert.Throws<PlatformReflectionException>(() => controller.Update(reflection));
             Assert.Equal(ErrorCode.MergedReflection, error.Error);
         }

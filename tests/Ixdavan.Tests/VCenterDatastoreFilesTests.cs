@@ -56,7 +56,11 @@ namespace Ixdavan.Tests
         {
             string folder = "put-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             m_basics.MakeDirectory("[ds-shared] " + folder + "/sub", m_dc);
-            m_basics.PutFileWithTimeout(m_dc, m_ds, "/" + folder + "/sub/a.bin", Local("a.bin", "datastore bytes"), null, 10000);
+            // A run of uploads, each of which must let its connection go, and the calls after them.
+            for (int i = 0; i < 3; i++)
+            {
+                m_basics.PutFileWithTimeout(m_dc, m_ds, "/" + folder + "/sub/a.bin", Local("a.bin", "datastore bytes"), null, 10000);
+            }
 
             Assert.True(m_basics.IsFileExists(m_ds, folder + "/sub", "a.bin"));
             Assert.Equal(new[] { "sub" }, m_basics.GetSubFoldersFromFolder(m_ds, folder));
