@@ -5,6 +5,8 @@ namespace vimEx {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNvmeConnectSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNvmeDiscoverSpec))]
     public class HostNvmeSpec : DynamicData {
         
         private string hbaNameField;

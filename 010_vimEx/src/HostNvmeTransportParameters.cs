@@ -5,6 +5,9 @@ namespace vimEx {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNvmeOpaqueTransportParameters))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNvmeOverFibreChannelParameters))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNvmeOverRdmaParameters))]
     public class HostNvmeTransportParameters : DynamicData {
     }
 }

@@ -5,6 +5,10 @@ namespace vimEx {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(NumVirtualCpusExceedsLimit))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmFaultToleranceTooManyFtVcpusOnHost))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmFaultToleranceTooManyVMsOnHost))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmSmpFaultToleranceTooManyVMsOnHost))]
     public partial class InsufficientResourcesFault : VimFault {
     }
 }

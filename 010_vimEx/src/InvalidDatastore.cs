@@ -5,6 +5,9 @@ namespace vimEx {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DatastoreNotWritableOnHost))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InaccessibleDatastore))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidDatastorePath))]
     public partial class InvalidDatastore : VimFault {
         
         private ManagedObjectReference datastoreField;
@@ -62,6 +65,7 @@ namespace vimEx {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InaccessibleFTMetadataDatastore))]
     public partial class InaccessibleDatastore : InvalidDatastore {
         
         private string detailField;
@@ -93,6 +97,7 @@ namespace vimEx {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SwapDatastoreNotWritableOnHost))]
     public partial class DatastoreNotWritableOnHost : InvalidDatastore {
         
         private ManagedObjectReference hostField;

@@ -5,6 +5,7 @@ namespace vimEx {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmAlreadyExistsInDatacenter))]
     public partial class InvalidFolder : VimFault {
         
         private ManagedObjectReference targetField;

@@ -5,6 +5,16 @@ namespace vimEx {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CannotPowerOffVmInCluster))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EncryptionKeyRequired))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidDatastoreState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidHostState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidPowerState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidVmState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(MksConnectionLimitReached))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(NoActiveHostInCluster))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(QuestionPending))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmPowerOnDisabled))]
     public partial class InvalidState : VimFault {
     }
     
@@ -159,6 +169,7 @@ namespace vimEx {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidHostConnectionState))]
     public partial class InvalidHostState : InvalidState {
         
         private ManagedObjectReference hostField;

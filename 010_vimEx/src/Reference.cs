@@ -167,6 +167,7 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineWindowsQuiesceSpec))]
     public partial class VirtualMachineGuestQuiesceSpec : DynamicData {
         
         private int timeoutField;
@@ -1165,6 +1166,8 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeviceBackedVirtualDiskSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileBackedVirtualDiskSpec))]
     public partial class VirtualDiskSpec : DynamicData {
         
         private string diskTypeField;
@@ -1225,6 +1228,7 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SeSparseVirtualDiskSpec))]
     public partial class FileBackedVirtualDiskSpec : VirtualDiskSpec {
         
         private long capacityKbField;

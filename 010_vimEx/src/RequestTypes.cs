@@ -317,6 +317,10 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThrough]
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.XmlType(Namespace = "urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostSystemSwapConfigurationDatastoreOption))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostSystemSwapConfigurationDisabledOption))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostSystemSwapConfigurationHostCacheOption))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostSystemSwapConfigurationHostLocalSwapOption))]
     public class HostSystemSwapConfigurationSystemSwapOption : DynamicData {
         private int keyField;
 

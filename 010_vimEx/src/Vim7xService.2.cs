@@ -81,6 +81,8 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExpiredAddonLicense))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExpiredEditionLicense))]
     public partial class ExpiredFeatureLicense : NotEnoughLicenses {
         
         private string featureField;
@@ -165,6 +167,8 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(MethodNotFound))]
     public partial class InvalidRequest : RuntimeFault {
     }
     /// <remarks/>
@@ -228,6 +232,11 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IncompatibleSetting))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidDasConfigArgument))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidDasRestartPriorityForFtVm))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidDrsBehaviorForFtVm))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidIndexArgument))]
     public partial class InvalidArgument : RuntimeFault {
         
         private string invalidPropertyField;
@@ -393,6 +402,8 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNotConnected))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNotReachable))]
     public partial class HostCommunication : RuntimeFault {
     }
     /// <remarks/>
@@ -425,6 +436,12 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CannotChangeVsanClusterUuid))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CannotChangeVsanNodeUuid))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CannotMoveVsanEnabledHost))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CannotReconfigureVsanWhenHaEnabled))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DuplicateVsanNetworkInterface))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VsanDiskFault))]
     public partial class VsanFault : VimFault {
     }
     /// <remarks/>
@@ -433,6 +450,14 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DiskHasPartitions))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DiskIsLastRemainingNonSSD))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DiskIsNonLocal))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DiskIsUSB))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DiskTooSmall))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DuplicateDisks))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InsufficientDisks))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VsanIncompatibleDiskMapping))]
     public partial class VsanDiskFault : VsanFault {
         
         private string deviceField;
@@ -547,6 +572,8 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DestinationVsanDisabled))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VsanClusterUuidMismatch))]
     public partial class CannotMoveVsanEnabledHost : VsanFault {
     }
     /// <remarks/>
@@ -673,6 +700,12 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ToolsAlreadyUpgraded))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ToolsAutoUpgradeNotSupported))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ToolsImageCopyFailed))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ToolsImageNotAvailable))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ToolsImageSignatureCheckFailed))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ToolsUpgradeCancelled))]
     public partial class VmToolsUpgradeFault : VimFault {
     }
     /// <remarks/>
@@ -745,6 +778,12 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SecondaryVmAlreadyRegistered))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SecondaryVmNotRegistered))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmFaultToleranceConfigIssue))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmFaultToleranceConfigIssueWrapper))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmFaultToleranceInvalidFileBacking))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmFaultToleranceOpIssuesList))]
     public partial class VmFaultToleranceIssue : VimFault {
     }
     /// <remarks/>

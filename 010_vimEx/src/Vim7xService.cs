@@ -374,6 +374,7 @@ namespace vimEx {
     [DebuggerStepThroughAttribute()]
     [DesignerCategoryAttribute("code")]
     [XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VMwareDVSHealthCheckConfig))]
     public class DVSHealthCheckConfig : DynamicData {
         
         private bool enableField;
@@ -430,6 +431,8 @@ namespace vimEx {
     [DebuggerStepThroughAttribute()]
     [DesignerCategoryAttribute("code")]
     [XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VMwareDVSTeamingHealthCheckConfig))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VMwareDVSVlanMtuHealthCheckConfig))]
     public class VMwareDVSHealthCheckConfig : DVSHealthCheckConfig {
     }
 

@@ -432,6 +432,14 @@ namespace vimEx {
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+	[System.Xml.Serialization.XmlIncludeAttribute(typeof(FloppyImageFileQuery))]
+	[System.Xml.Serialization.XmlIncludeAttribute(typeof(FolderFileQuery))]
+	[System.Xml.Serialization.XmlIncludeAttribute(typeof(IsoImageFileQuery))]
+	[System.Xml.Serialization.XmlIncludeAttribute(typeof(VmConfigFileQuery))]
+	[System.Xml.Serialization.XmlIncludeAttribute(typeof(VmDiskFileQuery))]
+	[System.Xml.Serialization.XmlIncludeAttribute(typeof(VmLogFileQuery))]
+	[System.Xml.Serialization.XmlIncludeAttribute(typeof(VmNvramFileQuery))]
+	[System.Xml.Serialization.XmlIncludeAttribute(typeof(VmSnapshotFileQuery))]
 	public partial class FileQuery : DynamicData {
 	}
 
@@ -752,6 +760,7 @@ namespace vimEx {
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.7.3081.0")]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+	[System.Xml.Serialization.XmlIncludeAttribute(typeof(TemplateConfigFileQuery))]
 	public partial class VmConfigFileQuery : FileQuery {
 		
 		private VmConfigFileQueryFilter filterField;

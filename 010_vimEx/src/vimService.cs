@@ -266,6 +266,8 @@ namespace vimEx {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostProfileCompleteConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostProfileHostBasedConfigSpec))]
     public class HostProfileConfigSpec : ProfileCreateSpec {
     }
 
@@ -274,6 +276,7 @@ namespace vimEx {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterProfileConfigSpec))]
     public class ClusterProfileCreateSpec : ProfileCreateSpec {
     }
 
@@ -282,6 +285,8 @@ namespace vimEx {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterProfileCompleteConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterProfileConfigServiceCreateSpec))]
     public class ClusterProfileConfigSpec : ClusterProfileCreateSpec {
     }
 
@@ -354,6 +359,7 @@ namespace vimEx {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ProfileSimpleExpression))]
     public class ProfileExpression : DynamicData {
         private string idField;
         private string displayNameField;
@@ -420,6 +426,7 @@ namespace vimEx {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostProfileSerializedHostProfileSpec))]
     public class ProfileSerializedCreateSpec : ProfileCreateSpec {
         private string profileConfigStringField;
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]

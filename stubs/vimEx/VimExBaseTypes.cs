@@ -43,6 +43,44 @@ namespace vimEx {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNvmeOverRdmaParameters))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNvmeOverFibreChannelParameters))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNvmeOpaqueTransportParameters))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ComplianceLocator))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ComplianceProfile))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DVSHealthCheckConfig))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DVSNetworkResourcePoolAllocationInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DvsVmVnicResourceAllocation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EnvironmentBrowserConfigOptionQuerySpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileQuery))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FileQueryFlags))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostDatastoreBrowserSearchSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNvmeDisconnectSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNvmeSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostNvmeTransportParameters))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostSpecification))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostSubSpecification))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostSystemReconnectSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostSystemResourceInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostSystemSwapConfiguration))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostSystemSwapConfigurationSystemSwapOption))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostVFlashManagerVFlashCacheConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostVFlashManagerVFlashResourceConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostVsanInternalSystemCmmdsQuery))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ProfileDescription))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ProfileDescriptionSection))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ProfileExpression))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDiskSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineConfigInfoOverheadInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineConfigOptionDescriptor))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineContentLibraryItemInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineForkConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineGuestIntegrityInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineGuestQuiesceSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmConfigFileQueryFilter))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmConfigFileQueryFlags))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmDiskFileQueryFilter))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmDiskFileQueryFlags))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmfsUnmapBandwidthSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VsanNewPolicyBatch))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VsanPolicyChangeBatch))]
     public partial class DynamicData {
     }
     
@@ -61,6 +99,28 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InsufficientResourcesFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InsufficientStorageIops))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidAffinitySettingFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidBmcRole))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidDatastore))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidEvent))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidFolder))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidIpmiLoginInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidIpmiMacAddress))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidLicense))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidLocale))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidLogin))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidName))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidPrivilege))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidState))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmFaultToleranceIssue))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmMetadataManagerFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmMonitorIncompatibleForFaultTolerance))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmToolsUpgradeFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmValidateMaxDevice))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VsanFault))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WipeDiskFault))]
     public partial class VimFault : MethodFault {
     }
     
@@ -70,6 +130,10 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostCommunication))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidArgument))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvalidRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ManagedObjectNotFound))]
     public partial class RuntimeFault : MethodFault {
     }
     
@@ -79,6 +143,16 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IscsiFaultInvalidVnic))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IscsiFaultPnicInUse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IscsiFaultVnicAlreadyBound))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IscsiFaultVnicHasActivePaths))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IscsiFaultVnicHasMultipleUplinks))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IscsiFaultVnicHasNoUplinks))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IscsiFaultVnicHasWrongUplink))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IscsiFaultVnicInUse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IscsiFaultVnicIsLastPath))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IscsiFaultVnicNotBound))]
     public partial class IscsiFault : VimFault {
     }
     
@@ -88,6 +162,10 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExpiredFeatureLicense))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FailToEnableSPBM))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostInventoryFull))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InUseFeatureManipulationDisallowed))]
     public partial class NotEnoughLicenses : RuntimeFault {
     }
     
@@ -160,6 +238,8 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterProfileConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostProfileConfigInfo))]
     public partial class ProfileConfigInfo : DynamicData {
     }
     
@@ -169,6 +249,9 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterProfileCreateSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HostProfileConfigSpec))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ProfileSerializedCreateSpec))]
     public partial class ProfileCreateSpec : DynamicData {
     }
     
@@ -205,6 +288,7 @@ namespace vimEx {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BaseConfigInfoFileBackingInfo))]
     public partial class BaseConfigInfoBackingInfo : DynamicData {
     }
     

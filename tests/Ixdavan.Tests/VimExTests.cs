@@ -57,5 +57,24 @@ namespace Ixdavan.Tests
             Assert.Equal(4420, rdma.portNumber);
             Assert.Equal("127.0.0.1", rdma.address);
         }
+
+        [Fact]
+        public void CopyVirtualDiskWithFileBackedSpecSerializesItsXsiTypeAndReadsBack()
+        {
+            var request = new CopyVirtualDiskRequestType
+            {
+                _this = new ManagedObjectReference { type = "VirtualDiskManager", Value = "virtualDiskManager" },
+                sourceName = "[ds1] web01/web01.vmdk",
+                destName = "[ds1] web01/copy.vmdk",
+                destSpec = new FileBackedVirtualDiskSpec { diskType = "thin", adapterType = "lsiLogic", capacityKb = 1048576 },
+            };
+
+            XElement xml = Write(request, "CopyVirtualDisk_Task", out var back);
+
+            Assert.Equal("FileBackedVirtualDiskSpec", (string)xml.Element(s_vim25 + "destSpec").Attribute(XNamespace.Get("http://www.w3.org/2001/XMLSchema-instance") + "type"));
+            var spec = Assert.IsType<FileBackedVirtualDiskSpec>(back.destSpec);
+            Assert.Equal("thin", spec.diskType);
+            Assert.Equal(1048576, spec.capacityKb);
+        }
     }
 }
