@@ -1,5 +1,5 @@
-// Stand-in for a vCenter server: the alarm manager (CreateAlarm, GetAlarm, GetAlarmState, RemoveAlarm, ReconfigureAlarm,
-// an alarm's info) with event alarms that posted events turn red or green.
+// Stand-in for a vCenter server: the alarm manager (CreateAlarm, GetAlarm, GetAlarmState, RemoveAlarm, an alarm's
+// info) with event alarms that posted events turn red or green.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,13 +41,6 @@ namespace VCenterStandIn
                         Vim.Field("name", Vim.ChildText(spec, "name")));
                 }
                 return new[] { Vim.MoRef("returnval", Add(state, state.Get(entity[0], entity[1]), spec, call.Session.UserName).Mo) };
-            });
-            soap.Add("ReconfigureAlarm", call =>
-            {
-                Alarm alarm = s_alarms.First(a => a.Mo == call.This);
-                alarm.Spec = EventOperations.Detached(call.Arg("spec"));
-                alarm.Modified = DateTime.UtcNow;
-                return null;
             });
             soap.Add("RemoveAlarm", call =>
             {

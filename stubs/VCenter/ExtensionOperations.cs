@@ -1,4 +1,4 @@
-// Stand-in for a vCenter server: the extension manager (FindExtension, RegisterExtension, UpdateExtension, UnregisterExtension, extensionList).
+// Stand-in for a vCenter server: the extension manager (FindExtension, RegisterExtension, UnregisterExtension, extensionList).
 using System;
 using System.Linq;
 using System.Xml.Linq;
@@ -30,14 +30,6 @@ namespace VCenterStandIn
                 }
                 state.Extensions.Add(extension);
                 Print(old == null ? "registered" : "registered (replacing the one before)", extension);
-                return null;
-            });
-            soap.Add("UpdateExtension", call =>
-            {
-                XElement extension = Stored(call.Arg("extension"));
-                XElement old = Existing(state, Vim.ChildText(extension, "key"));
-                state.Extensions[state.Extensions.IndexOf(old)] = extension;
-                Print("updated", extension);
                 return null;
             });
             soap.Add("UnregisterExtension", call =>

@@ -1,4 +1,4 @@
-// Stand-in for a vCenter server: the property collector (RetrieveProperties, RetrievePropertiesEx) over its managed objects.
+// Stand-in for a vCenter server: the property collector (RetrieveProperties) over its managed objects.
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;

@@ -1,6 +1,5 @@
-// Stand-in for a vCenter server: property collectors of a session (CreatePropertyCollector, DestroyPropertyCollector),
-// paged retrieval (RetrievePropertiesEx, ContinueRetrievePropertiesEx, CancelRetrievePropertiesEx) and property
-// filters with their updates (CreateFilter, DestroyPropertyFilter, CheckForUpdates, WaitForUpdates, WaitForUpdatesEx,
+// Stand-in for a vCenter server: property collectors of a session (CreatePropertyCollector, DestroyPropertyCollector)
+// and property filters with their updates (CreateFilter, DestroyPropertyFilter, CheckForUpdates, WaitForUpdates,
 // CancelWaitForUpdates).
 using System;
 using System.Collections.Generic;
@@ -34,7 +33,6 @@ namespace VCenterStandIn
         }
 
         private static readonly Dictionary<string, Collector> s_collectors = new Dictionary<string, Collector>();
-        private static readonly Dictionary<string, Queue<XElement>> s_retrievals = new Dictionary<string, Queue<XElement>>();
         private static int s_next;
 
         public static void Register(SoapEndpoint soap, VCenterState state)
@@ -46,27 +44,6 @@ namespace VCenterStandIn
                 collector.Filters.ForEach(f => state.Remove(f.Mo));
                 s_collectors.Remove(collector.Mo.Value);
                 state.Remove(collector.Mo);
-                return null;
-            });
-
-            soap.Add("RetrievePropertiesEx", call =>
-            {
-                var remaining = new Queue<XElement>(PropertyCollectorOperations.Retrieve(call, state));
-                return Page(remaining, (int?)Vim.Child(call.Arg("options"), "maxObjects"));
-            });
-            soap.Add("ContinueRetrievePropertiesEx", call =>
-            {
-                Queue<XElement> remaining;
-                if (!s_retrievals.TryGetValue(call.ArgText("token") ?? "", out remaining))
-                {
-                    throw VimFaultException.InvalidArgument("token");
-                }
-                s_retrievals.Remove(call.ArgText("token"));
-                return Page(remaining, null);
-            });
-            soap.Add("CancelRetrievePropertiesEx", call =>
-            {
-                s_retrievals.Remove(call.ArgText("token") ?? "");
                 return null;
             });
 
@@ -95,13 +72,8 @@ namespace VCenterStandIn
                 return null;
             });
 
-            soap.Add("CheckForUpdates", call => Updates(call, state, 0, false));
-            soap.Add("WaitForUpdates", call => Updates(call, state, -1, false));
-            soap.Add("WaitForUpdatesEx", call =>
-            {
-                int? maxWait = (int?)Vim.Child(call.Arg("options"), "maxWaitSeconds");
-                return Updates(call, state, maxWait.HasValue ? maxWait.Value * 1000 : -1, true);
-            });
+            soap.Add("CheckForUpdates", call => Updates(call, state, 0));
+            soap.Add("WaitForUpdates", call => Updates(call, state, -1));
             soap.Add("CancelWaitForUpdates", call =>
             {
                 CollectorOf(call.This, state).Cancelled = true;
@@ -133,35 +105,11 @@ namespace VCenterStandIn
         }
 
         /// <summary>
-        /// A RetrieveResult of at most maxObjects objects, with a token for the rest; null when there are none.
-        /// </summary>
-        private static XElement[] Page(Queue<XElement> remaining, int? maxObjects)
-        {
-            if (remaining.Count == 0)
-            {
-                return null;
-            }
-            var objects = new List<XElement>();
-            while (remaining.Count > 0 && (!maxObjects.HasValue || maxObjects.Value <= 0 || objects.Count < maxObjects.Value))
-            {
-                objects.Add(Vim.Rename(remaining.Dequeue(), "objects"));
-            }
-            string token = null;
-            if (remaining.Count > 0)
-            {
-                token = (++s_next).ToString();
-                s_retrievals[token] = remaining;
-            }
-            return new[] { Vim.Data("returnval", "RetrieveResult", Vim.Field("token", token), objects) };
-        }
-
-        /// <summary>
         /// The UpdateSet since the version given: waits (releasing the state to other calls) up to the time given
-        /// (-1 without limit) for a change; null when none came (CheckForUpdates, or WaitForUpdatesEx at its
-        /// maxWaitSeconds). A version the collector did not give is an InvalidCollectorVersion fault; a cancelled
-        /// wait a RequestCanceled fault.
+        /// (-1 without limit) for a change; null when none came (CheckForUpdates). A version the collector did not
+        /// give is an InvalidCollectorVersion fault; a cancelled wait a RequestCanceled fault.
         /// </summary>
-        private static XElement[] Updates(SoapCall call, VCenterState state, int waitInMilliseconds, bool ex)
+        private static XElement[] Updates(SoapCall call, VCenterState state, int waitInMilliseconds)
         {
             Collector collector = CollectorOf(call.This, state);
             string version = call.ArgText("version");
@@ -183,7 +131,7 @@ namespace VCenterStandIn
                 if (filterSet.Count > 0)
                 {
                     collector.Version++;
-                    return new[] { Vim.Data("returnval", "UpdateSet", Vim.Field("version", collector.Version), filterSet, ex ? Vim.Field("truncated", false) : null) };
+                    return new[] { Vim.Data("returnval", "UpdateSet", Vim.Field("version", collector.Version), filterSet) };
                 }
                 if (collector.Cancelled)
                 {

@@ -1,6 +1,6 @@
 // Stand-in for a vCenter server: tasks (CreateTask, SetTaskState, SetTaskDescription, UpdateProgress, CancelTask, the
 // task's info), the task manager's recentTask, and task history collectors (CreateCollectorForTasks, ReadNextTasks,
-// ReadPreviousTasks, SetCollectorPageSize, RewindCollector, ResetCollector, DestroyCollector, latestPage), whose
+// ReadPreviousTasks, SetCollectorPageSize, RewindCollector, DestroyCollector, latestPage), whose
 // paging event history collectors share.
 using System;
 using System.Collections.Generic;
@@ -203,11 +203,6 @@ namespace VCenterStandIn
             soap.Add("RewindCollector", call =>
             {
                 s_collectors[call.This.Value].Position = 0;
-                return null;
-            });
-            soap.Add("ResetCollector", call =>
-            {
-                s_collectors[call.This.Value].Reset();
                 return null;
             });
             soap.Add("DestroyCollector", call =>
