@@ -16,6 +16,18 @@ namespace Vim25Api
     {
         private const int c_taskPollIntervalInMilliseconds = 500;
 
+        /// <summary>
+        /// The subtype kept for a requested base type, as the property collector answers a spec's type with its
+        /// subtypes: a cluster is a compute resource. The other vim25 subtypes (VirtualApp, StoragePod,
+        /// DistributedVirtualPortgroup, OpaqueNetwork, VmwareDistributedVirtualSwitch) the callers ask for by their own
+        /// names and read with fields of their own (an opaque network's summary), so a request for the base type
+        /// keeps them out.
+        /// </summary>
+        private static readonly Dictionary<string, string> s_baseTypes = new Dictionary<string, string>
+        {
+            { "ClusterComputeResource", "ComputeResource" },
+        };
+
         private readonly SvcConnectionV25 m_connection;
 
         public ServiceUtilV25(string url, SvcConnectionV25 connection)
@@ -180,9 +192,10 @@ namespace Vim25Api
 
         /// <summary>
         /// The objects of the given types found from root (the root folder when null), each as an object[] holding the
-        /// reference and then the values of that type's fields in the order given (null where
-        /// unset). NoTraversal reads root itself; FullTraversal walks the whole inventory under
-        /// root; FullTraversalWithoutFolders does not descend into the sub-folders of root.
+        /// reference and then the values of that type's fields in the order given (null where unset); a cluster
+        /// comes for ComputeResource too, with its fields unless ClusterComputeResource is asked for. NoTraversal
+        /// reads root itself; FullTraversal walks the whole inventory under root; FullTraversalWithoutFolders does
+        /// not descend into the sub-folders of root.
         /// </summary>
         public ArrayList GetDecendentMoRefsForMultipleTypes(ManagedObjectReference root, Dictionary<string, string[]> typesAndFields, TraversalFlags traversalFlags)
         {
@@ -204,7 +217,9 @@ namespace Vim25Api
             foreach (ObjectContent content in contents ?? new ObjectContent[0])
             {
                 string[] fields;
-                if (!typesAndFields.TryGetValue(content.obj.type, out fields))
+                string baseType;
+                if (!typesAndFields.TryGetValue(content.obj.type, out fields)
+                    && !(s_baseTypes.TryGetValue(content.obj.type, out baseType) && typesAndFields.TryGetValue(baseType, out fields)))
                 {
                     continue;
                 }

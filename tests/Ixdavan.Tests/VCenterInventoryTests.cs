@@ -117,6 +117,7 @@ namespace Ixdavan.Tests
             Assert.Equal("esx1.lab.local", m_basics.GetObjectName(host));
             Assert.Equal(new[] { "domain-c10" }, m_basics.GetClusters(dc).Select(c => c.Value));
             Assert.Equal(new[] { "host-14", "host-15" }, m_basics.GetClusterHosts(m_basics.GetClusters(dc)[0]).Select(h => h.Value));
+            Assert.Equal(new[] { "host-68", "host-72" }, m_basics.GetHosts(m_basics.GetDataCenterMor("dc2")).Select(h => h.Value));
             Assert.Equal(new[] { "vm-31", "vm-32", "vm-42" }, m_basics.GetVMs(dc).Select(v => v.Value).OrderBy(v => v));
             Assert.Equal("resgroup-v41", m_basics.GetVAppMor(dc, "shop").Value);
             Assert.Equal("datastore-18", m_basics.GetDatastoreMor(dc, "ds-local").Value);
