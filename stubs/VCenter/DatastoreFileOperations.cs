@@ -2,7 +2,8 @@
 // (SearchDatastore_Task, SearchDatastoreSubFolders_Task, DeleteFile), the file manager (MakeDirectory,
 // MoveDatastoreFile_Task, CopyDatastoreFile_Task, DeleteDatastoreFile_Task), the virtual disk manager
 // (MoveVirtualDisk_Task), the datastore namespace manager (CreateDirectory, DeleteDirectory,
-// ConvertNamespacePathToUuidPath) and the HTTP file access at /folder/<path>?dcPath=…&dsName=… (GET, PUT).
+// ConvertNamespacePathToUuidPath), the HTTP file access at /folder/<path>?dcPath=…&dsName=… (GET, PUT) and the free
+// space the files leave (RefreshDatastore, RefreshDatastoreStorageInfo).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,6 +38,12 @@ namespace VCenterStandIn
         public string Datacenter;
         public string Url;
         public bool Vsan;
+
+        /// <summary>
+        /// The free space the inventory gives the datastore, before any file of the stand-in's; null when it gives none.
+        /// </summary>
+        public long? FreeSpaceBeforeFiles;
+
         public Dictionary<string, DatastoreEntry> Entries = new Dictionary<string, DatastoreEntry> { { "", new DatastoreEntry { IsDirectory = true } } };
 
         /// <summary>
@@ -106,6 +113,7 @@ namespace VCenterStandIn
                     Datacenter = (string)element.Ancestors(Vim.Ns + "Datacenter").First().Attribute("name"),
                     Url = Vim.ChildText(summary, "url") ?? "ds:///vmfs/volumes/" + mo.Value + "/",
                     Vsan = Vim.ChildText(summary, "type") == "vsan",
+                    FreeSpaceBeforeFiles = (long?)Vim.Child(summary, "freeSpace"),
                     Browser = state.Add(new ManagedObject("HostDatastoreBrowser", "datastoreBrowser-" + mo.Value)),
                 };
                 datastore.Browser.Properties["datastore"] = session => Vim.ArrayOf("val", "ManagedObjectReference", new[] { Vim.MoRef("ManagedObjectReference", mo) });
@@ -151,6 +159,16 @@ namespace VCenterStandIn
                 Delete(datastore, path);
                 return null;
             }));
+
+            Func<SoapCall, IEnumerable<XElement>> refresh = call =>
+            {
+                DatastoreFiles datastore = s_datastores.First(d => d.Mo == call.This);
+                XElement freeSpace = Vim.Child(PropertyCollectorOperations.Read(datastore.Mo, "summary", null), "freeSpace");
+                freeSpace?.SetValue(datastore.FreeSpaceBeforeFiles.Value - datastore.Entries.Values.Sum(e => (long)e.Content.Length));
+                return null;
+            };
+            soap.Add("RefreshDatastore", refresh);
+            soap.Add("RefreshDatastoreStorageInfo", refresh);
 
             soap.Add("CreateDirectory", call =>
             {
@@ -277,6 +295,23 @@ namespace VCenterStandIn
                 datastore.Entries[folder] = new DatastoreEntry { IsDirectory = true };
             }
             datastore.Entries[path] = new DatastoreEntry { Content = content };
+        }
+
+        /// <summary>
+        /// The bytes of the virtual disk at "[name] path": the extents its descriptor names, one after another, else the
+        /// file's own bytes (a disk written whole, as an import writes it); none while the file is not there.
+        /// </summary>
+        internal static byte[] DiskData(string datastorePath)
+        {
+            DatastoreFiles datastore;
+            string path = Find(datastorePath, null, out datastore, false);
+            DatastoreEntry entry;
+            if (!datastore.Entries.TryGetValue(path, out entry) || entry.IsDirectory)
+            {
+                return new byte[0];
+            }
+            List<string> extents = Extents(datastore, path).ToList();
+            return extents.Count == 0 ? entry.Content : extents.Where(datastore.Entries.ContainsKey).SelectMany(e => datastore.Entries[e].Content).ToArray();
         }
 
         private static DatastoreFiles Of(ManagedObject browser)

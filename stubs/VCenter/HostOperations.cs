@@ -1,12 +1,13 @@
 // Stand-in for a vCenter server: host administration. Each host of the inventory gets its configuration managers
-// (service, firewall, network, vMotion, virtual NIC, patch, kernel module, iSCSI, access managers) and the parts of its
-// config they change: maintenance mode (EnterMaintenanceMode_Task, ExitMaintenanceMode_Task), RebootHost_Task,
-// ShutdownHost_Task, patches and VIBs (InstallHostPatchV2_Task, QueryHostPatch_Task, UninstallHostPatch_Task),
-// UpdateModuleOptionString, services (StartService, StopService, UpdateServicePolicy), firewall rulesets
-// (EnableRuleset, DisableRuleset), lockdown mode (EnterLockdownMode, ExitLockdownMode, ChangeLockdownMode), vMotion NICs
-// (QueryNetConfig, SelectVnicForNicType, DeselectVnicForNicType), port groups (AddPortGroup, UpdatePortGroup,
-// RemovePortGroup), ReconfigureDVPortgroup_Task, iSCSI port binding (QueryBoundVnics) and the diagnostic manager
-// (QueryDescriptions, BrowseDiagnosticLog, GenerateLogBundles_Task, bundles served under /diagnostics).
+// (service, firewall, network, vMotion, virtual NIC, autostart, patch, kernel module, iSCSI, access managers) and the
+// parts of its config they change: maintenance mode (EnterMaintenanceMode_Task, ExitMaintenanceMode_Task),
+// RebootHost_Task, ShutdownHost_Task, patches and VIBs (InstallHostPatchV2_Task, QueryHostPatch_Task,
+// UninstallHostPatch_Task), UpdateModuleOptionString, the VMs' autostart (ReconfigureAutostart, the autostart manager's
+// config), services (StartService, StopService, UpdateServicePolicy), firewall rulesets (EnableRuleset, DisableRuleset),
+// lockdown mode (EnterLockdownMode, ExitLockdownMode, ChangeLockdownMode), vMotion NICs (QueryNetConfig,
+// SelectVnicForNicType, DeselectVnicForNicType), port groups (AddPortGroup, UpdatePortGroup, RemovePortGroup),
+// ReconfigureDVPortgroup_Task, iSCSI port binding (QueryBoundVnics) and the diagnostic manager (QueryDescriptions,
+// BrowseDiagnosticLog, GenerateLogBundles_Task, bundles served under /diagnostics).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -206,6 +207,22 @@ namespace VCenterStandIn
                 string name = call.ArgText("name");
                 host.ModuleOptions[name] = call.ArgText("options") ?? "";
                 host.Log("module {0} options '{1}' (take effect at reboot)", name, host.ModuleOptions[name]);
+                return null;
+            });
+            soap.Add("ReconfigureAutostart", call =>
+            {
+                XElement config = call.This.Properties["config"](call.Session);
+                XElement spec = call.Arg("spec");
+                foreach (XElement field in Vim.Child(spec, "defaults")?.Elements() ?? Enumerable.Empty<XElement>())
+                {
+                    HostState.Set(config.Element(Vim.Ns + "defaults"), field.Name.LocalName, field.Value);
+                }
+                foreach (XElement powerInfo in Vim.Children(spec, "powerInfo"))
+                {
+                    config.Elements(Vim.Ns + "powerInfo").Where(p => Vim.ChildText(p, "key") == Vim.ChildText(powerInfo, "key")).Remove();
+                    config.Add(Vim.Rename(powerInfo, "powerInfo"));
+                    Of(call.This).Log("VM {0}: start action {1}, stop action {2}", Vim.ChildText(powerInfo, "key"), Vim.ChildText(powerInfo, "startAction"), Vim.ChildText(powerInfo, "stopAction"));
+                }
                 return null;
             });
 
@@ -457,6 +474,8 @@ namespace VCenterStandIn
             mo.Properties["configManager"] = session => Vim.Data("val", "HostConfigManager",
                 s_managers.Select(m => Vim.MoRef(m[0], host.Managers[m[0]])));
             host.Managers["vmotionSystem"].Properties["netConfig"] = session => NetConfig(host, "vmotion", "val", "HostVMotionNetConfig");
+            XElement autoStart = Vim.Data("val", "HostAutoStartManagerConfig", new XElement(Vim.Ns + "defaults", Vim.Field("enabled", false)));
+            host.Managers["autoStartManager"].Properties["config"] = session => autoStart;
             host.Log("host {0} started", host.Name);
         }
 

@@ -1,5 +1,8 @@
-// Stand-in for a vCenter server: the service instance's operations (RetrieveServiceContent, CurrentTime).
+// Stand-in for a vCenter server: the service instance's operations (RetrieveServiceContent, CurrentTime) and the
+// settings of its option manager (QueryOptions).
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Linq;
 
 namespace VCenterStandIn
@@ -10,6 +13,22 @@ namespace VCenterStandIn
         {
             soap.Add("RetrieveServiceContent", call => new[] { state.ServiceContent("returnval") }, anonymous: true);
             soap.Add("CurrentTime", call => new[] { Vim.Field("returnval", DateTime.UtcNow) }, anonymous: true);
+            soap.Add("QueryOptions", call => Options(state, call.ArgText("name") ?? ""));
+        }
+
+        /// <summary>
+        /// The settings of that key, or under it for a name that ends with a dot, or all for none; an InvalidName
+        /// fault when there is none.
+        /// </summary>
+        private static List<XElement> Options(VCenterState state, string name)
+        {
+            List<XElement> options = state.Settings.Where(o => name.EndsWith(".", StringComparison.Ordinal)
+                ? Vim.ChildText(o, "key").StartsWith(name, StringComparison.Ordinal) : name.Length == 0 || Vim.ChildText(o, "key") == name).ToList();
+            if (options.Count == 0)
+            {
+                throw new VimFaultException("InvalidName", "The option '" + name + "' is not a setting of the server.", Vim.Field("name", name));
+            }
+            return options;
         }
     }
 }

@@ -1,7 +1,8 @@
-// Stand-in for a vCenter server: its in-memory state (managed objects, sessions, registered extensions).
+// Stand-in for a vCenter server: its in-memory state (managed objects, sessions, registered extensions, settings).
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Xml.Linq;
 
 namespace VCenterStandIn
@@ -130,6 +131,8 @@ namespace VCenterStandIn
             rootFolder.Properties["childType"] = session => Vim.ArrayOf("val", "xsd:string",
                 new[] { Vim.Field("string", "Folder"), Vim.Field("string", "Datacenter") });
             rootFolder.Properties["childEntity"] = session => Vim.ArrayOf("val", "ManagedObjectReference", new XElement[0]);
+
+            Settings.Add(Vim.Data("OptionValue", "OptionValue", Vim.Field("key", "VirtualCenter.InstanceName"), Vim.Typed("value", "xsd:string", Dns.GetHostName())));
         }
 
         public object SyncRoot { get; } = new object();
@@ -156,6 +159,12 @@ namespace VCenterStandIn
         /// Registered extensions, each the Extension element as the client sent it, in registration order.
         /// </summary>
         public List<XElement> Extensions { get; } = new List<XElement>();
+
+        /// <summary>
+        /// The server's settings, the OptionValues of its option manager: its instance name is the name of the machine
+        /// it runs on.
+        /// </summary>
+        public List<XElement> Settings { get; } = new List<XElement>();
 
         public ManagedObject Add(ManagedObject mo)
         {

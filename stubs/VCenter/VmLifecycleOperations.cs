@@ -1,10 +1,12 @@
 // Stand-in for a vCenter server: the life of VMs (CreateVM_Task, CreateChildVM_Task, RegisterVM_Task, UnregisterVM,
 // CloneVM_Task, Rename_Task, Destroy_Task, ReconfigVM_Task, UpgradeVM_Task, RelocateVM_Task, MigrateVM_Task,
 // CustomizeVM_Task, PromoteDisks_Task), their power (PowerOnVM_Task, PowerOffVM_Task, SuspendVM_Task, ResetVM_Task, ShutdownGuest),
-// snapshots (CreateSnapshot_Task, RevertToCurrentSnapshot_Task, RemoveSnapshot_Task, RemoveAllSnapshots_Task),
-// disabled methods (DisableMethods, EnableMethods), vApps and resource pools (CreateVApp, CreateResourcePool,
-// UpdateConfig, UpdateVAppConfig, PowerOnVApp_Task, PowerOffVApp_Task, MoveIntoResourcePool), storage DRS
-// (ConfigureStorageDrsForPod_Task) and the compute resources' environment browser (QueryConfigTarget).
+// snapshots (CreateSnapshot_Task, RevertToCurrentSnapshot_Task, RemoveSnapshot_Task, RemoveAllSnapshots_Task) and the
+// areas of a disk in use (QueryChangedDiskAreas, the VMs' capability), disabled methods (DisableMethods,
+// EnableMethods), vApps and resource pools (CreateVApp, CreateResourcePool, UpdateConfig, UpdateVAppConfig,
+// PowerOnVApp_Task, PowerOffVApp_Task, MoveIntoResourcePool), folders (CreateFolder, MoveIntoFolder_Task), storage DRS
+// (ConfigureStorageDrsForPod_Task) and the compute resources' settings (ReconfigureComputeResource_Task,
+// configurationEx) and environment browser (QueryConfigTarget).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,6 +22,7 @@ namespace VCenterStandIn
     internal static class VmLifecycleOperations
     {
         private const string c_latestHardwareVersion = "vmx-19";
+        private const int c_sectorSize = 512;
 
         private class Snapshot
         {
@@ -59,6 +62,14 @@ namespace VCenterStandIn
             {
                 ManagedObject browser = state.Add(new ManagedObject("EnvironmentBrowser", "envbrowser-" + (string)computeResource.Attribute("id")));
                 state.Get(null, (string)computeResource.Attribute("id")).Properties["environmentBrowser"] = session => TypedMoRef(browser);
+                XElement configuration = computeResource.Element(Vim.Ns + "configurationEx");
+                if (configuration == null)
+                {
+                    computeResource.Add(configuration = computeResource.Name.LocalName == "ClusterComputeResource"
+                        ? Vim.Data("configurationEx", "ClusterConfigInfoEx", new XElement(Vim.Ns + "dasConfig", Vim.Field("enabled", false)), new XElement(Vim.Ns + "drsConfig", Vim.Field("enabled", false)))
+                        : Vim.Data("configurationEx", "ComputeResourceConfigInfo"));
+                }
+                state.Get(null, (string)computeResource.Attribute("id")).Properties["configurationEx"] = session => configuration;
             }
             foreach (XElement vm in inventory.Descendants(Vim.Ns + "VirtualMachine"))
             {
@@ -241,6 +252,8 @@ namespace VCenterStandIn
                 return null;
             }));
 
+            Add(soap, "QueryChangedDiskAreas", call => new[] { ChangedDiskAreas(call) });
+
             Add(soap, "DisableMethods", call =>
             {
                 foreach (XElement entity in call.Args("entity"))
@@ -369,6 +382,48 @@ namespace VCenterStandIn
                 }
                 return null;
             });
+
+            Add(soap, "CreateFolder", call =>
+            {
+                XElement parent = FolderElement(state, call.This);
+                string name = call.ArgText("name");
+                CheckNameIsFree(parent, name, null);
+                XElement childType = PropertyCollectorOperations.Read(call.This, "childType", null);
+                var folder = new XElement(Vim.Ns + "Folder", new XAttribute("id", "group-" + ++s_next), new XAttribute("name", name),
+                    childType == null ? null : Vim.Rename(childType, "childType"));
+                parent.Add(folder);
+                return new[] { Vim.MoRef("returnval", AddEntity(state, folder, "Folder", "ManagedEntity")) };
+            });
+            Add(soap, "MoveIntoFolder_Task", call => RunTask(state, call.This, "Folder.moveInto", () =>
+            {
+                XElement folder = FolderElement(state, call.This);
+                List<string> childTypes = Vim.Children(PropertyCollectorOperations.Read(call.This, "childType", null), "string").Select(t => t.Value).ToList();
+                foreach (XElement moved in call.Args("list").Select(l => Element(state, Vim.ReadMoRef(l)[1])).ToList())
+                {
+                    ManagedObject mo = state.Get(null, (string)moved.Attribute("id"));
+                    if (!mo.Types.Any(childTypes.Contains) || moved.DescendantsAndSelf().Contains(folder)
+                        || moved.Ancestors(Vim.Ns + "Datacenter").FirstOrDefault() != folder.AncestorsAndSelf(Vim.Ns + "Datacenter").FirstOrDefault())
+                    {
+                        throw new VimFaultException("NotSupported", "The folder " + call.This.Value + " cannot hold the " + mo.Type + " " + mo.Value + ".");
+                    }
+                    CheckNameIsFree(folder, (string)moved.Attribute("name"), moved);
+                    moved.Remove();
+                    folder.Add(moved);
+                    Refresh(state, moved);
+                }
+                return null;
+            }));
+
+            Add(soap, "ReconfigureComputeResource_Task", call => RunTask(state, call.This, "ComputeResource.reconfigureEx", () =>
+            {
+                XElement configuration = Element(call.This).Element(Vim.Ns + "configurationEx");
+                if (call.ArgText("modify") != "true")
+                {
+                    configuration.RemoveNodes();
+                }
+                Merge(configuration, call.Arg("spec"));
+                return null;
+            }));
 
             Add(soap, "ConfigureStorageDrsForPod_Task", call => RunTask(state, call.This, "StorageResourceManager.configureStorageDrsForPod", () =>
             {
@@ -826,6 +881,89 @@ namespace VCenterStandIn
         }
 
         /// <summary>
+        /// The inventory element of a folder; the root folder's is the inventory's root.
+        /// </summary>
+        private static XElement FolderElement(VCenterState state, ManagedObject folder)
+        {
+            return folder.Value == state.ByField("rootFolder").Value ? InventoryOperations.Inventory : Element(folder);
+        }
+
+        /// <summary>
+        /// Sets each field of the spec in the target: a data object field by field, any other value (and a field the
+        /// target lacks) as given.
+        /// </summary>
+        private static void Merge(XElement target, XElement spec)
+        {
+            foreach (XElement field in spec.Elements())
+            {
+                XElement existing = target.Element(Vim.Ns + field.Name.LocalName);
+                if (existing != null && existing.HasElements && field.HasElements)
+                {
+                    Merge(existing, field);
+                    continue;
+                }
+                existing?.Remove();
+                target.Add(Vim.Rename(field, field.Name.LocalName));
+            }
+        }
+
+        /// <summary>
+        /// The DiskChangeInfo of a disk of the VM (as the snapshot given holds it, else as it is) from the offset given to
+        /// its end: with the change id "*" (the stand-in gives no other) the runs of sectors its data does not leave
+        /// zero. The VM must track changes; a disk it does not have is a NotFound fault.
+        /// </summary>
+        private static XElement ChangedDiskAreas(SoapCall call)
+        {
+            string[] snapshotRef = Vim.ReadMoRef(call.Arg("snapshot"));
+            Snapshot snapshot = snapshotRef == null ? null : SnapshotsOf(call.This).All.FirstOrDefault(s => s.Mo.Value == snapshotRef[1]);
+            if (snapshotRef != null && snapshot == null)
+            {
+                throw VimFaultException.ManagedObjectNotFound(snapshotRef[0], snapshotRef[1]);
+            }
+            XElement config = snapshot?.Config ?? Vim.Child(Element(call.This), "config");
+            XElement disk = Vim.Children(Vim.Child(config, "hardware"), "device")
+                .FirstOrDefault(d => (string)d.Attribute(Vim.XsiType) == "VirtualDisk" && Vim.ChildText(d, "key") == call.ArgText("deviceKey"));
+            if (disk == null)
+            {
+                throw VimFaultException.NotFound("The virtual machine " + call.This.Value + " has no disk " + call.ArgText("deviceKey") + ".");
+            }
+            string fileName = Vim.ChildText(Vim.Child(disk, "backing"), "fileName");
+            if (Vim.ChildText(config, "changeTrackingEnabled") != "true")
+            {
+                throw new VimFaultException("FileFault", "Change tracking is not enabled for " + fileName + ".", Vim.Field("file", fileName));
+            }
+            if (call.ArgText("changeId") != "*")
+            {
+                throw VimFaultException.InvalidArgument("changeId");
+            }
+
+            long capacity = Vim.ChildText(disk, "capacityInBytes") != null ? long.Parse(Vim.ChildText(disk, "capacityInBytes")) : long.Parse(Vim.ChildText(disk, "capacityInKB") ?? "0") * 1024;
+            long start = long.Parse(call.ArgText("startOffset") ?? "0");
+            byte[] data = DatastoreFileOperations.DiskData(fileName);
+            long end = Math.Min(capacity, data.Length);
+            var areas = new List<XElement>();
+            long runStart = -1;
+            for (long sector = start - start % c_sectorSize; sector < end + c_sectorSize; sector += c_sectorSize)
+            {
+                bool used = false;
+                for (long i = sector; i < Math.Min(sector + c_sectorSize, end) && !used; i++)
+                {
+                    used = data[i] != 0;
+                }
+                if (used && runStart < 0)
+                {
+                    runStart = sector;
+                }
+                else if (!used && runStart >= 0)
+                {
+                    areas.Add(Vim.Data("changedArea", "DiskChangeExtent", Vim.Field("start", runStart), Vim.Field("length", sector - runStart)));
+                    runStart = -1;
+                }
+            }
+            return Vim.Data("returnval", "DiskChangeInfo", Vim.Field("startOffset", start), Vim.Field("length", capacity - start), areas);
+        }
+
+        /// <summary>
         /// Sets the properties of an entity (and those under it) again from its place in the tree.
         /// </summary>
         private static void Refresh(VCenterState state, XElement element)
@@ -837,11 +975,19 @@ namespace VCenterStandIn
         }
 
         /// <summary>
-        /// The VM's snapshot and rootSnapshot properties, read from its snapshot list, and its disabledMethod.
+        /// The VM's snapshot and rootSnapshot properties, read from its snapshot list, its capability (it can track
+        /// changes from hardware version 7 on) and its disabledMethod.
         /// </summary>
         private static void Watch(VCenterState state, ManagedObject vm)
         {
             WatchDisabledMethods(vm);
+            vm.Properties["capability"] = session =>
+            {
+                string version = Vim.ChildText(Vim.Child(Element(vm), "config"), "version") ?? "";
+                int number;
+                return Vim.Data("val", "VirtualMachineCapability",
+                    Vim.Field("changeTrackingSupported", int.TryParse(version.Substring(version.IndexOf('-') + 1), out number) && number >= 7));
+            };
             vm.Properties["snapshot"] = session =>
             {
                 SnapshotList list = SnapshotsOf(vm);

@@ -111,6 +111,9 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ComputeResourceConfigSpec))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterConfigSpecEx))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ComputeResourceConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterConfigInfoEx))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterDasConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterDrsConfigInfo))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DatastoreSummary))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DatastoreInfo))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VmfsDatastoreInfo))]
@@ -2660,6 +2663,30 @@ namespace Vim25Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
     public partial class ClusterConfigSpecEx : ComputeResourceConfigSpec {
+        private ClusterDasConfigInfo dasConfigField;
+        private ClusterDrsConfigInfo drsConfigField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ClusterDasConfigInfo dasConfig {
+            get {
+                return this.dasConfigField;
+            }
+            set {
+                this.dasConfigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ClusterDrsConfigInfo drsConfig {
+            get {
+                return this.drsConfigField;
+            }
+            set {
+                this.drsConfigField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -2668,7 +2695,102 @@ namespace Vim25Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterConfigInfoEx))]
     public partial class ComputeResourceConfigInfo : DynamicData {
+    }
+    
+    /// <remarks/>
+    public partial class ClusterConfigInfoEx : ComputeResourceConfigInfo {
+        private ClusterDasConfigInfo dasConfigField;
+        private ClusterDrsConfigInfo drsConfigField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ClusterDasConfigInfo dasConfig {
+            get {
+                return this.dasConfigField;
+            }
+            set {
+                this.dasConfigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public ClusterDrsConfigInfo drsConfig {
+            get {
+                return this.drsConfigField;
+            }
+            set {
+                this.drsConfigField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ClusterDasConfigInfo : DynamicData {
+        private bool enabledField;
+        private bool enabledFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool enabled {
+            get {
+                return this.enabledField;
+            }
+            set {
+                this.enabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool enabledSpecified {
+            get {
+                return this.enabledFieldSpecified;
+            }
+            set {
+                this.enabledFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ClusterDrsConfigInfo : DynamicData {
+        private bool enabledField;
+        private bool enabledFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public bool enabled {
+            get {
+                return this.enabledField;
+            }
+            set {
+                this.enabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool enabledSpecified {
+            get {
+                return this.enabledFieldSpecified;
+            }
+            set {
+                this.enabledFieldSpecified = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -2681,6 +2803,7 @@ namespace Vim25Api {
         private ManagedObjectReference datastoreField;
         private string nameField;
         private string urlField;
+        private long freeSpaceField;
         private string typeField;
         
         /// <remarks/>
@@ -2713,6 +2836,17 @@ namespace Vim25Api {
             }
             set {
                 this.urlField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public long freeSpace {
+            get {
+                return this.freeSpaceField;
+            }
+            set {
+                this.freeSpaceField = value;
             }
         }
         
@@ -3661,6 +3795,7 @@ namespace Vim25Api {
     public partial class DiskChangeInfo : DynamicData {
         private long startOffsetField;
         private long lengthField;
+        private DiskChangeExtent[] changedAreaField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute()]
@@ -3681,6 +3816,17 @@ namespace Vim25Api {
             }
             set {
                 this.lengthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("changedArea")]
+        public DiskChangeExtent[] changedArea {
+            get {
+                return this.changedAreaField;
+            }
+            set {
+                this.changedAreaField = value;
             }
         }
     }

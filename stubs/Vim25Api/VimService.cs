@@ -60,6 +60,7 @@ namespace Vim25Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DisabledMethodRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ComputeResourceConfigSpec))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ComputeResourceConfigInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClusterConfigInfoEx))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DatastoreSummary))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DatastoreInfo))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualMachineTargetInfo))]

@@ -154,6 +154,7 @@ namespace Ixdavan.Tests
                 Assert.Equal("1000003", basics.GetServerBuildNumber());
                 Assert.NotEqual(Guid.Empty, basics.GetServerGuid());
                 Assert.InRange(basics.GetServerTime(), DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddMinutes(1));
+                Assert.Equal(Dns.GetHostName(), basics.GetServerName());
 
                 Cookie cookie = connector.GetCookies(new Uri(connector.VimUrl))["vmware_soap_session"];
                 var byCookie = new BasicsConnector("J21-cookie", m_vcenter.Host);

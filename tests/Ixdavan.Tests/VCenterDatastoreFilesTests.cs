@@ -1,8 +1,11 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Web.Services.Protocols;
 using Ixdavan.Zalrolin.Common.VirtualizationManager.Hypervisor;
 using VCenterConnectionLayer;
@@ -78,6 +81,34 @@ namespace Ixdavan.Tests
 
             m_basics.DeleteDirectoryAndItsContents(m_dc, m_ds, folder);
             Assert.Null(m_basics.GetFilesOnDisk(m_ds, folder));
+        }
+
+        [Fact]
+        public async Task RefreshedDatastoreCountsItsFilesInItsFreeSpace()
+        {
+            m_basics.RefreshDatastore(m_ds);
+            long before = m_basics.GetDatastoreSummary(m_ds).freeSpace;
+            string folder = "free-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            m_basics.MakeDirectory("[ds-shared] " + folder, m_dc);
+            m_basics.PutFileOldFashion(m_dc, m_ds, "/" + folder + "/a.bin", Local("a.bin", new string('x', 1000)), 10000);
+            Assert.Equal(before, m_basics.GetDatastoreSummary(m_ds).freeSpace);
+
+            AsyncCompletedEventArgs completed = null;
+            var done = new ManualResetEventSlim();
+            m_basics.RegisterRefreshDatastoreComplete((sender, e) =>
+            {
+                completed = e;
+                done.Set();
+            });
+            await Task.Run(() => m_basics.RefreshDatastoreAsync(m_ds, folder));
+            Assert.True(done.Wait(10000));
+            Assert.Null(completed.Error);
+            Assert.Equal(folder, completed.UserState);
+            Assert.Equal(before - 1000, m_basics.GetDatastoreSummary(m_ds).freeSpace);
+
+            m_basics.DeleteDirectoryAndItsContents(m_dc, m_ds, folder);
+            m_basics.RefreshDatastoreStorageInfo(m_ds);
+            Assert.Equal(before, m_basics.GetDatastoreSummary(m_ds).freeSpace);
         }
 
         [Fact]

@@ -105,6 +105,18 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
+        public void VmsAreSetToPowerOnWithTheirHost()
+        {
+            ManagedObjectReference host = m_basics.GetHostMor("dc1", "esx1.lab.local");
+            m_basics.SetAutoPowerOn(host, new ManagedObjectReference { type = "VirtualMachine", Value = "vm-31" });
+            m_basics.SetAutoPowerOn(host, new ManagedObjectReference { type = "VirtualMachine", Value = "vm-42" });
+
+            var config = m_basics.GetDynamicProperty<HostAutoStartManagerConfig>(m_basics.GetHostConfigManager(host).autoStartManager, "config");
+            Assert.True(config.defaults.enabled);
+            Assert.Equal(new[] { "vm-31 powerOn 1", "vm-42 powerOn 1" }, config.powerInfo.Select(p => p.key.Value + " " + p.startAction + " " + p.startOrder));
+        }
+
+        [Fact]
         public void UnknownCounterIsRefusedAndNotDescribed()
         {
             ManagedObjectReference vm = m_connector.GetDecendentMoRef(null, "VirtualMachine", "web01");

@@ -145,6 +145,36 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
+        public void DatastoreFolderIsCreatedOnceAndADatastoreMovedIntoItAndBack()
+        {
+            ManagedObjectReference dc = m_basics.GetDataCenterMor("dc2");
+            ManagedObjectReference datastoreFolder = m_basics.GetMoRefProp(dc, "datastoreFolder");
+            ManagedObjectReference folder = m_basics.CreateFolder(datastoreFolder, "archive");
+            Assert.Equal(folder.Value, m_basics.CreateFolder(datastoreFolder, "archive").Value);
+
+            ManagedObjectReference datastore = m_basics.GetDatastoreMor(dc, "ds-pod1");
+            ManagedObjectReference pod = m_basics.GetMoRefProp(datastore, "parent");
+            m_basics.MoveDatastoreToFolder(datastore, folder);
+            Assert.Equal(folder.Value, m_basics.GetMoRefProp(datastore, "parent").Value);
+            Assert.Equal(new[] { "ds-pod1" }, m_basics.GetDatastoresInformationFromDatacenter(folder).Select(e => e.Name));
+            m_basics.MoveDatastoreToFolder(datastore, pod);
+            Assert.Equal(pod.Value, m_basics.GetMoRefProp(datastore, "parent").Value);
+        }
+
+        [Fact]
+        public void ClusterKeepsItsSettingsAndTakesChangesOneAtATime()
+        {
+            ManagedObjectReference cluster = m_basics.GetClusters(m_basics.GetDataCenterMor("dc1"))[0];
+            m_basics.SetClusterConfiguration(cluster, new ClusterConfigSpecEx { drsConfig = new ClusterDrsConfigInfo { enabled = true, enabledSpecified = true } });
+            var config = (ClusterConfigInfoEx)m_basics.GetComputeResourceConfiguration(cluster);
+            Assert.Equal(new[] { false, true }, new[] { config.dasConfig.enabled, config.drsConfig.enabled });
+
+            m_basics.SetClusterConfiguration(cluster, new ClusterConfigSpecEx { dasConfig = new ClusterDasConfigInfo { enabled = true, enabledSpecified = true } });
+            config = (ClusterConfigInfoEx)m_basics.GetComputeResourceConfiguration(cluster);
+            Assert.Equal(new[] { true, true }, new[] { config.dasConfig.enabled, config.drsConfig.enabled });
+        }
+
+        [Fact]
         public void ObjectsThatAreNotThereAreReportedAsNotFound()
         {
             Assert.Throws<VMBasicsDatacenterNotFoundException>(() => m_basics.GetDataCenterMor("no-such-dc"));

@@ -117,6 +117,22 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
+        public void ActiveRegionsOfADiskAreWhereItsDataIs()
+        {
+            byte[] disk = new byte[128 * 1024];
+            disk[5] = 1;
+            Enumerable.Range(65536, 1000).ToList().ForEach(i => disk[i] = 7);
+            ManagedObjectReference vm = m_basics.DeployOvf(m_basics.GetHostMor(m_dc, "esx1.lab.local"), m_basics.GetDatastoreMor(m_dc, "ds-local"),
+                m_basics.GetClusters(m_dc)[0], null, WriteOvf("cbt01", disk, disk.Length), m_vmFolder, "cbt01", 60000);
+
+            DiskChangeInfo regions = m_basics.GetVmActiveRegions(vm).Values.Single();
+            Assert.Equal(new[] { "0+512", "65536+1024" }, regions.changedArea.Select(a => a.start + "+" + a.length));
+            Assert.Equal(8L << 30, regions.length);
+            Assert.False(m_basics.GetVmConfigInfo(vm).changeTrackingEnabled);
+            Assert.Null(m_basics.GetDynamicPropertyOrNull<VirtualMachineSnapshotInfo>(vm, "snapshot"));
+        }
+
+        [Fact]
         public void UploadCutShortAbortsTheLeaseAndDropsTheVm()
         {
             byte[] disk = new byte[4096];
