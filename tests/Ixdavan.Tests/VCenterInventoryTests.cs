@@ -117,6 +117,7 @@ namespace Ixdavan.Tests
             Assert.Equal("esx1.lab.local", m_basics.GetObjectName(host));
             Assert.Equal(new[] { "domain-c10" }, m_basics.GetClusters(dc).Select(c => c.Value));
             Assert.Equal(new[] { "host-14", "host-15" }, m_basics.GetClusterHosts(m_basics.GetClusters(dc)[0]).Select(h => h.Value));
+            Assert.Equal(new[] { "host-68", "host-72" }, m_basics.GetHosts(m_basics.GetDataCenterMor("dc2")).Select(h => h.Value));
             Assert.Equal(new[] { "vm-31", "vm-32", "vm-42" }, m_basics.GetVMs(dc).Select(v => v.Value).OrderBy(v => v));
             Assert.Equal("resgroup-v41", m_basics.GetVAppMor(dc, "shop").Value);
             Assert.Equal("datastore-18", m_basics.GetDatastoreMor(dc, "ds-local").Value);
@@ -141,6 +142,36 @@ namespace Ixdavan.Tests
             Assert.Equal(new[] { "dv-backend", "dvs-main-DVUplinks" }, m_basics.GetDistributedVirtualPortgroupEntities(networkFolder).Select(e => e.Name).OrderBy(n => n));
             Assert.Equal(new[] { "network-17", "dvportgroup-19", "opaquenetwork-20" }, m_basics.GetHostNetworks(host).Select(n => n.Value));
             Assert.Equal("nsx-segment", m_basics.GetOpaqueNetworkEntities(networkFolder).Single().Name);
+        }
+
+        [Fact]
+        public void DatastoreFolderIsCreatedOnceAndADatastoreMovedIntoItAndBack()
+        {
+            ManagedObjectReference dc = m_basics.GetDataCenterMor("dc2");
+            ManagedObjectReference datastoreFolder = m_basics.GetMoRefProp(dc, "datastoreFolder");
+            ManagedObjectReference folder = m_basics.CreateFolder(datastoreFolder, "archive");
+            Assert.Equal(folder.Value, m_basics.CreateFolder(datastoreFolder, "archive").Value);
+
+            ManagedObjectReference datastore = m_basics.GetDatastoreMor(dc, "ds-pod1");
+            ManagedObjectReference pod = m_basics.GetMoRefProp(datastore, "parent");
+            m_basics.MoveDatastoreToFolder(datastore, folder);
+            Assert.Equal(folder.Value, m_basics.GetMoRefProp(datastore, "parent").Value);
+            Assert.Equal(new[] { "ds-pod1" }, m_basics.GetDatastoresInformationFromDatacenter(folder).Select(e => e.Name));
+            m_basics.MoveDatastoreToFolder(datastore, pod);
+            Assert.Equal(pod.Value, m_basics.GetMoRefProp(datastore, "parent").Value);
+        }
+
+        [Fact]
+        public void ClusterKeepsItsSettingsAndTakesChangesOneAtATime()
+        {
+            ManagedObjectReference cluster = m_basics.GetClusters(m_basics.GetDataCenterMor("dc1"))[0];
+            m_basics.SetClusterConfiguration(cluster, new ClusterConfigSpecEx { drsConfig = new ClusterDrsConfigInfo { enabled = true, enabledSpecified = true } });
+            var config = (ClusterConfigInfoEx)m_basics.GetComputeResourceConfiguration(cluster);
+            Assert.Equal(new[] { false, true }, new[] { config.dasConfig.enabled, config.drsConfig.enabled });
+
+            m_basics.SetClusterConfiguration(cluster, new ClusterConfigSpecEx { dasConfig = new ClusterDasConfigInfo { enabled = true, enabledSpecified = true } });
+            config = (ClusterConfigInfoEx)m_basics.GetComputeResourceConfiguration(cluster);
+            Assert.Equal(new[] { true, true }, new[] { config.dasConfig.enabled, config.drsConfig.enabled });
         }
 
         [Fact]
