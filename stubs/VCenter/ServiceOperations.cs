@@ -17,13 +17,11 @@ namespace VCenterStandIn
         }
 
         /// <summary>
-        /// The settings of that key, or under it for a name that ends with a dot, or all for none; an InvalidName
-        /// fault when there is none.
+        /// The setting of that key; an InvalidName fault when there is none.
         /// </summary>
         private static List<XElement> Options(VCenterState state, string name)
         {
-            List<XElement> options = state.Settings.Where(o => name.EndsWith(".", StringComparison.Ordinal)
-                ? Vim.ChildText(o, "key").StartsWith(name, StringComparison.Ordinal) : name.Length == 0 || Vim.ChildText(o, "key") == name).ToList();
+            List<XElement> options = state.Settings.Where(o => Vim.ChildText(o, "key") == name).ToList();
             if (options.Count == 0)
             {
                 throw new VimFaultException("InvalidName", "The option '" + name + "' is not a setting of the server.", Vim.Field("name", name));
