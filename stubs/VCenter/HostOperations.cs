@@ -46,23 +46,7 @@ namespace VCenterStandIn
         public bool InMaintenanceMode
         {
             get { return Vim.ChildText(Runtime, "inMaintenanceMode") == "true"; }
-            set { Set(Runtime, "inMaintenanceMode", value); }
-        }
-
-        /// <summary>
-        /// Sets the simple child of that name, adding it at the end when missing.
-        /// </summary>
-        public static void Set(XElement parent, string name, object value)
-        {
-            XElement child = parent.Element(Vim.Ns + name);
-            if (child == null)
-            {
-                parent.Add(Vim.Field(name, value));
-            }
-            else
-            {
-                child.Value = Vim.Text(value);
-            }
+            set { VmLifecycleOperations.SetChild(Runtime, "inMaintenanceMode", value); }
         }
 
         public static string PropertyText(ManagedObject mo, string property)
@@ -153,9 +137,9 @@ namespace VCenterStandIn
                 CheckMayPowerDown(host, call.ArgText("force") == "true", "rebooted");
                 foreach (XElement service in host.Config.Element(Vim.Ns + "service").Elements(Vim.Ns + "service"))
                 {
-                    HostState.Set(service, "running", Vim.ChildText(service, "policy") == "on");
+                    VmLifecycleOperations.SetChild(service, "running", Vim.ChildText(service, "policy") == "on");
                 }
-                HostState.Set(host.Runtime, "bootTime", DateTime.UtcNow);
+                VmLifecycleOperations.SetChild(host.Runtime, "bootTime", DateTime.UtcNow);
                 host.Log("rebooted");
                 return null;
             }));
@@ -163,8 +147,8 @@ namespace VCenterStandIn
             {
                 HostState host = Of(call.This);
                 CheckMayPowerDown(host, call.ArgText("force") == "true", "shut down");
-                HostState.Set(host.Runtime, "connectionState", "notResponding");
-                HostState.Set(host.Runtime, "powerState", "unknown");
+                VmLifecycleOperations.SetChild(host.Runtime, "connectionState", "notResponding");
+                VmLifecycleOperations.SetChild(host.Runtime, "powerState", "unknown");
                 host.Log("shut down");
                 return null;
             }));
@@ -215,7 +199,7 @@ namespace VCenterStandIn
                 XElement spec = call.Arg("spec");
                 foreach (XElement field in Vim.Child(spec, "defaults")?.Elements() ?? Enumerable.Empty<XElement>())
                 {
-                    HostState.Set(config.Element(Vim.Ns + "defaults"), field.Name.LocalName, field.Value);
+                    VmLifecycleOperations.SetChild(config.Element(Vim.Ns + "defaults"), field.Name.LocalName, field.Value);
                 }
                 foreach (XElement powerInfo in Vim.Children(spec, "powerInfo"))
                 {
@@ -313,7 +297,7 @@ namespace VCenterStandIn
                         current.ReplaceWith(copy);
                     }
                 }
-                HostState.Set(config, "configVersion", (int.Parse(version ?? "0") + 1).ToString());
+                VmLifecycleOperations.SetChild(config, "configVersion", (int.Parse(version ?? "0") + 1).ToString());
                 return null;
             }));
 
@@ -571,7 +555,7 @@ namespace VCenterStandIn
             {
                 throw VimFaultException.InvalidArgument("policy");
             }
-            HostState.Set(service, field, value);
+            VmLifecycleOperations.SetChild(service, field, value);
             host.Log("service {0} {1} {2}", id, field, Vim.Text(value));
             return null;
         }
@@ -582,15 +566,15 @@ namespace VCenterStandIn
             string id = call.ArgText("id");
             XElement ruleset = host.Config.Element(Vim.Ns + "firewall").Elements(Vim.Ns + "ruleset").FirstOrDefault(s => Vim.ChildText(s, "key") == id)
                 ?? throw VimFaultException.NotFound("The ruleset " + id + " is not found on " + host.Name + ".");
-            HostState.Set(ruleset, "enabled", enabled);
+            VmLifecycleOperations.SetChild(ruleset, "enabled", enabled);
             host.Log("firewall ruleset {0} enabled {1}", id, Vim.Text(enabled));
             return null;
         }
 
         private static IEnumerable<XElement> SetLockdown(HostState host, string mode)
         {
-            HostState.Set(host.Config, "lockdownMode", mode);
-            HostState.Set(host.Config, "adminDisabled", mode != "lockdownDisabled");
+            VmLifecycleOperations.SetChild(host.Config, "lockdownMode", mode);
+            VmLifecycleOperations.SetChild(host.Config, "adminDisabled", mode != "lockdownDisabled");
             host.Log("lockdown mode {0}", mode);
             return null;
         }

@@ -60,8 +60,9 @@ namespace VCenterStandIn
             XElement inventory = InventoryOperations.Inventory;
             foreach (XElement computeResource in inventory.Descendants().Where(e => e.Name == Vim.Ns + "ClusterComputeResource" || e.Name == Vim.Ns + "ComputeResource"))
             {
-                ManagedObject browser = state.Add(new ManagedObject("EnvironmentBrowser", "envbrowser-" + (string)computeResource.Attribute("id")));
-                state.Get(null, (string)computeResource.Attribute("id")).Properties["environmentBrowser"] = session => TypedMoRef(browser);
+                ManagedObject mo = state.Get(null, (string)computeResource.Attribute("id"));
+                ManagedObject browser = state.Add(new ManagedObject("EnvironmentBrowser", "envbrowser-" + mo.Value));
+                mo.Properties["environmentBrowser"] = session => TypedMoRef(browser);
                 XElement configuration = computeResource.Element(Vim.Ns + "configurationEx");
                 if (configuration == null)
                 {
@@ -69,7 +70,7 @@ namespace VCenterStandIn
                         ? Vim.Data("configurationEx", "ClusterConfigInfoEx", new XElement(Vim.Ns + "dasConfig", Vim.Field("enabled", false)), new XElement(Vim.Ns + "drsConfig", Vim.Field("enabled", false)))
                         : Vim.Data("configurationEx", "ComputeResourceConfigInfo"));
                 }
-                state.Get(null, (string)computeResource.Attribute("id")).Properties["configurationEx"] = session => configuration;
+                mo.Properties["configurationEx"] = session => configuration;
             }
             foreach (XElement vm in inventory.Descendants(Vim.Ns + "VirtualMachine"))
             {
