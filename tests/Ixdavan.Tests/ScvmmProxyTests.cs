@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Runtime.Remoting;
+using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
 using Ixdavan.HyperVAgent.Service;
@@ -67,9 +68,18 @@ namespace Ixdavan.Tests
 
             var dir = Path.Combine(Path.GetTempPath(), "scvmm-cert-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            FsImages.Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -keyout {dir}/key.pem -out {dir}/cert.pem -days 2 -subj /CN=localhost");
-            FsImages.Run("openssl", $"pkcs12 -export -out {dir}/cert.pfx -inkey {dir}/key.pem -in {dir}/cert.pem -passout pass:test -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
-            var certificate = CertificateGenerator.CreateCertificateObject(Path.Combine(dir, "cert.pfx"), "test");
+            X509Certificate2 certificate;
+            RSAParameters key;
+            do
+            {
+                FsImages.Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -keyout {dir}/key.pem -out {dir}/cert.pem -days 2 -subj /CN=localhost");
+                FsImages.Run("openssl", $"pkcs12 -export -out {dir}/cert.pfx -inkey {dir}/key.pem -in {dir}/cert.pem -passout pass:test -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
+                certificate = CertificateGenerator.CreateCertificateObject(Path.Combine(dir, "cert.pfx"), "test");
+                key = ((RSA)certificate.PrivateKey).ExportParameters(true);
+            }
+            // Mono's TLS provider closes every handshake for a key with one of these numbers starting with a zero
+            // byte (Mono.Security writes them at their full length), so such a key is made anew.
+            while (new[] { key.D, key.DP, key.DQ, key.InverseQ }.Any(number => number[0] == 0));
             Directory.Delete(dir, true);
 
             Provider = ScvmmProxyProvider.GetInstance("127.0.0.1", Port, certificate);
