@@ -267,20 +267,7 @@ namespace VCenterStandIn
         {
             string[] datacenter = Vim.ReadMoRef(call.Arg("sourceDatacenter") ?? call.Arg("datacenter"));
             ManagedObject entity = datastore != null ? datastore.Mo : datacenter != null ? s_state.Get("Datacenter", datacenter[1]) : call.This;
-            TaskState task = TaskOperations.Create(s_state, entity, call.This.Type + "." + call.Operation.Replace("_Task", ""), false);
-            TaskOperations.SetState(s_state, task, "running", null, null);
-            try
-            {
-                XElement result = operation();
-                TaskOperations.SetState(s_state, task, "success", result, null);
-            }
-            catch (VimFaultException fault)
-            {
-                Console.WriteLine("  -> task fault {0}: {1}", fault.FaultType, fault.Message);
-                TaskOperations.SetState(s_state, task, "error", null, Vim.Data("fault", "LocalizedMethodFault",
-                    Vim.Data("fault", fault.FaultType, fault.Fields), Vim.Field("localizedMessage", fault.Message)));
-            }
-            return new[] { Vim.MoRef("returnval", task.Mo) };
+            return VmLifecycleOperations.RunTask(s_state, entity, call.This.Type + "." + call.Operation.Replace("_Task", ""), operation);
         }
 
         /// <summary>

@@ -103,7 +103,7 @@ namespace VCenterStandIn
             }
             AddDvPortgroupPolicies(state, path);
 
-            soap.Add("EnterMaintenanceMode_Task", call => RunTask(state, call.This, "HostSystem.enterMaintenanceMode", () =>
+            soap.Add("EnterMaintenanceMode_Task", call => VmLifecycleOperations.RunTask(state, call.This, "HostSystem.enterMaintenanceMode", () =>
             {
                 HostState host = Of(call.This);
                 if (host.InMaintenanceMode)
@@ -120,7 +120,7 @@ namespace VCenterStandIn
                 host.Log("entered maintenance mode");
                 return null;
             }));
-            soap.Add("ExitMaintenanceMode_Task", call => RunTask(state, call.This, "HostSystem.exitMaintenanceMode", () =>
+            soap.Add("ExitMaintenanceMode_Task", call => VmLifecycleOperations.RunTask(state, call.This, "HostSystem.exitMaintenanceMode", () =>
             {
                 HostState host = Of(call.This);
                 if (!host.InMaintenanceMode)
@@ -131,7 +131,7 @@ namespace VCenterStandIn
                 host.Log("exited maintenance mode");
                 return null;
             }));
-            soap.Add("RebootHost_Task", call => RunTask(state, call.This, "HostSystem.reboot", () =>
+            soap.Add("RebootHost_Task", call => VmLifecycleOperations.RunTask(state, call.This, "HostSystem.reboot", () =>
             {
                 HostState host = Of(call.This);
                 CheckMayPowerDown(host, call.ArgText("force") == "true", "rebooted");
@@ -143,7 +143,7 @@ namespace VCenterStandIn
                 host.Log("rebooted");
                 return null;
             }));
-            soap.Add("ShutdownHost_Task", call => RunTask(state, call.This, "HostSystem.shutdown", () =>
+            soap.Add("ShutdownHost_Task", call => VmLifecycleOperations.RunTask(state, call.This, "HostSystem.shutdown", () =>
             {
                 HostState host = Of(call.This);
                 CheckMayPowerDown(host, call.ArgText("force") == "true", "shut down");
@@ -153,7 +153,7 @@ namespace VCenterStandIn
                 return null;
             }));
 
-            soap.Add("InstallHostPatchV2_Task", call => RunTask(state, call.This, "HostPatchManager.InstallV2", () =>
+            soap.Add("InstallHostPatchV2_Task", call => VmLifecycleOperations.RunTask(state, call.This, "HostPatchManager.InstallV2", () =>
             {
                 HostState host = Of(call.This);
                 List<string> bulletins = call.Args("bundleUrls").Concat(call.Args("vibUrls")).Select(u => u.Value.Trim())
@@ -171,8 +171,8 @@ namespace VCenterStandIn
                 host.Log("installed {0}", string.Join(", ", bulletins));
                 return PatchResult(host, error ?? "");
             }));
-            soap.Add("QueryHostPatch_Task", call => RunTask(state, call.This, "HostPatchManager.Query", () => PatchResult(Of(call.This), "")));
-            soap.Add("UninstallHostPatch_Task", call => RunTask(state, call.This, "HostPatchManager.Uninstall", () =>
+            soap.Add("QueryHostPatch_Task", call => VmLifecycleOperations.RunTask(state, call.This, "HostPatchManager.Query", () => PatchResult(Of(call.This), "")));
+            soap.Add("UninstallHostPatch_Task", call => VmLifecycleOperations.RunTask(state, call.This, "HostPatchManager.Uninstall", () =>
             {
                 HostState host = Of(call.This);
                 foreach (string bulletin in call.Args("bulletinIds").Select(b => b.Value.Trim()))
@@ -275,7 +275,7 @@ namespace VCenterStandIn
                 host.Log("removed port group {0}", name);
                 return null;
             });
-            soap.Add("ReconfigureDVPortgroup_Task", call => RunTask(state, call.This, "DistributedVirtualPortgroup.reconfigure", () =>
+            soap.Add("ReconfigureDVPortgroup_Task", call => VmLifecycleOperations.RunTask(state, call.This, "DistributedVirtualPortgroup.reconfigure", () =>
             {
                 XElement config = call.This.Properties["config"](null);
                 XElement spec = call.Arg("spec");
@@ -341,7 +341,7 @@ namespace VCenterStandIn
                 return new[] { Vim.Data("returnval", "DiagnosticManagerLogHeader", Vim.Field("lineStart", start), Vim.Field("lineEnd", start + page.Count - 1),
                     page.Select(l => Vim.Field("lineText", l))) };
             });
-            soap.Add("GenerateLogBundles_Task", call => RunTask(state, state.ByField("rootFolder"), "DiagnosticManager.generateLogBundles", () =>
+            soap.Add("GenerateLogBundles_Task", call => VmLifecycleOperations.RunTask(state, state.ByField("rootFolder"), "DiagnosticManager.generateLogBundles", () =>
             {
                 string authority = call.Http.GetHeader("Host");
                 var bundles = new List<XElement>();
@@ -381,25 +381,6 @@ namespace VCenterStandIn
             var response = new HttpResponse { Body = bundle };
             response.AddHeader("Content-Type", "application/x-gzip");
             return response;
-        }
-
-        /// <summary>
-        /// Runs an operation as a task on the entity: the task is made, runs and ends before the call returns,
-        /// with the operation's result, or the fault it threw.
-        /// </summary>
-        public static IEnumerable<XElement> RunTask(VCenterState state, ManagedObject entity, string descriptionId, Func<XElement> operation)
-        {
-            TaskState task = TaskOperations.Create(state, entity, descriptionId, false);
-            TaskOperations.SetState(state, task, "running", null, null);
-            try
-            {
-                TaskOperations.SetState(state, task, "success", operation(), null);
-            }
-            catch (VimFaultException fault)
-            {
-                TaskOperations.SetState(state, task, "error", null, TaskOperations.Fault(fault.FaultType, fault.Message));
-            }
-            return new[] { Vim.MoRef("returnval", task.Mo) };
         }
 
         private static void AddHost(VCenterState state, ManagedObject mo)

@@ -137,7 +137,7 @@ namespace VCenterStandIn
                 HostState host = HostOperations.Of(call.This);
                 return call.Args("resolutionSpec").Select(spec => Resolve(host, spec, "returnval")).ToList();
             });
-            soap.Add("ResolveMultipleUnresolvedVmfsVolumesEx_Task", call => HostOperations.RunTask(state, HostOperations.Of(call.This).Host, "HostStorageSystem.resolveMultipleUnresolvedVmfsVolumes", () =>
+            soap.Add("ResolveMultipleUnresolvedVmfsVolumesEx_Task", call => VmLifecycleOperations.RunTask(state, HostOperations.Of(call.This).Host, "HostStorageSystem.resolveMultipleUnresolvedVmfsVolumes", () =>
             {
                 HostState host = HostOperations.Of(call.This);
                 return Vim.ArrayOf("result", "HostUnresolvedVmfsResolutionResult", call.Args("resolutionSpec").Select(spec => Resolve(host, spec, "HostUnresolvedVmfsResolutionResult")).ToList());
