@@ -30,8 +30,12 @@ namespace CommonFsSharp.ContentProviders
         /// <returns>The actual amount of bytes read.</returns>
         public uint Read(byte[] arr, int startOffsetInArr, ulong offsetInDiskInBytes, uint lengthBytes)
         {
-            Array.ConstrainedCopy(m_data, (int)offsetInDiskInBytes, arr, startOffsetInArr, (int)lengthBytes);
-            return lengthBytes;
+            ulong available = offsetInDiskInBytes < (ulong)m_data.Length ? (ulong)m_data.Length - offsetInDiskInBytes : 0;
+            uint toRead = (uint)Math.Min((ulong)lengthBytes, available);
+            if (toRead == 0)
+                return 0;
+            Array.ConstrainedCopy(m_data, (int)offsetInDiskInBytes, arr, startOffsetInArr, (int)toRead);
+            return toRead;
         }
     }
 }
