@@ -30,6 +30,23 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
+        public void AnExtendedPartitionWithoutLogicalOnesKeepsThePrimaryOnes()
+        {
+            using (var images = new FsImages())
+            {
+                string image = images.Blank("mbr.img", 32 << 20);
+                FsImages.Run("sfdisk", $"-q {image}", "label: dos\n2048,4096,83\n8192,40000,5\n");
+                using (var disk = new FileDisk(image))
+                {
+                    var partitions = new PartitionsProviderFactory().Create(disk).GetPartitions();
+
+                    Assert.Equal(new ulong[] { 2048 }, partitions.Select(p => p.StartBytes / 512));
+                    Assert.Equal(VolumeIdType.Mbr, partitions.Single().VolumeIdentifier.Type);
+                }
+            }
+        }
+
+        [Fact]
         public void AProtectiveMbrFallsThroughToGptAndAnEmptyDiskHasNoPartitions()
         {
             using (var images = new FsImages())

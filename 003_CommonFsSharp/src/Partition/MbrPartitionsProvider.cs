@@ -118,9 +118,14 @@ namespace CommonFsSharp.Partition
         {
             ulong startOfPartition = mbrPart.StartBytes;
             var parts = new List<DiskPartition>();
-            while (true)
+            var visitedOffsets = new HashSet<ulong>();
+            while (visitedOffsets.Add(startOfPartition))
             {
                 var twoParts = ReadPartitions(disk, mbrPart.VolumeIdentifier.DiskSignature, startOfPartition);
+                if (twoParts.Count == 0)
+                {
+                    break;
+                }
                 MbrPartition firstPart = twoParts[0];
                 var dp = new MbrPartition(firstPart, startOfPartition);
                 parts.Add(dp);
