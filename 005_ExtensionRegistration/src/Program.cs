@@ -110,6 +110,7 @@ namespace ExtensionRegistration
             catch (Exception ex)
             {
                 s_logger.Error(ex, "Extension registration/unregistration failed");
+                Environment.ExitCode = 1;
             }
         }
 

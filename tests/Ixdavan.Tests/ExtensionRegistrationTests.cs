@@ -135,6 +135,7 @@ namespace Ixdavan.Tests
             else
             {
                 AssertPrinted(run, "Extension registration/unregistration failed");
+                Assert.Equal(1, run.ExitCode);
                 Assert.False(WithBasics((basics, connector) => basics.IsPluginInstalled()));
             }
         }
