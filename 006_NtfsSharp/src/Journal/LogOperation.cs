@@ -376,7 +376,7 @@ namespace NtfsSharp.Journal
         /// <summary>
         /// The data is swapped so that m_data is always the index entry to remove.
         /// </summary>
-        public DeleteRootIndex(LogRecord rec, RecoveryPass pass) : base(rec, RecoveryPass.Redo, -1)
+        public DeleteRootIndex(LogRecord rec, RecoveryPass pass) : base(rec, pass, -1)
         {
             // This is required because we want to reverse to do when undoing
             if (pass == RecoveryPass.Redo)
