@@ -60,7 +60,7 @@ namespace NtfsSharp.Journal
         private const int REDO_LENGTH_OFFSET    = 0x36;
         private const int UNDO_OFFSET_OFFSET    = 0x38;
         private const int UNDO_LENGTH_OFFSET    = 0x3A;
-        private const int TRANSACTION_ID_OFFSET = 0x22;
+        private const int TRANSACTION_ID_OFFSET = 0x24;
 #endregion
 
         /// <summary>
