@@ -91,6 +91,7 @@ namespace NtfsSharp.Journal
                         throw new Exception("beyond record size");
                     }
                     arr.CopyFrom(m_offsetInBuffer, arr, m_offsetInBuffer - expansionSize, recordSize - m_offsetInBuffer + expansionSize);
+                    arr.CopyFrom(m_offsetInBuffer, m_data, 0, m_data.Length);
                     IncBytesInUse(arr, expansionSize);
                 }
             }
