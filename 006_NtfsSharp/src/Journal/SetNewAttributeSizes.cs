@@ -71,7 +71,7 @@ namespace NtfsSharp.Journal
 				type = recordArr.ToUInt32((int)seekingOffset);
 			}
 
-			uint curAttrSize = recordArr.ToUInt32(4);
+			uint curAttrSize = recordArr.ToUInt32((int)seekingOffset + 4);
 			uint updatedAttrSize = (curAttrSize - 8u) + curAttrSize - 48u;
 
 			if (!(type == (uint)MftRecordAttribute.AttibuteType.IndexRoot && (seekingOffset + curAttrSize) == attrOffset && (totalAlloc + updatedAttrSize) < partition.Vbr.MftRecordSizeBytes))
@@ -108,14 +108,14 @@ namespace NtfsSharp.Journal
 			recordArr.FromByte(newRootAttrOffset + 8, 0);
 			recordArr.FromByte(newRootAttrOffset + 9, nameLength);
 			recordArr.FromUInt16(newRootAttrOffset + 10, (ushort)TOTAL_ALLOCATED_OFFSET);
-			recordArr.CopyFrom((int)(newRootAttrOffset + (long)curAttrSize - 8 + 24), recordArr, (int)seekingOffset + TOTAL_ALLOCATED_OFFSET, nameLength * 2);
+			recordArr.CopyFrom(newRootAttrOffset + TOTAL_ALLOCATED_OFFSET, recordArr, (int)seekingOffset + TOTAL_ALLOCATED_OFFSET, nameLength * 2);
 			recordArr.FromUInt16(newRootAttrOffset + 12, 0);
 			recordArr.FromUInt32(newRootAttrOffset + 16, 8u);
 			recordArr.FromUInt32(newRootAttrOffset + 20, 8u);
 			recordArr.FromByte(newRootAttrOffset + 22, 0);
 			recordArr.FromUInt64(newRootAttrOffset + TOTAL_ALLOCATED_OFFSET + nameLength * 2, 1ul << 56);
 
-			recordArr.FromUInt16(attrOffset + 14, tmpApply);
+			recordArr.FromUInt16(newRootAttrOffset + 14, tmpApply);
 			tmpApply++;
 			recordArr.FromUInt16(40, tmpApply);
 		}
