@@ -63,7 +63,7 @@ namespace NtfsSharp.Journal
 						return false;
 					}
 					if (IsAlreadyApplied(recordArr)) return false;
-					recordArr.CopyFrom(m_offsetInBuffer + m_data.Length, recordArr, m_offsetInBuffer + m_oldLength, fileSize - m_offsetInBuffer - m_oldLength);
+					recordArr.CopyFrom(m_offsetInBuffer, recordArr, m_offsetInBuffer - changeInAttrSizeAllligned8, fileSize - m_offsetInBuffer + changeInAttrSizeAllligned8);
 				}
 
 				recordArr.CopyFrom(m_offsetInBuffer, m_data, 0, m_data.Length);
