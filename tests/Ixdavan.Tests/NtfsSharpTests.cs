@@ -103,6 +103,22 @@ namespace Ixdavan.Tests
             }
             Contents["frag.bin"] = FsImages.Bytes(Math.Min(300, count / 2 - 40) * 4096, 5);
             File.WriteAllBytes(Path.Combine(mnt, "frag.bin"), Contents["frag.bin"]);
+
+            // One-cluster runs between one-cluster holes: the runs spill into an extension record, holes and all.
+            Contents["holes.bin"] = FsImages.Bytes(299 * 4096, 6);
+            using (var f = File.Create(Path.Combine(mnt, "holes.bin")))
+            {
+                for (int i = 0; i < 299; i++)
+                {
+                    if (i % 2 == 1)
+                    {
+                        Array.Clear(Contents["holes.bin"], i * 4096, 4096);
+                        continue;
+                    }
+                    f.Position = i * 4096;
+                    f.Write(Contents["holes.bin"], i * 4096, 4096);
+                }
+            }
         }
 
         private static byte[] UsnRow(long usn, string name, ReasonsEnum reason)
@@ -216,6 +232,7 @@ namespace Ixdavan.Tests
         [InlineData("sparse.bin")]      // a hole between two runs
         [InlineData("frag.bin")]        // many runs
         [InlineData("linked.bin")]      // names spill into an extension record through an attribute list
+        [InlineData("holes.bin")]       // holes in the runs of an extension record
         public void FileContentReadsBackAsWritten(string path)
         {
             using (var disk = new FileDisk(m_fixture.Image))
@@ -226,7 +243,7 @@ namespace Ixdavan.Tests
                 {
                     Assert.Equal(m_fixture.Contents[path], CommonFsSharp.Streams.StreamExtensions.ToArray(stream));
                 }
-                Assert.Equal(path == "sparse.bin" ? FileFlags.Sparse : FileFlags.None, file.Flags);
+                Assert.Equal(path == "sparse.bin" || path == "holes.bin" ? FileFlags.Sparse : FileFlags.None, file.Flags);
             }
         }
 
@@ -357,33 +374,14 @@ namespace Ixdavan.Tests
                 }
             }
 
-            // $LogFile of 16 pages of 4 KiB: restart page 0, version 1 (so records start at page 4),
-            // page 4 holding an update of small.txt, its ForgetTransaction, and an update of undo.txt left open.
-            var log = new byte[16 * 4096];
+            // Page 4 of the $LogFile holds an update of small.txt, its ForgetTransaction, and an update of undo.txt left open.
             var page = new byte[4096];
             var lsns = new List<ulong>();
             int at = 0x40;
             at = Align8(at + LogRecord(page, at, lsns, 1, LogOperationTypes.UpdateResidentValue, offsets["small.txt"], records["small.txt"], "HELLO NTFS", "hello ntfs"));
             at = Align8(at + LogRecord(page, at, lsns, 1, LogOperationTypes.ForgetTransaction, 0, null, null, null));
             LogRecord(page, at, lsns, 2, LogOperationTypes.UpdateResidentValue, offsets["undo.txt"], records["undo.txt"], "new text!!", "old text!!");
-            System.Text.Encoding.ASCII.GetBytes("RCRD").CopyTo(page, 0);
-            BitConverter.GetBytes(lsns[2]).CopyTo(page, 8);
-            BitConverter.GetBytes(lsns[2]).CopyTo(page, 32);
-            Protect(page, 0x28).CopyTo(log, 4 * 4096);
-
-            var restart = new byte[4096];
-            System.Text.Encoding.ASCII.GetBytes("RSTR").CopyTo(restart, 0);
-            var fields = new (int, object)[] { (0x10, 4096u), (0x14, 4096u), (0x18, (ushort)0x30), (0x1C, (ushort)1),
-                (0x30, lsns[2]), (0x38, (ushort)1), (0x40, 50u), (0x44, (ushort)0x40), (0x46, (ushort)0x30), (0x48, (ulong)log.Length),
-                (0x54, (ushort)0x30), (0x56, (ushort)0x40), (0x60, lsns[0]), (0x68, lsns[0]) };
-            foreach (var (offset, value) in fields)
-            {
-                var bytes = value is uint u ? BitConverter.GetBytes(u) : value is ushort us ? BitConverter.GetBytes(us) : BitConverter.GetBytes((ulong)value);
-                bytes.CopyTo(restart, offset);
-            }
-            Protect(restart, 0x1E).CopyTo(log, 0);
-            File.WriteAllBytes(m_fixture.Images.Path_("logfile"), log);
-            FsImages.Run("ntfscp", $"-f {copy} {m_fixture.Images.Path_("logfile")} /$LogFile");
+            WriteLogFile(copy, page, lsns);
 
             using (var f = new FileStream(copy, FileMode.Open))
             {
@@ -406,10 +404,74 @@ namespace Ixdavan.Tests
                 Assert.Equal(lsns[0], logFile.RestartHeader.ClientOldestSln.RawLsn);
                 Assert.Equal(lsns[2], logFile.Pages[4].LastLsn.RawLsn);
                 Assert.Equal(lsns, logFile.LogRecords.Select(r => r.Lsn.RawLsn).ToList());
+                Assert.Equal(new ushort[] { 1, 1, 2 }, logFile.LogRecords.Select(r => r.TransactionID));
                 var transactions = logFile.ToList();
                 Assert.Equal(new[] { true, false }, transactions.Select(t => t.IsCommitted));
                 Assert.Equal("HELLO NTFS", System.Text.Encoding.ASCII.GetString(transactions[0].Single().GetRedoData()));
                 Assert.Equal("old text!!", System.Text.Encoding.ASCII.GetString(transactions[1].Single().GetUndoData()));
+            }
+        }
+
+        [Theory]
+        [InlineData(LogOperationTypes.UpdateResidentValue)]          // the value shrinks by 7 bytes, its attribute by 8
+        [InlineData(LogOperationTypes.WriteEndofFileRecordSegment)]  // the record's end is written without the named stream
+        public void RedoThatShrinksARecordLeavesItWhole(LogOperationTypes op)
+        {
+            string copy = m_fixture.Images.Path_($"shrink-{op}.img");
+            var (offset, record) = CopyWithRecord(copy, "small.txt");
+            var page = new byte[4096];
+            var lsns = new List<ulong>();
+            int at = 0x40;
+            if (op == LogOperationTypes.UpdateResidentValue)
+            {
+                at += LogRecord(page, at, lsns, 1, op, offset, record, "hi!", "hello ntfs");
+            }
+            else
+            {
+                // The unnamed $DATA attribute, with a new value, takes the place of itself and the stream "alt" after it.
+                int data = Attribute(record, 0x80);
+                int alt = data + BitConverter.ToUInt16(record, data + 4);
+                var redo = record.Skip(data).Take(alt - data).ToArray();
+                System.Text.Encoding.ASCII.GetBytes("HELLO NTFS").CopyTo(redo, BitConverter.ToUInt16(record, data + 0x14));
+                var undo = record.Skip(data).Take(alt + BitConverter.ToUInt16(record, alt + 4) - data).ToArray();
+                at += LogRecord(page, at, lsns, 1, op, op, offset, data, 0, redo, undo);
+            }
+            LogRecord(page, Align8(at), lsns, 1, LogOperationTypes.ForgetTransaction, 0, null, null, null);
+            WriteLogFile(copy, page, lsns);
+            SetLsn(copy, offset, 0);
+
+            using (var disk = new FileDisk(copy))
+            {
+                var ntfs = Open(disk, new NtfsSettings());
+                Assert.Equal(op == LogOperationTypes.UpdateResidentValue ? "hi!" : "HELLO NTFS", ReadText(ntfs, "small.txt"));
+                if (op == LogOperationTypes.UpdateResidentValue)
+                {
+                    var file = Find(ntfs, "small.txt").AsFile();
+                    var stream = (Stream)file.GetType().GetMethod("GetDataStream", new[] { typeof(string) }).Invoke(file, new object[] { "alt" });
+                    Assert.Equal("alternate data", System.Text.Encoding.ASCII.GetString(CommonFsSharp.Streams.StreamExtensions.ToArray(stream)));
+                }
+            }
+        }
+
+        [Fact]
+        public void UndoOfAnOpenRootIndexAdditionTakesTheEntryOut()
+        {
+            string copy = m_fixture.Images.Path_("undo-index.img");
+            var (offset, record) = CopyWithRecord(copy, "dir1");
+            // dir1's index root holds the entry of inner.bin, then the end entry.
+            int root = Attribute(record, 0x90);
+            int node = BitConverter.ToUInt16(record, root + 0x14) + 0x10;
+            int entry = node + BitConverter.ToInt32(record, root + node);
+            var added = record.Skip(root + entry).Take(BitConverter.ToUInt16(record, root + entry + 8)).ToArray();
+            var page = new byte[4096];
+            var lsns = new List<ulong>();
+            LogRecord(page, 0x40, lsns, 1, LogOperationTypes.AddIndexEntryRoot, LogOperationTypes.DeleteIndexEntryRoot, offset, root, entry, added, null);
+            WriteLogFile(copy, page, lsns);
+            SetLsn(copy, offset, lsns[0] + 1);
+
+            using (var disk = new FileDisk(copy))
+            {
+                Assert.Empty(Find(Open(disk, new NtfsSettings()), "dir1").AsDirectory().GetEntries());
             }
         }
 
@@ -421,40 +483,116 @@ namespace Ixdavan.Tests
         private static int Align8(int value) => (value + 7) / 8 * 8;
 
         /// <summary>
-        /// Writes a log record at <paramref name="at"/> of page 4 and returns its length: the header, the
-        /// operation header with one target cluster, then the redo and undo bytes.
+        /// Writes a log record that changes the value of the first $DATA attribute of <paramref name="record"/>,
+        /// or without a record one of the operation alone.
         /// </summary>
         private static int LogRecord(byte[] page, int at, List<ulong> lsns, ushort transaction, LogOperationTypes op, long recordOffset, byte[] record, string redo, string undo)
         {
+            if (record == null)
+            {
+                return LogRecord(page, at, lsns, transaction, op, LogOperationTypes.Noop, 0, 0, 0, null, null);
+            }
+            int attribute = Attribute(record, 0x80);
+            return LogRecord(page, at, lsns, transaction, op, op, recordOffset, attribute, BitConverter.ToUInt16(record, attribute + 0x14),
+                System.Text.Encoding.ASCII.GetBytes(redo), System.Text.Encoding.ASCII.GetBytes(undo));
+        }
+
+        /// <summary>
+        /// Writes a log record at <paramref name="at"/> of page 4 and returns its length: the header, the
+        /// operation header with one target cluster, then the redo and undo bytes.
+        /// </summary>
+        private static int LogRecord(byte[] page, int at, List<ulong> lsns, ushort transaction, LogOperationTypes op, LogOperationTypes undoOp,
+            long recordOffset, int attribute, int inAttribute, byte[] redo, byte[] undo)
+        {
             ulong lsn = (1UL << 14) | (ulong)((4 * 4096 + at) >> 3);
             lsns.Add(lsn);
-            var redoBytes = System.Text.Encoding.ASCII.GetBytes(redo ?? string.Empty);
-            var undoBytes = System.Text.Encoding.ASCII.GetBytes(undo ?? string.Empty);
-            int clientLength = 0x28 + Align8(redoBytes.Length) + undoBytes.Length;
+            redo = redo ?? new byte[0];
+            undo = undo ?? new byte[0];
+            int clientLength = 0x28 + Align8(redo.Length) + undo.Length;
             BitConverter.GetBytes(lsn).CopyTo(page, at);
             BitConverter.GetBytes(clientLength).CopyTo(page, at + 0x18);
             page[at + 0x20] = 1;
-            BitConverter.GetBytes(transaction).CopyTo(page, at + 0x22);
+            BitConverter.GetBytes((uint)transaction).CopyTo(page, at + 0x24);
             int data = at + 0x30;
             BitConverter.GetBytes((ushort)op).CopyTo(page, data);
-            if (record != null)
+            if (recordOffset != 0)
             {
-                int attribute = BitConverter.ToUInt16(record, 20);
-                while (BitConverter.ToUInt32(record, attribute) != 0x80)
-                {
-                    attribute += BitConverter.ToUInt16(record, attribute + 4);
-                }
-                var fields = new ushort[] { (ushort)op, 0x28, (ushort)redoBytes.Length, (ushort)(0x28 + Align8(redoBytes.Length)), (ushort)undoBytes.Length, 0, 1,
-                    (ushort)attribute, BitConverter.ToUInt16(record, attribute + 0x14), (ushort)(recordOffset % 4096 / 512) };
+                var fields = new ushort[] { (ushort)undoOp, 0x28, (ushort)redo.Length, (ushort)(0x28 + Align8(redo.Length)), (ushort)undo.Length, 0, 1,
+                    (ushort)attribute, (ushort)inAttribute, (ushort)(recordOffset % 4096 / 512) };
                 for (int i = 0; i < fields.Length; i++)
                 {
                     BitConverter.GetBytes(fields[i]).CopyTo(page, data + 2 + 2 * i);
                 }
                 BitConverter.GetBytes((ulong)(recordOffset / 4096)).CopyTo(page, data + 0x20);
-                redoBytes.CopyTo(page, data + 0x28);
-                undoBytes.CopyTo(page, data + 0x28 + Align8(redoBytes.Length));
+                redo.CopyTo(page, data + 0x28);
+                undo.CopyTo(page, data + 0x28 + Align8(redo.Length));
             }
             return 0x30 + clientLength;
+        }
+
+        /// <summary>
+        /// The offset in the record of its first attribute of the type.
+        /// </summary>
+        private static int Attribute(byte[] record, uint type)
+        {
+            int attribute = BitConverter.ToUInt16(record, 20);
+            while (BitConverter.ToUInt32(record, attribute) != type)
+            {
+                attribute += BitConverter.ToUInt16(record, attribute + 4);
+            }
+            return attribute;
+        }
+
+        /// <summary>
+        /// Puts a $LogFile of 16 pages of 4 KiB in the image: restart page 0, version 1 (so records start at
+        /// page 4), and <paramref name="page"/> as page 4.
+        /// </summary>
+        private void WriteLogFile(string image, byte[] page, List<ulong> lsns)
+        {
+            var log = new byte[16 * 4096];
+            System.Text.Encoding.ASCII.GetBytes("RCRD").CopyTo(page, 0);
+            BitConverter.GetBytes(lsns.Last()).CopyTo(page, 8);
+            BitConverter.GetBytes(lsns.Last()).CopyTo(page, 32);
+            Protect(page, 0x28).CopyTo(log, 4 * 4096);
+
+            var restart = new byte[4096];
+            System.Text.Encoding.ASCII.GetBytes("RSTR").CopyTo(restart, 0);
+            var fields = new (int, object)[] { (0x10, 4096u), (0x14, 4096u), (0x18, (ushort)0x30), (0x1C, (ushort)1),
+                (0x30, lsns.Last()), (0x38, (ushort)1), (0x40, 50u), (0x44, (ushort)0x40), (0x46, (ushort)0x30), (0x48, (ulong)log.Length),
+                (0x54, (ushort)0x30), (0x56, (ushort)0x40), (0x60, lsns[0]), (0x68, lsns[0]) };
+            foreach (var (offset, value) in fields)
+            {
+                var bytes = value is uint u ? BitConverter.GetBytes(u) : value is ushort us ? BitConverter.GetBytes(us) : BitConverter.GetBytes((ulong)value);
+                bytes.CopyTo(restart, offset);
+            }
+            Protect(restart, 0x1E).CopyTo(log, 0);
+            File.WriteAllBytes(m_fixture.Images.Path_("logfile"), log);
+            FsImages.Run("ntfscp", $"-f {image} {m_fixture.Images.Path_("logfile")} /$LogFile");
+        }
+
+        /// <summary>
+        /// Copies the image and reads the MFT record holding the name: its image offset and bytes.
+        /// </summary>
+        private (long, byte[]) CopyWithRecord(string copy, string name)
+        {
+            File.Copy(m_fixture.Image, copy, true);
+            using (var f = new FileStream(copy, FileMode.Open))
+            {
+                long offset = FindRecord(f, name);
+                var record = new byte[1024];
+                f.Position = offset;
+                f.Read(record, 0, 1024);
+                return (offset, record);
+            }
+        }
+
+        private static void SetLsn(string image, long recordOffset, ulong lsn)
+        {
+            using (var f = new FileStream(image, FileMode.Open))
+            {
+                f.Position = recordOffset + 8;
+                f.Write(BitConverter.GetBytes(lsn), 0, 8);
+            }
         }
 
         /// <summary>

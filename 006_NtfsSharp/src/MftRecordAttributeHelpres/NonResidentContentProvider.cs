@@ -102,14 +102,16 @@ namespace NtfsSharp.MftRecordAttributeHelpres
             }
 
             var node = (NonResidentContentProviderNode)m_nodes[i];
-            if (node.StartVcn != 0)
+            if (!node.IsMappedToPhysicalSegment((ulong)virtBlock))
+                return false;
+
+            var firstNode = (NonResidentContentProviderNode)m_nodes[0];
+            if (firstNode.StartVcn != 0)
             {
                 return true;
             }
 
-            if (!node.IsMappedToPhysicalSegment((ulong)virtBlock))
-                return false;
-            var valid = node.ValidDataLength;
+            var valid = firstNode.ValidDataLength;
             if (valid == 0)
             {
                 return false;
