@@ -393,8 +393,8 @@ namespace VCenterConnectionLayer
 				StorageDrsConfigSpec storageDrsSpec = new StorageDrsConfigSpec();
 
 
-				// A fresh entry is always sent with the add operation, even when oldConfig exists,
-				// so any previous behavior is not carried over.
+				// A fresh entry is always sent, as an edit when oldConfig exists and as an add
+				// otherwise, so any previous behavior is not carried over.
 				StorageDrsVmConfigInfo newConfig = new StorageDrsVmConfigInfo();
 				newConfig.enabled = false;
 				newConfig.enabledSpecified = true;
@@ -402,7 +402,7 @@ namespace VCenterConnectionLayer
 
 				StorageDrsVmConfigSpec spec = new StorageDrsVmConfigSpec();
 				spec.info = newConfig;
-				spec.operation = ArrayUpdateOperation.add;
+				spec.operation = (oldConfig == null) ? ArrayUpdateOperation.add : ArrayUpdateOperation.edit;
 
 				storageDrsSpec.vmConfigSpec = new StorageDrsVmConfigSpec[] { spec };
 
