@@ -449,8 +449,7 @@ namespace VCenterConnectionLayer
 
         public VirtualMachineRuntimeInfo GetRuntimeInfoForVM(ManagedObjectReference vmMor)
         {
-            // The property path is passed as written. Only the server decides whether it resolves.
-            return m_basicsConnector.GetDynamicProperty<VirtualMachineRuntimeInfo>(vmMor, "VirtualMachineRuntimeInfo");
+            return m_basicsConnector.GetDynamicProperty<VirtualMachineRuntimeInfo>(vmMor, "runtime");
         }
         #endregion
 
@@ -502,40 +501,45 @@ namespace VCenterConnectionLayer
                     m_basicsConnector.ReconfigVM_Task(vmMor, vcs);
                 }
 
-                // take a snapshot
-                m_basicsConnector.CreateSnapshot_Task(vmMor, "temporary snapshot", null, false, false, -1);
-
-                // extract current snapshot object
-                var si = m_basicsConnector.GetDynamicProperty<VirtualMachineSnapshotInfo>(vmMor, "snapshot");
-
-                ManagedObjectReference snapMor = si.currentSnapshot;
-
-                // get the VM's disk IDs
-                var vmConfigInfo = m_basicsConnector.GetDynamicProperty<VirtualMachineConfigInfo>(snapMor, "config");
-
-                VirtualHardware hw = vmConfigInfo.hardware;
-
-                // loop over VM's disks
-                var devKeys =
-                    from dev in hw.device
-                    where dev.GetType().Name.Equals("VirtualDisk")
-                    select dev.key;
-
-                // for each disk return a list of changed extents
-                changedDisks = devKeys.ToDictionary(
-                                        devKey => devKey,
-                        devKey => m_basicsConnector.QueryChangedDiskAreas(vmMor, snapMor, devKey, 0, "*"));
-
-                // remove the snapshot
-                m_basicsConnector.RemoveSnapshot_Task(snapMor);
-
-                // This restore runs only on the success path. If any earlier step throws, CBT
-                // stays enabled and the temporary snapshot may stay on the VM.
-                if (!cbtEnabled)
+                ManagedObjectReference snapMor = null;
+                try
                 {
-                    // restore original CBT setting
-                    var vcs = new VirtualMachineConfigSpec { changeTrackingEnabled = false, changeTrackingEnabledSpecified = true };
-                    m_basicsConnector.ReconfigVM_Task(vmMor, vcs);
+                    // take a snapshot
+                    m_basicsConnector.CreateSnapshot_Task(vmMor, "temporary snapshot", null, false, false, -1);
+
+                    // extract current snapshot object
+                    var si = m_basicsConnector.GetDynamicProperty<VirtualMachineSnapshotInfo>(vmMor, "snapshot");
+
+                    snapMor = si.currentSnapshot;
+
+                    // get the VM's disk IDs
+                    var vmConfigInfo = m_basicsConnector.GetDynamicProperty<VirtualMachineConfigInfo>(snapMor, "config");
+
+                    VirtualHardware hw = vmConfigInfo.hardware;
+
+                    // loop over VM's disks
+                    var devKeys =
+                        from dev in hw.device
+                        where dev.GetType().Name.Equals("VirtualDisk")
+                        select dev.key;
+
+                    // for each disk return a list of changed extents
+                    changedDisks = devKeys.ToDictionary(
+                                            devKey => devKey,
+                            devKey => m_basicsConnector.QueryChangedDiskAreas(vmMor, snapMor, devKey, 0, "*"));
+                }
+                finally
+                {
+                    // remove the snapshot
+                    if (snapMor != null) m_basicsConnector.RemoveSnapshot_Task(snapMor);
+
+                    // This restore also runs when a step after enabling CBT throws.
+                    if (!cbtEnabled)
+                    {
+                        // restore original CBT setting
+                        var vcs = new VirtualMachineConfigSpec { changeTrackingEnabled = false, changeTrackingEnabledSpecified = true };
+                        m_basicsConnector.ReconfigVM_Task(vmMor, vcs);
+                    }
                 }
             }
 

@@ -53,6 +53,7 @@ namespace Ixdavan.Tests
 
             m_basics.VMPowerOn(vm);
             Assert.True(m_basics.IsVmPoweredOn(vm));
+            Assert.Equal(VirtualMachinePowerState.poweredOn, m_basics.GetRuntimeInfoForVM(vm).powerState);
             ManagedObjectReference snapshot = m_basics.CreateSnapshot(vm, "before", 60);
             Assert.Equal(snapshot.Value, m_basics.GetDynamicProperty<VirtualMachineSnapshotInfo>(vm, "snapshot").currentSnapshot.Value);
 
@@ -128,6 +129,11 @@ namespace Ixdavan.Tests
             DiskChangeInfo regions = m_basics.GetVmActiveRegions(vm).Values.Single();
             Assert.Equal(new[] { "0+512", "65536+1024" }, regions.changedArea.Select(a => a.start + "+" + a.length));
             Assert.Equal(8L << 30, regions.length);
+            Assert.False(m_basics.GetVmConfigInfo(vm).changeTrackingEnabled);
+            Assert.Null(m_basics.GetDynamicPropertyOrNull<VirtualMachineSnapshotInfo>(vm, "snapshot"));
+
+            m_connector.DisableMethods(new[] { vm }, new[] { new DisabledMethodRequest { method = "QueryChangedDiskAreas" } }, "test", false);
+            Assert.ThrowsAny<Exception>(() => m_basics.GetVmActiveRegions(vm));
             Assert.False(m_basics.GetVmConfigInfo(vm).changeTrackingEnabled);
             Assert.Null(m_basics.GetDynamicPropertyOrNull<VirtualMachineSnapshotInfo>(vm, "snapshot"));
         }
