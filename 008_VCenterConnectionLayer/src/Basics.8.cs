@@ -101,8 +101,9 @@ namespace VCenterConnectionLayer
             try
             {
                 process.Start(); 
+                var errorReader = process.StandardError.ReadToEndAsync();
                 string result = process.StandardOutput.ReadToEnd();
-                string error = process.StandardError.ReadToEnd();
+                string error = errorReader.Result;
                 process.WaitForExit();
                 s_logger.Info("*******************************************************************");
                 s_logger.Info("Batch standard output                                             *");

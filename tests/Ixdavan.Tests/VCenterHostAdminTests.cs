@@ -117,6 +117,12 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
+        public void BatchWritingMuchToStandardErrorEnds()
+        {
+            Assert.True(Task.Run(() => m_basics.RunBatch("/bin/sh", new[] { "-c", "head -c 200000 /dev/zero >&2" })).Wait(10000));
+        }
+
+        [Fact]
         public void UnknownCounterIsRefusedAndNotDescribed()
         {
             ManagedObjectReference vm = m_connector.GetDecendentMoRef(null, "VirtualMachine", "web01");
