@@ -140,7 +140,7 @@ namespace VCenterConnectionLayer
                             if (deviceUrl.importKey.Equals(ovfFileItem.deviceId))
                             {
                                 var relativeUrlOfVmdk = Path.GetDirectoryName(ovfFileItem.path);
-                                var vmdkFilePath = (relativeUrlOfVmdk != "") ? ovfFileItem.path :
+                                var vmdkFilePath = (relativeUrlOfVmdk != "") ? Path.Combine(Path.GetDirectoryName(m_ovfFile), ovfFileItem.path) :
                                     Path.GetDirectoryName(m_ovfFile) + Path.DirectorySeparatorChar + Path.GetFileName(ovfFileItem.path);
 
                                 var fileInfo = new System.IO.FileInfo(vmdkFilePath);
@@ -320,7 +320,7 @@ namespace VCenterConnectionLayer
                 }
                 var om = new OvfNetworkMapping();
                 om.network = networks[0];
-                networkMap = new[] { om, om };
+                networkMap = new[] { om, new OvfNetworkMapping { network = networks[0] } };
             }
 
             for (int j = 0; j < networkMap.Length; j++)
