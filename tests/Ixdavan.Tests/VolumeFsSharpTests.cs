@@ -51,11 +51,12 @@ namespace Ixdavan.Tests
 
                         var found = new VolumeFsDetector().DetectFsPerVolumes(volumes);
 
-                        // mkfs.fat's own OEM name is not "MSDOS5.0", so the unpatched image is no FAT volume to the probe
-                        Assert.Equal(new[] { FsType.Ntfs, FsType.FAT32, FsType.JFS }, found.Select(f => f.FileSystemInfo.Type).ToArray());
-                        Assert.Equal(new[] { "v0", "v1", "v3" }, found.Select(f => f.VolumeIdentifier.GenericId));
+                        // mkfs.fat's own OEM name is not "MSDOS5.0": the unpatched image is known by its FAT type label
+                        Assert.Equal(new[] { FsType.Ntfs, FsType.FAT32, FsType.FAT32, FsType.JFS }, found.Select(f => f.FileSystemInfo.Type).ToArray());
+                        Assert.Equal(new[] { "v0", "v1", "v2", "v3" }, found.Select(f => f.VolumeIdentifier.GenericId));
                         Assert.IsType<FatFs>(found[1]);
-                        Assert.IsType<JfsFileSystem>(found[2]);
+                        Assert.IsType<FatFs>(found[2]);
+                        Assert.IsType<JfsFileSystem>(found[3]);
                         Assert.Throws<System.NotImplementedException>(() => found[1].GetRootDir());
                     });
                 }
