@@ -46,8 +46,8 @@ namespace ZcmCommon.VisualObject
         /// <param name="direction">the ZcmProtectionGroupStateVisual</param>
         public ZcmAlertAffectedVPG(ProtectionGroupIdentifier identifier, string name, VMIdentifier sampleVM, ZcmProtectionGroupStateVisual direction)
         {
-            // Stored as given. The class does not override Equals, so two instances describing the
-            // same protection group compare by reference and are unequal.
+            // Stored as given. Equals compares these values, so two instances describing the
+            // same protection group are equal.
             this.Identifier = identifier;
             this.Name = name;
             this.SampleVM = sampleVM;
@@ -62,6 +62,42 @@ namespace ZcmCommon.VisualObject
         {
             // Used for logging only. Direction prints through its own ToString.
             return string.Format("Id={0} Name={1} sampleVM={2} Direction={3}", this.Identifier, this.Name, this.SampleVM, this.Direction);
+        }
+
+        /// <summary>
+        /// Determines whether the specified object describes the same affected VPG
+        /// </summary>
+        /// <param name="obj">the object to compare with</param>
+        /// <returns>true if all attributes are equal</returns>
+        public override bool Equals(object obj)
+        {
+            ZcmAlertAffectedVPG other = obj as ZcmAlertAffectedVPG;
+            if (other == null)
+            {
+                return false;
+            }
+
+            return object.Equals(this.Identifier, other.Identifier)
+                && string.Equals(this.Name, other.Name)
+                && object.Equals(this.SampleVM, other.SampleVM)
+                && this.Direction == other.Direction;
+        }
+
+        /// <summary>
+        /// Gets a hash code based on the object's attributes
+        /// </summary>
+        /// <returns>the hash code</returns>
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                int hash = 17;
+                hash = (hash * 31) + (this.Identifier?.GetHashCode() ?? 0);
+                hash = (hash * 31) + (this.Name?.GetHashCode() ?? 0);
+                hash = (hash * 31) + (this.SampleVM?.GetHashCode() ?? 0);
+                hash = (hash * 31) + this.Direction.GetHashCode();
+                return hash;
+            }
         }
     }
 }
