@@ -93,6 +93,17 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
+        public void AnAlertRowWithAffectedVpgsAndNoHelpIdEqualsItsCopy()
+        {
+            var vpgs = new List<ZcmAlertAffectedVPG> { new ZcmAlertAffectedVPG(new ProtectionGroupIdentifier("pg1"), "vpg one", new VMIdentifier("vm-1"), ZcmProtectionGroupStateVisual.Outgoing) };
+            var row = new ZcmAlertVisualObject(SystemStateAlertLevel.Warning, vpgs, new DateTime(2026, 1, 2, 3, 4, 5, DateTimeKind.Utc),
+                "site-a", "low journal", "Vpg", "k1", false, null, new List<AlertAffectedOrg>());
+            var copy = RoundTrip(row);
+            Assert.Equal(row, copy);
+            Assert.Equal(row.GetHashCode(), copy.GetHashCode());
+        }
+
+        [Fact]
         public void AlertContainersOfEqualGroupsAreOneKeyAndANullGroupFallsBack()
         {
             var first = new ZcmAlertContainerOfZalrolinAlerts(AlertGroup("k1"));

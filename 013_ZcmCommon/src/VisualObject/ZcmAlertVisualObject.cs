@@ -85,7 +85,7 @@ namespace ZcmCommon.VisualObject
         /// <summary>
         /// Every field takes part, including StartTime and IsDismissed, so dismissing an alert
         /// makes it unequal to its earlier copy. SiteName, Description, AlertEntity, Id and HelpId
-        /// use instance Equals, so on this side they must be non-null.
+        /// use static string.Equals, so they may be null on either side.
         /// </summary>
         public bool Equals(ZcmAlertVisualObject other)
         {
@@ -93,12 +93,12 @@ namespace ZcmCommon.VisualObject
                    Level.Equals(other.Level) &&
                    EqualityUtil.EqualLists(Entities, other.Entities) &&
                    StartTime.Equals(other.StartTime) &&
-                   SiteName.Equals(other.SiteName) &&
-                   Description.Equals(other.Description) &&
-                   AlertEntity.Equals(other.AlertEntity) &&
-                   Id.Equals(other.Id) &&
+                   string.Equals(SiteName, other.SiteName) &&
+                   string.Equals(Description, other.Description) &&
+                   string.Equals(AlertEntity, other.AlertEntity) &&
+                   string.Equals(Id, other.Id) &&
                    IsDismissed.Equals(other.IsDismissed) &&
-                   HelpId.Equals(other.HelpId) &&
+                   string.Equals(HelpId, other.HelpId) &&
                    EqualityUtil.EqualLists(AffectedOrgs, other.AffectedOrgs);
         }
 
