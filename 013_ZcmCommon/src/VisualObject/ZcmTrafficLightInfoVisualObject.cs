@@ -43,6 +43,11 @@ namespace ZcmCommon.VisualObject
             return other != null && Description == other.Description;
         }
 
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as ZcmTrafficLightInfoVisualObject);
+        }
+
         public override int GetHashCode()
         {
             return Description.EnumerableGetHashCode();
