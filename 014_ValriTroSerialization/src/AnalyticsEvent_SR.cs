@@ -736,8 +736,8 @@ namespace ValriTro.Serialization
 
         /// <summary>
         /// Adds the member hash codes together, with wraparound on overflow. The dictionaries
-        /// contribute reference-based hashes, so two records holding equal but separate
-        /// dictionaries usually hash differently.
+        /// contribute only their entry counts, so two records holding equal but separate
+        /// dictionaries hash alike.
         /// </summary>
         public override int GetHashCode()
         {
@@ -752,12 +752,12 @@ namespace ValriTro.Serialization
             returnHashCode += this.Text.GetHashCode();
             returnHashCode += this.Details.GetHashCode();
             returnHashCode += this.VraTime.GetHashCode();
-            returnHashCode += this.StringEntries.GetHashCode();
-            returnHashCode += this.U32Entries.GetHashCode();
-            returnHashCode += this.U64Entries.GetHashCode();
-            returnHashCode += this.LongEntries.GetHashCode();
-            returnHashCode += this.IntEntries.GetHashCode();
-            returnHashCode += this.DoubleEntries.GetHashCode();
+            returnHashCode += this.StringEntries.Count;
+            returnHashCode += this.U32Entries.Count;
+            returnHashCode += this.U64Entries.Count;
+            returnHashCode += this.LongEntries.Count;
+            returnHashCode += this.IntEntries.Count;
+            returnHashCode += this.DoubleEntries.Count;
 
             return returnHashCode;
         }
