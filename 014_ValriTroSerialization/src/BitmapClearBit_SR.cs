@@ -136,8 +136,8 @@ namespace ValriTro.Serialization
         {
             int ret = 0;
             ret += VolumeIdentifier.GetHashCode();
-            // A reference hash, so it does not follow the content-based Equals.
-            ret += OffsetLBs.GetHashCode();
+            // A content hash, so it follows the content-based Equals.
+            unchecked { foreach (var off in OffsetLBs) ret = ret * 31 + off.GetHashCode(); }
             return ret;
         }
 
