@@ -150,7 +150,17 @@ namespace ValriTro.Serialization
         {
             int hashCode = 0;
             
-            hashCode += OffsetBlocks.GetHashCode();            hashCode += DirtyBitsSizeBytes.GetHashCode();            hashCode += (DirtyBits == null ? 0 : DirtyBits.GetHashCode());
+            hashCode += OffsetBlocks.GetHashCode();            hashCode += DirtyBitsSizeBytes.GetHashCode();
+            if (DirtyBits != null)
+            {
+                unchecked
+                {
+                    foreach (Byte b in DirtyBits)
+                    {
+                        hashCode = hashCode * 31 + b;
+                    }
+                }
+            }
             return hashCode;
         }
         public override string ToString()
