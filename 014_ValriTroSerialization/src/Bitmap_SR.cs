@@ -130,9 +130,11 @@ namespace ValriTro.Serialization
         {
             int result = 0;
             
-            // This uses List.GetHashCode, which is reference-based. Two lists that compare equal
-            // can hash differently, so the result does not match Equals.
-            result += BitmapRegions.GetHashCode();
+            // Combines each region's hash in order, so lists that compare equal hash alike.
+            for (int i = 0; i < BitmapRegions.Count; i++)
+            {
+                result = unchecked(result * 31 + BitmapRegions[i].GetHashCode());
+            }
             
             return result;
         }
