@@ -147,9 +147,9 @@ namespace ValriTro.Serialization
         {
             int ret = 0;
             ret += CheckpointID.GetHashCode();
-            // This adds the list's reference hash, not its contents, so two instances that compare
-            // equal can still hash differently.
-            ret += ProtectedVolumes.GetHashCode();
+            // Each volume ID is folded in by value, so instances that compare equal hash the same.
+            foreach (var v in ProtectedVolumes)
+                ret = unchecked(ret * 31 + v.GetHashCode());
             return ret;
         }
 

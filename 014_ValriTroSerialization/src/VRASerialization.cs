@@ -141,7 +141,7 @@ namespace ValriTro.Serialization
 		public override int GetHashCode()
 		{
 			int hash = 0;
-			hash += this.MirrorIdentifiersToOldestCheckpoints.GetHashCode();
+			foreach (var pair in this.MirrorIdentifiersToOldestCheckpoints) hash += pair.Key.GetHashCode() ^ pair.Value.GetHashCode();
 
 			return hash;
 		}
@@ -342,7 +342,7 @@ Each returned checkpoint list is sorted from current checkpoint to the oldest. I
 		public override int GetHashCode()
 		{
 			int hash = 0;
-			hash += this.MirrorIdentifiersToOldestCheckpoints.GetHashCode();
+			foreach (var pair in this.MirrorIdentifiersToOldestCheckpoints) hash += pair.Key.GetHashCode() ^ pair.Value.GetHashCode();
 			hash += this.MaxCpsNumberPerMirror.GetHashCode();
 
 			return hash;
@@ -530,7 +530,7 @@ The MirrorIdentifiersToHealthCheckpoints has a mapping between a mirror identifi
 		public override int GetHashCode()
 		{
 			int hash = 0;
-			hash += this.MirrorIdentifiersToHealthCheckpoints.GetHashCode();
+			foreach (var pair in this.MirrorIdentifiersToHealthCheckpoints) hash += pair.Key.GetHashCode() ^ pair.Value.GetHashCode();
 
 			return hash;
 		}
@@ -703,7 +703,7 @@ Each bit in the bitmap (BitArray) indicates wheather the checkpoint identifier F
 		public override int GetHashCode()
 		{
 			int hash = 0;
-			hash += this.BitArray.GetHashCode();
+			foreach (Byte b in this.BitArray) hash = unchecked(hash * 31 + b);
 			hash += this.FisrtIdentifier.GetHashCode();
 
 			return hash;
@@ -1036,7 +1036,7 @@ Each entry contain an indication wheather or not the checkpoint exists.
 		{
 			int hash = 0;
 			hash += this.ReturnCode.GetHashCode();
-			hash += this.MirrorsToCheckpointsStatusMap.GetHashCode();
+			foreach (var pair in this.MirrorsToCheckpointsStatusMap) hash += pair.Key.GetHashCode() ^ pair.Value.GetHashCode();
 
 			return hash;
 		}
