@@ -323,9 +323,9 @@ namespace ValriTro.Serialization
 			hash += OwnersIdentifierGuid.GetHashCode();
 			hash += MirrorIdentifier.GetHashCode();
 			hash += (MetadataLogSegment == null ? 0 : MetadataLogSegment.GetHashCode());
-			// This uses the dictionary's reference hash, so instances equal under CompareTo may
-			// hash differently.
-			hash += GrainPools.GetHashCode();
+			// Entry hashes are summed so the result does not depend on enumeration order.
+			foreach (KeyValuePair<JournalRole_SR, UInt64> entry in GrainPools)
+				hash += entry.Key.GetHashCode() ^ entry.Value.GetHashCode();
 			hash += ProtectedVolumeIdentifier.GetHashCode();
 			hash += (VmwareDlp == null ? 0 : VmwareDlp.GetHashCode());
 			hash += (AwsTargetDiskParams == null ? 0 : AwsTargetDiskParams.GetHashCode());
