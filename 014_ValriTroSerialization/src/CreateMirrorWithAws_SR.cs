@@ -333,9 +333,10 @@ namespace ValriTro.Serialization
 			hash += OwnersIdentifierGuid.GetHashCode();
 			hash += MirrorIdentifier.GetHashCode();
 			hash += (MetadataLogSegment == null ? 0 : MetadataLogSegment.GetHashCode());
-			// This adds the dictionary's reference hash, not a hash of its contents, so instances
-			// that are equal through CompareTo can hash differently.
-			hash += GrainPools.GetHashCode();
+			// This adds a hash of each pool entry's key and value, summed so that the result does
+			// not depend on the dictionary's enumeration order.
+			foreach (KeyValuePair<JournalRole_SR, UInt64> entry in GrainPools)
+				hash += entry.Key.GetHashCode() ^ entry.Value.GetHashCode();
 			hash += ProtectedVolumeIdentifier.GetHashCode();
 			hash += (VmwareDlp == null ? 0 : VmwareDlp.GetHashCode());
 			hash += (AwsTargetDiskParams == null ? 0 : AwsTargetDiskParams.GetHashCode());
