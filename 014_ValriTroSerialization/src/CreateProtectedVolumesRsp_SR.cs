@@ -178,8 +178,10 @@ namespace ValriTro.Serialization
         public override int GetHashCode()
         {
             int hc = 0;
-            // Null map hashes to 0; otherwise this is the dictionary's reference hash.
-            hc += (ResponseMap != null) ? ResponseMap.GetHashCode() : 0;
+            // Null map hashes to 0; otherwise entries are combined independently of their order.
+            if (ResponseMap != null)
+                foreach (KeyValuePair<ulong, ReturnCode_SR> kvp in ResponseMap)
+                    hc = unchecked(hc + (kvp.Key.GetHashCode() ^ kvp.Value.GetHashCode()));
             return hc;
         }
 
