@@ -134,13 +134,14 @@ namespace ValriTro.Serialization
         }
 
         /// <summary>
-        /// Uses the list's reference hash, so two Equal instances holding different lists usually
-        /// hash differently.
+        /// Combines the hashes of the elements, so two Equal instances holding different lists
+        /// hash alike.
         /// </summary>
         public override int GetHashCode()
         {
             int hc = 0;
-            hc += ParamsList.GetHashCode();
+            for (int i = 0; i < ParamsList.Count; i++)
+                hc = unchecked(hc * 31 + ParamsList[i].GetHashCode());
             return hc;
         }
 
