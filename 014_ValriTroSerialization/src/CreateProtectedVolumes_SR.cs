@@ -152,9 +152,12 @@ public class CreateProtectedVolumes_SR : BaseSerializable
     {
         int hash = 0;
 
-        // This hashes the List reference and not its contents, so two lists that are equal under
-        // Equals will usually get different hash codes.
-        hash += ParamsList.GetHashCode();
+        // This combines the element hash codes, so two lists that are equal under Equals get the
+        // same hash code.
+        foreach (CreateProtectedVolumeParameters_SR element in ParamsList)
+        {
+            hash = unchecked(hash * 31 + element.GetHashCode());
+        }
 
         return hash;
     }
