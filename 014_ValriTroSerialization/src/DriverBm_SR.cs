@@ -127,7 +127,14 @@ namespace ValriTro.Serialization
         {
             int hashCode = 0;
             
-            hashCode += ResyncSyq.GetHashCode();            hashCode += BitmapRegions.GetHashCode();
+            hashCode += ResyncSyq.GetHashCode();
+            unchecked
+            {
+                foreach (BitmapRegion_SR region in BitmapRegions)
+                {
+                    hashCode = hashCode * 31 + region.GetHashCode();
+                }
+            }
             return hashCode;
         }
         public override string ToString()
