@@ -108,8 +108,9 @@ namespace ValriTro.Serialization
 		public override int GetHashCode()
 		{
 			int hash = 0;
-			// This hashes the list reference and not its contents.
-			hash += this.DataPoolIds.GetHashCode();
+			// This hashes the list contents in order.
+			foreach (ulong id in this.DataPoolIds)
+				hash = unchecked(hash * 31 + id.GetHashCode());
 			return hash;
 		}
 
