@@ -145,8 +145,9 @@ namespace ValriTro.Serialization
 		{
 			int hash = 0;
 			hash += this.ReturnCode.GetHashCode();
-			// This hashes the dictionary reference and not its entries.
-			hash += this.DataPoolsStatuses.GetHashCode();
+			// This hashes the dictionary keys, summed so that the enumeration order does not matter.
+			foreach(ulong key in this.DataPoolsStatuses.Keys)
+				hash += key.GetHashCode();
 			return hash;
 		}
 

@@ -546,8 +546,7 @@ public class DssQueryRepositoryPropertiesRsp_SR : BaseSerializable
     {
         int hashCode = 0;
 
-        // This is the dictionary's reference hash, not one built from its entries.
-        hashCode += this.Properties.GetHashCode();
+        foreach (KeyValuePair<System.String, System.String> item in Properties) hashCode += item.Key.GetHashCode() + item.Value.GetHashCode();
         hashCode += this.Res.GetHashCode();
 
         return hashCode;
