@@ -126,7 +126,11 @@ public class DssQueryOpenRepositoriesRsp_SR : BaseSerializable {
 
 	public override int GetHashCode() {
 		int hash = 0;
-		hash += RepositoryIds.GetHashCode();
+		if (RepositoryIds != null) {
+			foreach (ulong id in RepositoryIds) {
+				hash = unchecked(hash * 31 + id.GetHashCode());
+			}
+		}
 		hash += QueryStatus.GetHashCode();
 		return hash;
 	}
