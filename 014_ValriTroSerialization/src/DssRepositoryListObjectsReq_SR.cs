@@ -115,7 +115,7 @@ public class DssRepositoryListObjectsReq_SR : BaseSerializable {
 		int hash = 0;
 		hash += KeyPrefix.GetHashCode();
 		hash += MaxEntries.GetHashCode();
-		hash += IteratorHandle.GetHashCode();
+		if (IteratorHandle != null) hash += IteratorHandle.GetHashCode();
 		return hash;
 	}
 
