@@ -153,8 +153,8 @@ public class DssRepositoryListObjectsRsp_SR : BaseSerializable {
 
 	public override int GetHashCode() {
 		int hash = 0;
-		hash += Entries.GetHashCode();
-		hash += IteratorHandle.GetHashCode();
+		hash += (Entries == null) ? 0 : Entries.Count;
+		hash += (IteratorHandle == null) ? 0 : StringComparer.CurrentCulture.GetHashCode(IteratorHandle);
 		hash += ListStatus.GetHashCode();
 		return hash;
 	}
