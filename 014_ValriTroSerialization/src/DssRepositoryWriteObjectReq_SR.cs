@@ -108,7 +108,10 @@ public bool Deserialize(StreamReader s, char containerEndChar) {
 	{
 		int hashCode = 0;
 		hashCode += this.Key.GetHashCode();
-		hashCode += (this.Data != null ? this.Data.GetHashCode() : 0);
+		if (this.Data != null)
+		{
+			foreach (byte b in this.Data) hashCode = unchecked(hashCode * 31 + b);
+		}
 		return hashCode;
 	}
 
