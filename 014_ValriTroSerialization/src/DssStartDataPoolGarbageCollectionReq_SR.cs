@@ -174,9 +174,9 @@ namespace ValriTro.Serialization
 		{
 			int hash = 0;
 			hash += this.DataPoolId.GetHashCode();
-			// These hash the list references and not their contents.
-			hash += this.ValidDoms.GetHashCode();
-			hash += (this.InvalidDomsHint == null) ? 0 : this.InvalidDomsHint.GetHashCode();
+			// These hash the list sizes, which equal instances always share.
+			hash += this.ValidDoms.Count.GetHashCode();
+			hash += (this.InvalidDomsHint == null) ? 0 : this.InvalidDomsHint.Count.GetHashCode();
 			return hash;
 		}
 
