@@ -269,14 +269,16 @@ namespace ValriTro.Serialization
 			return this.CompareTo(obj) == 0;
 		}
 		/// <summary>
-		/// Hashes the list reference, so equal contents in distinct lists do not produce the same
-		/// hash.
+		/// Hashes the list entries, so equal contents in distinct lists produce the same hash.
 		/// </summary>
 		public override int GetHashCode()
 		{
 			Int32 retVal = 0;
 			// Add AllTweaksMetadata hash
-			retVal += this.AllTweaksMetadata.GetHashCode();
+			for (int i = 0; i < this.AllTweaksMetadata.Count; i++)
+			{
+				retVal = unchecked(retVal * 31 + this.AllTweaksMetadata[i].GetHashCode());
+			}
 			return retVal;
 		}
 		public override String ToString()
