@@ -154,15 +154,17 @@ namespace ValriTro.Serialization
         }
 
         /// <summary>
-        /// Uses the list's reference hash, so equal responses made from separate lists usually hash
-        /// differently.
+        /// Combines the hashes of the events in list order, so equal responses hash alike.
         /// </summary>
         public override int GetHashCode()
         {
 
             int returnHashCode = 0;
 
-            returnHashCode += this.AnalyticsEvents.GetHashCode();
+            for (int listIndex = 0; listIndex < this.AnalyticsEvents.Count; listIndex++)
+            {
+                returnHashCode = unchecked(returnHashCode * 31 + this.AnalyticsEvents[listIndex].GetHashCode());
+            }
 
             return returnHashCode;
         }
