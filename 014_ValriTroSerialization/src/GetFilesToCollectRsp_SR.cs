@@ -150,8 +150,11 @@ namespace ValriTro.Serialization
 		public override int GetHashCode()
 		{
 			int hc = 0;
-			// This hashes the list reference, not its contents.
-			hc += LogFileEntries.GetHashCode();
+			// This hashes the list contents in order, matching CompareTo.
+			foreach (var entry in LogFileEntries)
+			{
+				hc = unchecked(hc * 31 + entry.GetHashCode());
+			}
 			return hc;
 		}
 		public override String ToString()
