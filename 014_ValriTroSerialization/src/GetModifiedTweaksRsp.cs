@@ -319,8 +319,8 @@ namespace ValriTro.Serialization
 			return this.CompareTo(obj) == 0;
 		}
 		/// <summary>
-		/// This uses the list reference's hash, not the contents, so two equal responses with
-		/// separate lists usually hash differently.
+		/// This combines the hashes of the list's entries, so equal responses with separate
+		/// lists hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
@@ -329,7 +329,10 @@ namespace ValriTro.Serialization
 			retVal += this.ReturnCode.GetHashCode();
 
 			// Add ModifiedTweakEntries hash
-			retVal += this.ModifiedTweakEntries.GetHashCode();
+			for (int i = 0; i < this.ModifiedTweakEntries.Count; i++)
+			{
+				retVal = unchecked(retVal * 31 + this.ModifiedTweakEntries[i].GetHashCode());
+			}
 			return retVal;
 		}
 		public override String ToString()
