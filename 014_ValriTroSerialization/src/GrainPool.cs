@@ -206,9 +206,8 @@ namespace ValriTro.Serialization
             hash += JournalRole.GetHashCode();
             hash += Id.GetHashCode();
             hash += IsNew.GetHashCode();
-            // This adds the list reference's hash, not the hashes of its elements, so the value is
-            // not tied to content equality.
-            hash += LogSegments.GetHashCode();
+            // This adds the hashes of the list's elements, so the value follows content equality.
+            foreach (LogSegment_SR e in LogSegments) hash += e.GetHashCode();
             return hash;
         }
 
@@ -637,8 +636,8 @@ namespace ValriTro.Serialization
         {
             Int32 hash = 0;
             hash += Id.GetHashCode();
-            // The list reference is hashed, not its elements.
-            hash += LogSegments.GetHashCode();
+            // The list's elements are hashed, not the list reference.
+            foreach (LogSegment_SR e in LogSegments) hash += e.GetHashCode();
             return hash;
         }
 
@@ -819,8 +818,8 @@ namespace ValriTro.Serialization
         {
             Int32 hash = 0;
             hash += Id.GetHashCode();
-            // The list reference is hashed, not its elements.
-            hash += LogSegments.GetHashCode();
+            // The list's elements are hashed, not the list reference.
+            foreach (LogSegment_SR e in LogSegments) hash += e.GetHashCode();
             return hash;
         }
 
@@ -1149,8 +1148,8 @@ namespace ValriTro.Serialization
         {
             Int32 hash = 0;
             hash += OccupiedSpaceLbs.GetHashCode();
-            // The list reference is hashed, not its contents.
-            hash += LogVolumesToFreeSpaceMap.GetHashCode();
+            // The list's contents are hashed, not the list reference.
+            foreach (VolumeIdAndFreeSpace_SR e in LogVolumesToFreeSpaceMap) hash += e.GetHashCode();
             hash += IsActive.GetHashCode();
             return hash;
         }
@@ -1362,9 +1361,9 @@ namespace ValriTro.Serialization
         public override Int32 GetHashCode()
         {
             Int32 hash = 0;
-            // This hashes the dictionary instance, not its contents, so two objects that are Equal
-            // can still return different hash codes.
-            hash += StatusMap.GetHashCode();
+            // This sums the hashes of the entries, so two objects that are Equal return the same
+            // hash code regardless of enumeration order.
+            foreach (var entry in StatusMap) hash += entry.Key.GetHashCode() + entry.Value.GetHashCode();
             return hash;
         }
 

@@ -110,6 +110,16 @@ namespace Ixdavan.Tests
             Assert.Equal(text, Write(copy));
         }
 
+        [Theory]
+        [MemberData(nameof(RoundTripMessages))]
+        public void DecodedCopyHashesLikeItsOriginal(string family, BaseSerializable original)
+        {
+            // A copy held in separate lists, maps and arrays must hash alike, or hash sets miss it.
+            var copy = Read(original.GetType(), Write(original));
+            Assert.True(original.Equals(copy), family);
+            Assert.Equal(original.GetHashCode(), copy.GetHashCode());
+        }
+
         /// <summary>Expected texts follow each class's Serialize code and its comments.</summary>
         public static TheoryData<BaseSerializable, string> DocumentedTexts = new TheoryData<BaseSerializable, string>
         {
