@@ -296,7 +296,7 @@ namespace ValriTro.Serialization
         {
             int hash = 0;
             
-            hash += QueuesStatus.GetHashCode();
+            foreach (var q in QueuesStatus) hash += q.GetHashCode();
             hash += Timestamp.GetHashCode();
             hash += TimesLimitedByBwRegulator.GetHashCode();
             hash += IsLimitedByNetwork.GetHashCode();
@@ -688,7 +688,7 @@ namespace ValriTro.Serialization
             hash += OwnersIdentifierGuid.GetHashCode();
             hash += MirrorIdentifier.GetHashCode();
             hash += (MetadataLogSegment == null ? 0 : MetadataLogSegment.GetHashCode());
-            hash += GrainPools.GetHashCode();
+            foreach (var kv in GrainPools) hash += kv.Key.GetHashCode() ^ kv.Value.GetHashCode();
             hash += ProtectedVolumeIdentifier.GetHashCode();
             hash += Dlp.GetHashCode();
             hash += IsRdm.GetHashCode();

@@ -396,7 +396,7 @@ namespace ValriTro.Serialization
             int hashCode = 0;
             hashCode += VraInternalIdentifier.GetHashCode();
             hashCode += ObjcetState.GetHashCode();
-            hashCode += QueuesStatus.GetHashCode();
+            foreach (VraQueueStatus_SR queue in QueuesStatus) hashCode += queue.GetHashCode();
             hashCode += Timestamp.GetHashCode();
             hashCode += TimesLimited.GetHashCode();
             hashCode += TimesPaused.GetHashCode();

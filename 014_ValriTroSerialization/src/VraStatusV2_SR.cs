@@ -170,8 +170,8 @@ namespace ValriTro.Serialization
         override public int GetHashCode()
         {
             int hashCode = 0;
-            hashCode += BucketBoundaries.GetHashCode();
-            hashCode += BucketCounters.GetHashCode();
+            foreach (UInt32 boundary in BucketBoundaries) hashCode += boundary.GetHashCode();
+            foreach (UInt64 counter in BucketCounters) hashCode += counter.GetHashCode();
             return hashCode;
         }
 
@@ -411,7 +411,7 @@ namespace ValriTro.Serialization
             hashCode += VraInternalIdentifier.GetHashCode();
             hashCode += TimesLimitedByBwRegulator.GetHashCode();
             hashCode += TimesNetRecvPaused.GetHashCode();
-            hashCode += CompressionLevelsHistogram.GetHashCode();
+            foreach (UInt64 level in CompressionLevelsHistogram) hashCode += level.GetHashCode();
             hashCode += IoSizesBeforeSplit.GetHashCode();
             hashCode += IoSizesAfterSplit.GetHashCode();
             return hashCode;
