@@ -604,7 +604,10 @@ namespace ValriTro.Serialization
             int ret = 0;
 
             ret += this.ReturnCode.GetHashCode();
-            ret += this.PeerVrasStatus.GetHashCode();
+            foreach (KeyValuePair<ulong, PeerVraStatusV2_SR> entry in PeerVrasStatus)
+            {
+                ret += entry.Key.GetHashCode() * 31 + entry.Value.GetHashCode();
+            }
             return ret;
         }
 

@@ -189,7 +189,7 @@ namespace ValriTro.Serialization
             int ret = 0;
 
             ret += this.ReturnCode.GetHashCode();
-            ret += this.PeerVrasStatus.GetHashCode();
+            foreach (KeyValuePair<ulong, PeerVraStatus_SR> entry in PeerVrasStatus) ret += entry.Key.GetHashCode() ^ entry.Value.GetHashCode();
             return ret;
         }
 
