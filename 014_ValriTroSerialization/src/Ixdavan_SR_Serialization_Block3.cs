@@ -427,7 +427,8 @@ namespace ValriTro.Serialization
 
             // A null list adds nothing, so it hashes as zero.
             if (this.LogSegments != null)
-                ret += this.LogSegments.GetHashCode();
+                foreach (LogSegment_SR seg in this.LogSegments)
+                    ret = ret * 31 + seg.GetHashCode();
             return ret;
         }
 
