@@ -812,9 +812,9 @@ namespace ValriTro.Serialization
             int ret = 0;
 
             //VoluemsToPause
-            ret += VoluemsToPause.GetHashCode();
+            foreach (UInt64 v in VoluemsToPause) ret += v.GetHashCode();
             //VoluemsToResume
-            ret += VoluemsToResume.GetHashCode();
+            foreach (UInt64 v in VoluemsToResume) ret += v.GetHashCode();
 
             return ret;
         }
@@ -1447,7 +1447,7 @@ namespace ValriTro.Serialization
             //ResourceGroup
             ret += ResourceGroup.GetHashCode();
             //EndpointsMap
-            ret += EndpointsMap.GetHashCode();
+            foreach (KeyValuePair<String, String> pair in EndpointsMap) ret += pair.Key.GetHashCode() + pair.Value.GetHashCode();
 
             return ret;
         }
