@@ -197,8 +197,8 @@ namespace ValriTro.Serialization
             // the 1 that Serialize writes.
             int hasNullableValue;
             BaseSerializable.DeserializeInt(s, '*', out hasNullableValue);
-            // When the flag is zero the property is left untouched, so it keeps whatever value
-            // this instance already held rather than being reset to null.
+            // When the flag is zero the property is reset to null.
+            LatestCheckpointIdentifier = null;
             if (hasNullableValue != 0)
             {
                 LatestCheckpointIdentifier = 0uL;
@@ -216,6 +216,7 @@ namespace ValriTro.Serialization
             LatestCheckpointAgeMinutes = tmpLatestCheckpointAgeMinutes;
 
             BaseSerializable.DeserializeInt(s, '*', out hasNullableValue);
+            CriticalCp = null;
             if (hasNullableValue != 0)
             {
                 CriticalCp = 0uL;
@@ -225,6 +226,7 @@ namespace ValriTro.Serialization
             }
 
             BaseSerializable.DeserializeInt(s, '*', out hasNullableValue);
+            IncrementalReadCheckpoint = null;
             if (hasNullableValue != 0)
             {
                 IncrementalReadCheckpoint = 0uL;
