@@ -130,8 +130,9 @@ namespace ValriTro.Serialization
         public override int GetHashCode()
         {
             int ret = 0;
-            // This is the list's reference hash, so it does not follow content equality.
-            ret += CheckpointsHardeningGroups.GetHashCode();
+            // Combine the groups' own hashes, so the hash follows content equality.
+            for (int i = 0; i < CheckpointsHardeningGroups.Count; ++i)
+                ret = unchecked(ret * 31 + CheckpointsHardeningGroups[i].GetHashCode());
             return ret;
         }
 
