@@ -127,8 +127,9 @@ namespace ValriTro.Serialization
         public override int GetHashCode()
         {
             int ret = 0;
-            // The hash is per list instance, so equal contents can hash differently.
-            ret += VolumeIdentifiers.GetHashCode();
+            // The hash is built from the list contents, so equal lists hash alike.
+            for (int i = 0; i < VolumeIdentifiers.Count; ++i)
+                ret = unchecked(ret * 31 + VolumeIdentifiers[i].GetHashCode());
             return ret;
         }
 
