@@ -149,7 +149,8 @@ namespace ValriTro.Serialization
         {
             int hash = 0;
             // sum of all field hash codes
-            hash += RestoresInfo.GetHashCode();
+            for (int i = 0; i < RestoresInfo.Count; i++)
+                hash += RestoresInfo[i].GetHashCode();
             return hash;
         }
         #endregion
