@@ -180,9 +180,15 @@ namespace ValriTro.Serialization
         public override int GetHashCode()
         {
             int hash = 0;
-            // The reference hash of the dictionary ignores its contents, so equal instances
-            // holding distinct maps can hash differently.
-            hash += (this.VolumesStatus == null) ? 0 : this.VolumesStatus.GetHashCode();
+            // Keys are summed so the hash does not depend on enumeration order, and equal
+            // instances holding distinct maps hash alike.
+            if (this.VolumesStatus != null)
+            {
+                foreach (UInt64 key in this.VolumesStatus.Keys)
+                {
+                    hash = unchecked(hash + key.GetHashCode());
+                }
+            }
             return hash;
         }
 
