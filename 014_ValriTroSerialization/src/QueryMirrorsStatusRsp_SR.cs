@@ -167,9 +167,16 @@ namespace ValriTro.Serialization
         public override int GetHashCode()
         {
             int a = 0;
-            // This hashes the map reference and not its contents, and it throws when StatusMap is
-            // null.
-            a += StatusMap.GetHashCode();
+            // The hash is built from the map's count and keys, summed so that insertion order does
+            // not matter. A null map hashes to 0.
+            if (StatusMap != null)
+            {
+                a = StatusMap.Count;
+                foreach (var k in StatusMap.Keys)
+                {
+                    a = unchecked(a + k.GetHashCode());
+                }
+            }
 
             return a;
         }
