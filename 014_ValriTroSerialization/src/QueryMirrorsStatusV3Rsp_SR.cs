@@ -155,9 +155,19 @@ namespace ValriTro.Serialization
         public override int GetHashCode()
         {
             int a = 0;
-            // The hash comes from the map reference and not its entries, and a null map throws
-            // here.
-            a += StatusMap.GetHashCode();
+            // The hash comes from the map's keys, independent of enumeration order. A null map
+            // hashes to 0.
+            if (StatusMap != null)
+            {
+                unchecked
+                {
+                    a += StatusMap.Count;
+                    foreach (var m in StatusMap)
+                    {
+                        a += m.Key.GetHashCode();
+                    }
+                }
+            }
 
             return a;
         }
