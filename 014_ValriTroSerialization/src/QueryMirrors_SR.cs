@@ -123,9 +123,8 @@ namespace ValriTro.Serialization
         public override int GetHashCode()
         {
             int a = 0;
-            // This is the list's reference hash, so equal lists with different instances can hash
-            // differently.
-            a += Mirrors.GetHashCode();
+            // Element hashes are combined in list order, so equal lists hash alike.
+            foreach (UInt64 m in Mirrors) a = unchecked(a * 31 + m.GetHashCode());
 
             return a;
         }
