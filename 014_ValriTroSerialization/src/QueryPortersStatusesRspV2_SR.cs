@@ -198,14 +198,13 @@ namespace ValriTro.Serialization
         }
 
         /// <summary>
-        /// This hashes the map reference, not its contents. Two instances that Equals reports as
-        /// equal can therefore give different hashes.
+        /// Hashes the code and the map's keys, independent of map order, so it agrees with Equals.
         /// </summary>
         public override int GetHashCode()
         {
             Int32 hashcode = 0;
             hashcode += ReturnCode.GetHashCode();    
-            hashcode += (Statuses == null) ? 0 : Statuses.GetHashCode();    
+            if (Statuses != null) foreach (ulong key in Statuses.Keys) hashcode += key.GetHashCode();
             return hashcode;
         }
 

@@ -192,14 +192,13 @@ namespace ValriTro.Serialization
         }
 
         /// <summary>
-        /// The map reference is hashed, not its entries. Objects that compare equal may still hash
-        /// differently.
+        /// Hashes the code and the map's keys, independent of map order, so it agrees with Equals.
         /// </summary>
         public override int GetHashCode()
         {
             Int32 hashcode = 0;
             hashcode += ReturnCode.GetHashCode();    
-            hashcode += (Statuses == null) ? 0 : Statuses.GetHashCode();    
+            if (Statuses != null) foreach (ulong key in Statuses.Keys) hashcode += key.GetHashCode();
             return hashcode;
         }
 

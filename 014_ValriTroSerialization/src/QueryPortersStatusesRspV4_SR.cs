@@ -190,13 +190,23 @@ namespace ValriTro.Serialization
         }
 
         /// <summary>
-        /// Hashes the map reference rather than its contents, so this can disagree with Equals.
+        /// Hashes the code, entry count and keys, independent of map order, so it agrees with Equals.
         /// </summary>
         public override int GetHashCode()
         {
             Int32 hashcode = 0;
             hashcode += ReturnCode.GetHashCode();    
-            hashcode += (Statuses == null) ? 0 : Statuses.GetHashCode();    
+            if (Statuses != null)
+            {
+                unchecked
+                {
+                    hashcode += Statuses.Count;
+                    foreach (ulong key in Statuses.Keys)
+                    {
+                        hashcode += key.GetHashCode();
+                    }
+                }
+            }
             return hashcode;
         }
 
