@@ -224,7 +224,8 @@ namespace ValriTro.Serialization
             hashId += ReturnCode.GetHashCode();
             //statuses
             if (null != Statuses)
-                hashId += Statuses.GetHashCode();
+                foreach (var pair in Statuses)
+                    hashId += pair.Key.GetHashCode();
             return hashId;
         }
 
