@@ -156,7 +156,10 @@ namespace ValriTro.Serialization
         {
             int hashId = 0;
             //porters
-            hashId += Porters.GetHashCode();
+            for (int i = 0; i < Porters.Count; i++)
+            {
+                hashId = unchecked(hashId * 31 + Porters[i].GetHashCode());
+            }
             return hashId;
         }
 
