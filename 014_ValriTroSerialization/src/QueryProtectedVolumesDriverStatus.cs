@@ -289,9 +289,11 @@ namespace ValriTro.Serialization
         {
             int result = 0;
 
-            // Hashes the list reference, not its contents, so two equal messages with separate
-            // lists can hash differently.
-            result += ProtectedVolumeIdentifiers.GetHashCode();
+            // Hashes the list contents, so equal messages with separate lists hash alike.
+            foreach (ulong id in ProtectedVolumeIdentifiers)
+            {
+                result = unchecked(result * 31 + id.GetHashCode());
+            }
 
             return result;
         }
@@ -494,8 +496,11 @@ namespace ValriTro.Serialization
         {
             int result = 0;
 
-            // Hashes the dictionary reference, not its entries.
-            result += ProtectedVolumesDriverStatus.GetHashCode();
+            // Hashes the dictionary entries independently of their order.
+            foreach (KeyValuePair<ulong, ProtectedVolumeDriverStatus_SR> item in ProtectedVolumesDriverStatus)
+            {
+                result = unchecked(result + (item.Key.GetHashCode() ^ item.Value.GetHashCode()));
+            }
 
             return result;
         }

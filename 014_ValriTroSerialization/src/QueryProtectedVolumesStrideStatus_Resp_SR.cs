@@ -155,8 +155,7 @@ namespace ValriTro.Serialization
         public override int GetHashCode()
         {
             int hc = 0;
-            // Reference hash of the dictionary, not its contents.
-            hc += ResponseMap.GetHashCode();
+            foreach (KeyValuePair<ulong, ProtectedVolumeStrideStatus_SR> kvp in ResponseMap) hc += kvp.Key.GetHashCode() ^ kvp.Value.GetHashCode();
             return hc;
         }
 

@@ -129,8 +129,7 @@ namespace ValriTro.Serialization
         public override int GetHashCode()
         {
             int hc = 0;
-            // Reference hash of the list, not of its contents.
-            hc += VolumesList.GetHashCode();
+            foreach (ulong volume in VolumesList) hc += volume.GetHashCode();
             return hc;
         }
 
