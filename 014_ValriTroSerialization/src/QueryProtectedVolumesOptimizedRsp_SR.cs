@@ -189,9 +189,15 @@ namespace ValriTro.Serialization
         public override int GetHashCode()
         {
             int hash = 0;
-            // Uses the dictionary's reference hash, not its contents, so two instances that are
-            // Equal with separate but identical maps may hash differently.
-            hash += (this.VolumesStatus == null) ? 0 : this.VolumesStatus.GetHashCode();
+            // Sums the key hashes so the result is independent of map identity and enumeration
+            // order; instances that are Equal have the same keys and hash alike.
+            if (this.VolumesStatus != null)
+            {
+                foreach (UInt64 key in this.VolumesStatus.Keys)
+                {
+                    hash = unchecked(hash + key.GetHashCode());
+                }
+            }
             return hash;
         }
 
