@@ -175,9 +175,15 @@ public class QueryProtectedVolumesV2Rsp_SR : BaseSerializable
     {
         Int32 hash = 0;
         
-        // This uses the dictionary's reference hash, not its contents, so two equal responses
-        // holding different dictionary instances will usually hash differently.
-        hash += VolumesStatus == null ? 0 : VolumesStatus.GetHashCode();
+        // Entry hashes are summed, so the result depends on the contents and not on the
+        // dictionary instance or its enumeration order.
+        if (VolumesStatus != null)
+        {
+            foreach (System.Collections.Generic.KeyValuePair< UInt64, VolumeStatusV2_SR > entry in VolumesStatus)
+            {
+                hash = unchecked(hash + (entry.Key.GetHashCode() ^ (entry.Value == null ? 0 : entry.Value.GetHashCode())));
+            }
+        }
         
 
         return hash;
