@@ -172,8 +172,9 @@ namespace ValriTro.Serialization
         public override int GetHashCode()
         {
             int hash = 0;
-            // sum of all field hash codes
-            hash += Data.GetHashCode();
+            // combine all field hash codes
+            foreach (byte b in Data)
+                hash = unchecked(hash * 31 + b);
             hash += ReturnCode.GetHashCode();
             return hash;
         }
