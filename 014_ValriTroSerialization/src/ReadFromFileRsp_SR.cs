@@ -161,9 +161,13 @@ namespace ValriTro.Serialization
 		public override int GetHashCode()
 		{
 			int hc = 0;
-			// This hashes the array reference, so two equal arrays held in separate buffers
-			// usually hash differently.
-			hc += Data == null ? 0 : Data.GetHashCode();
+			// This hashes the array contents, so two equal arrays held in separate buffers
+			// hash the same.
+			if (Data != null)
+			{
+				hc = 1;
+				foreach (byte b in Data) hc = unchecked(hc * 31 + b);
+			}
 			return hc;
 		}
 		public override String ToString()
