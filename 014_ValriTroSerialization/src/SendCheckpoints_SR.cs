@@ -161,13 +161,10 @@ namespace ValriTro.Serialization
             return CompareTo(obj) == 0;
         }
 
-        /// <summary>
-        /// The dictionary contributes its reference hash, not its contents.
-        /// </summary>
         public override int GetHashCode()
         {
             Int32 hc = 0;
-            hc += VolToCheckpointDict.GetHashCode();
+            foreach (KeyValuePair<ulong, ulong> pair in VolToCheckpointDict) hc += pair.Key.GetHashCode() ^ pair.Value.GetHashCode();
             hc += Context.GetHashCode();
             hc += RoundtripMs.GetHashCode();
             return hc;

@@ -178,9 +178,7 @@ namespace ValriTro.Serialization
             int hash = 0;
 
             hash += VolumeIdentifier.GetHashCode();
-            // List<T>.GetHashCode is reference-based, so two instances that compare equal through
-            // CompareTo can still hash differently.
-            hash += VecOfBlocks.GetHashCode();
+            foreach (CscanBlock_SR block in VecOfBlocks) hash += block.GetHashCode();
             hash += CscanSweepId.GetHashCode();
             hash += CscanSweepMarker.GetHashCode();
             hash += ResyncSeq.GetHashCode();

@@ -160,8 +160,9 @@ namespace ValriTro.Serialization
         {
             int ret = 0;
             ret += VolumeIdentifier.GetHashCode();
-            // This is the list's reference hash, so equal messages can hash differently.
-            ret += VecOfOffsets.GetHashCode();
+            // The list is hashed by its blocks, so equal messages hash the same.
+            for (int i = 0; i < VecOfOffsets.Count; ++i)
+                ret += VecOfOffsets[i].GetHashCode();
             ret += SyncMarker.GetHashCode();
             ret += ResyncSeq.GetHashCode();
             return ret;
