@@ -509,9 +509,11 @@ namespace ValriTro.Serialization
 			result += ReturnCode.GetHashCode();
 			result += ChunkSizeBytes.GetHashCode();
 			result += FileLocationPrefix.GetHashCode();
-			// The list hash comes from List's default reference-based hash, not from its contents.
-			// Two equal responses holding different list instances can therefore hash differently.
-			result += ListOfChunks.GetHashCode();
+			// The list hash is built from the hashes of its items, so equal lists hash alike.
+			for (int i=0; i < ListOfChunks.Count; i++)
+			{
+			    result = result * 31 + ListOfChunks[i].GetHashCode();
+			}
 			return result;
 		}
 
