@@ -335,16 +335,16 @@ namespace ValriTro.Serialization
         }
 
         /// <summary>
-        /// Uses the reference hash codes of the dictionaries, not their contents. Two objects that
-        /// are Equals can therefore return different hashes.
+        /// Uses the contents of the dictionaries, independent of insertion order, so two objects
+        /// that are Equals return the same hash.
         /// </summary>
         public override int GetHashCode()
         {
             Int32 hc = 0;
-            hc += LogVolumesStatus.GetHashCode();
-            hc += RecoveryVolumesStatus.GetHashCode();
-            hc += CloneVolumesStatus.GetHashCode();
-            hc += RestoreVolumesStatus.GetHashCode();
+            foreach (KeyValuePair<ulong, Int32> pair in LogVolumesStatus) hc += pair.Key.GetHashCode() ^ pair.Value;
+            foreach (KeyValuePair<ulong, Int32> pair in RecoveryVolumesStatus) hc += pair.Key.GetHashCode() ^ pair.Value;
+            foreach (KeyValuePair<ulong, Int32> pair in CloneVolumesStatus) hc += pair.Key.GetHashCode() ^ pair.Value;
+            foreach (KeyValuePair<ulong, Int32> pair in RestoreVolumesStatus) hc += pair.Key.GetHashCode() ^ pair.Value;
             return hc;
         }
 
