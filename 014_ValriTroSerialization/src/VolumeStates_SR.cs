@@ -167,8 +167,13 @@ namespace ValriTro.Serialization
 		public override int GetHashCode()
 		{
 			int hc = 0;
-			// This hashes the dictionary reference, not its contents.
-			hc += States.GetHashCode();
+			// This hashes the count and keys, independent of insertion order.
+			unchecked
+			{
+				hc += States.Count;
+				foreach (var kvp in States)
+					hc += kvp.Key.GetHashCode();
+			}
 			return hc;
 		}
 		public override String ToString()
