@@ -204,9 +204,11 @@ namespace ValriTro.Serialization
             hash += RestoreVolumeIdentifier.GetHashCode();
             hash += OffsetBlocks.GetHashCode();
             hash += LenBlocks.GetHashCode();
-            // The array's reference hash makes this sum differ between equal messages that hold
-            // separate arrays.
-            hash += Data.GetHashCode();
+            // The array's contents are hashed, so equal messages that hold separate arrays get the
+            // same sum.
+            int dataHash = 0;
+            unchecked { foreach (byte b in Data) dataHash = dataHash * 31 + b; }
+            hash += dataHash;
             return hash;
         }
         #endregion
