@@ -51,7 +51,7 @@ namespace Ixdavan.Vba.VbaService.Initializer
             catch (ThreadInterruptedException)
             {
                 s_logger.Error($"{m_thread.Name} was interrupted during initialization, continue");
-                throw;
+                return;
             }
             catch (Exception e)
             {
