@@ -199,7 +199,10 @@ namespace Ixdavan.Zalrolin.Accessors.LTR.Repository.Jobs
         /// </summary>
         public List<ProtectionGroupIdentifier> GetAllVpgs()
         {
-            return m_dicVpgBackups.Keys.ToList();
+            lock (s_lock)
+            {
+                return m_dicVpgBackups.Keys.ToList();
+            }
         }
 
         public VpgBackupJobInfo GetLastFullJob(ProtectionGroupIdentifier identifier,
@@ -681,22 +684,25 @@ namespace Ixdavan.Zalrolin.Accessors.LTR.Repository.Jobs
 
         public bool HasAssociatedStartedJobs(RepositoryIdentifier identifier)
         {
-            return m_dicDirectAccessVpgBackups.Any(
-                kvp => kvp.Value.VpgBackupJobInfo.TargetIdentifier.Equals(identifier)
-                        && kvp.Value.VpgBackupJobInfo.Status == VpgBackupJobStatusType.Started);
+            lock (s_lock)
+            {
+                return m_dicDirectAccessVpgBackups.Any(
+                    kvp => kvp.Value.VpgBackupJobInfo.TargetIdentifier.Equals(identifier)
+                            && kvp.Value.VpgBackupJobInfo.Status == VpgBackupJobStatusType.Started);
+            }
         }
 
         public void DeleteAssociatedJobs(RepositoryIdentifier identifier)
         {
-            // Refuses to remove any job for the repository while one of its jobs has status
-            // Started.
-            if (HasAssociatedStartedJobs(identifier))
-            {
-                throw new BackupTargetHasRuningJobsException(String.Format(UserNotificationResources.CannotModifyRepositoryWithActiveBackupJobs));
-            }
-
             lock (s_lock)
             {
+                // Refuses to remove any job for the repository while one of its jobs has status
+                // Started.
+                if (HasAssociatedStartedJobs(identifier))
+                {
+                    throw new BackupTargetHasRuningJobsException(String.Format(UserNotificationResources.CannotModifyRepositoryWithActiveBackupJobs));
+                }
+
                 s_logger.Info("Called, backupId = {0}", identifier);
                 var dict = new List<BackupJobIdentifier>();
 
@@ -960,28 +966,31 @@ namespace Ixdavan.Zalrolin.Accessors.LTR.Repository.Jobs
 
         public Dictionary<LtrVmIdentifier, HashSet<LtrVmVpgInfo>> GetVmsBackups()
         {
-            var res = new Dictionary<LtrVmIdentifier, HashSet<LtrVmVpgInfo>>();
-            foreach (var vpgIdJobInfosKvp in m_dicVpgBackups)
+            lock (s_lock)
             {
-                var vpgBackups = GetListOfVpgBackupJobInfo(vpgIdJobInfosKvp.Value);
-                foreach (var vpgBackup in vpgBackups)
+                var res = new Dictionary<LtrVmIdentifier, HashSet<LtrVmVpgInfo>>();
+                foreach (var vpgIdJobInfosKvp in m_dicVpgBackups)
                 {
-                    var namedVpg = new NamedIdentifier<ProtectionGroupIdentifier>(vpgBackup.VpgId, vpgBackup.VpgName);
-                    foreach (var vmBackup in vpgBackup.Vms)
+                    var vpgBackups = GetListOfVpgBackupJobInfo(vpgIdJobInfosKvp.Value);
+                    foreach (var vpgBackup in vpgBackups)
                     {
-                        LtrVmIdentifier vmId = vmBackup.VmIdentifier.ToLtrVmIdentifier();
-                        var namedVm = new NamedIdentifier<LtrVmIdentifier>(vmId, vmBackup.Name);
-                        var vmVpg = new LtrVmVpgInfo(namedVm, namedVpg);
+                        var namedVpg = new NamedIdentifier<ProtectionGroupIdentifier>(vpgBackup.VpgId, vpgBackup.VpgName);
+                        foreach (var vmBackup in vpgBackup.Vms)
+                        {
+                            LtrVmIdentifier vmId = vmBackup.VmIdentifier.ToLtrVmIdentifier();
+                            var namedVm = new NamedIdentifier<LtrVmIdentifier>(vmId, vmBackup.Name);
+                            var vmVpg = new LtrVmVpgInfo(namedVm, namedVpg);
 
-                        // One set per VM. The HashSet drops repeat VM/group pairs that come from
-                        // several backups.
-                        res.AddIfNotExists(vmId, new HashSet<LtrVmVpgInfo>());
-                        res[vmId].Add(vmVpg);
+                            // One set per VM. The HashSet drops repeat VM/group pairs that come from
+                            // several backups.
+                            res.AddIfNotExists(vmId, new HashSet<LtrVmVpgInfo>());
+                            res[vmId].Add(vmVpg);
+                        }
                     }
                 }
-            }
 
-            return res;
+                return res;
+            }
         }
 
         #endregion
