@@ -32,20 +32,28 @@ namespace Ixdavan.Zalrolin.MultiScvmmProxyInfrastracture
             var appDomainName = Guid.NewGuid().ToString();
 
             var appDomain = new AppDomainWrapper(appDomainName, AppDomain.CurrentDomain.BaseDirectory);
-            InitializeAppDomain(appDomain);
-            // The assembly file name is the simple name from the full assembly name, for example
-            // "Name, Version=..., Culture=..." becomes "Name.dll".
-            var proxyAssemblyPath = Path.Combine(Utils.GetProcessAssemblyDirectoryName(), typeof(ScvmmProxy).Assembly.FullName.Split(',')[0] + ".dll");
+            try
+            {
+                InitializeAppDomain(appDomain);
+                // The assembly file name is the simple name from the full assembly name, for example
+                // "Name, Version=..., Culture=..." becomes "Name.dll".
+                var proxyAssemblyPath = Path.Combine(Utils.GetProcessAssemblyDirectoryName(), typeof(ScvmmProxy).Assembly.FullName.Split(',')[0] + ".dll");
             
-            // Constructor arguments are passed as separate values to the proxy constructor in the
-            // other domain; creation fails with the given message when the tweak's timeout in
-            // seconds is exceeded.
-            var wrappedDomain = appDomain.CreateWrappedObject(typeof(ScvmmProxy).FullName, proxyAssemblyPath,
-                new object[] { settings.Hostname, settings.Username, settings.Password, settings.Domain, webServerIp, webServerPort },
-                Tweaks.Get<ZTweaksRepository>().ScvmmProxyCreationTimeoutInSec,
-                "Failed to connect to Scvmm due to timeout", typeof(ScvmmProxy)) as ScvmmProxy;
+                // Constructor arguments are passed as separate values to the proxy constructor in the
+                // other domain; creation fails with the given message when the tweak's timeout in
+                // seconds is exceeded.
+                var wrappedDomain = appDomain.CreateWrappedObject(typeof(ScvmmProxy).FullName, proxyAssemblyPath,
+                    new object[] { settings.Hostname, settings.Username, settings.Password, settings.Domain, webServerIp, webServerPort },
+                    Tweaks.Get<ZTweaksRepository>().ScvmmProxyCreationTimeoutInSec,
+                    "Failed to connect to Scvmm due to timeout", typeof(ScvmmProxy)) as ScvmmProxy;
             
-            SetServicesForProxy(appDomain, wrappedDomain, webServerPort, policy, fileRepository,appName);
+                SetServicesForProxy(appDomain, wrappedDomain, webServerPort, policy, fileRepository,appName);
+            }
+            catch
+            {
+                appDomain.Dispose();
+                throw;
+            }
             return appDomain;
         }
 
