@@ -24,7 +24,7 @@ namespace Ixdavan.Zalrolin.Reflection.Platform
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            var obj = (JObject)JToken.ReadFrom(reader);
+            var obj = JToken.ReadFrom(reader) as JObject;
 
             var mac = "";
             // A missing "Mac" property yields a MacAddress built from an empty string rather than
