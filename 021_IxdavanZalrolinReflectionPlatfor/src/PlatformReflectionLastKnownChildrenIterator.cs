@@ -34,9 +34,9 @@ namespace Ixdavan.Zalrolin.Reflection.Platform
                 {
                     if (visited.Contains(it.ID))
                     {
-                        // Meeting an entity already yielded under an earlier start ID ends that
-                        // subtree's walk, so overlapping subtrees are yielded once.
-                        break;
+                        // Meeting an entity already yielded under an earlier start ID skips that
+                        // entity, so overlapping subtrees are yielded once.
+                        continue;
                     }
                     visited.Add(it.ID);
                     // Checks that the start ID, not the yielded entity, is still present.

@@ -89,6 +89,8 @@ namespace Ixdavan.Tests
             Assert.Equal(new[] { "b", "b1" }, Walk(new PlatformReflectionLastKnownChildrenIterator(reflection, new[] { Id("a"), Id("b") })));
             // Overlapping starts: b's subtree was yielded under root already.
             Assert.Equal(new[] { "root", "b", "b1" }, Walk(new PlatformReflectionLastKnownChildrenIterator(reflection, new[] { Id("root"), Id("b") })));
+            // A later start above an earlier one still yields the rest of its subtree.
+            Assert.Equal(new[] { "a", "a1", "root", "b", "b1" }, Walk(new PlatformReflectionLastKnownChildrenIterator(Build(Tree()), new[] { Id("a"), Id("root") })));
         }
 
         [Fact]
