@@ -133,7 +133,7 @@ namespace Ixdavan.Zalrolin.Reflection.ReflectionInterfaces.Platform.Jobs
         FetchDataFailed = 91,
         FailUpdateContext = 92,
 
-        FailConvertToEntityFromReflectionObj = 80,
+        FailConvertToEntityFromReflectionObj = 93,
 
         FailAddEntity = 100,
         FailRemoveEntity = 101,
@@ -141,7 +141,7 @@ namespace Ixdavan.Zalrolin.Reflection.ReflectionInterfaces.Platform.Jobs
         EntityErrorState = 103,
 
         BuildTreeFailed = 200,
-        EnumerateFault = 300,
+        EnumerateFault = 201,
 
         MissingHostRecord = 300,
         BadHostRecordType = 301,
@@ -161,7 +161,7 @@ namespace Ixdavan.Zalrolin.Reflection.ReflectionInterfaces.Platform.Jobs
 
         ResourcePoolRecordMissing = 500,
 
-        EntityCollectFail = 500,
+        EntityCollectFail = 503,
         EntityCollectNull = 501,
         EntityCollectUnkownFault = 502,
 
