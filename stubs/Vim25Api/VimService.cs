@@ -1,4 +1,4 @@
-// Stand-in for the generated half of VMware's vim25 proxy VimService (wsdl.exe from vim.wsdl): the SOAP operations the code calls, with the completion callbacks of the asynchronous calls whose events 009_Vim25Api declares.
+// Stand-in for the generated half of VMware's vim25 proxy VimService (wsdl.exe from vim.wsdl): the SOAP operations the code calls, with the completion callbacks of the asynchronous calls whose events src/Vim25Api declares.
 namespace Vim25Api {
     
     /// <remarks/>

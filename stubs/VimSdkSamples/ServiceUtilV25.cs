@@ -1,6 +1,6 @@
 // Stand-in for ServiceUtilV25 of VMware's vSphere SDK samples (AppUtil): log in and out, read
 // properties through the property collector, walk the inventory, wait for tasks. Written from the
-// callers in 008_VCenterConnectionLayer; every answer comes from the server's replies.
+// callers in src/VCenterConnectionLayer; every answer comes from the server's replies.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 // Stand-in for SvcConnectionV25 of VMware's vSphere SDK samples (AppUtil): holds the vim25 client,
 // the service instance reference and the service content of one connection. Written from the
-// callers in 008_VCenterConnectionLayer.
+// callers in src/VCenterConnectionLayer.
 namespace Vim25Api
 {
     public class SvcConnectionV25

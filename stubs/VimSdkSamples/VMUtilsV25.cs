@@ -1,5 +1,5 @@
 // Stand-in for VMUtilsV25 of VMware's vSphere SDK samples (AppUtil): builds the configuration
-// spec of a new VM. Written from its one caller in 008_VCenterConnectionLayer.
+// spec of a new VM. Written from its one caller in src/VCenterConnectionLayer.
 using System;
 using System.Linq;
 using VCenterConnectionLayer;
