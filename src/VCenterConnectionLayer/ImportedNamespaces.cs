@@ -1,5 +1,6 @@
-// Namespaces and static classes that the usings of 008 (Basics.cs, Basics.4.cs, Basics.5.cs,
-// Basics.8.cs, Basics.10.cs, Basics.11.cs) import but that hold nothing the first commit uses.
+// Namespaces and static classes that the usings of 008 (Basics.cs, Basics.VmPowerAndSnapshots.cs,
+// Basics.DatastoreFiles.cs, Basics.TasksAndPlugin.cs, Basics.GuestOperationsAndNetworking.cs,
+// Basics.StatisticsVsanAndReIp.cs) import but that hold nothing the first commit uses.
 // They are declared empty so those usings resolve; a type added to one later simply joins it.
 
 namespace Ixdavan.Infra.Diagnostics.Tracing { }
@@ -17,14 +18,14 @@ namespace VCenterConnectionLayer.Abstractions { }
 namespace VCenterConnectionLayer
 {
     /// <summary>
-    /// Task helpers of vCenter 4.0 (Basics.4.cs imports them statically; none is called).
+    /// Task helpers of vCenter 4.0 (Basics.VmPowerAndSnapshots.cs imports them statically; none is called).
     /// </summary>
     public static class VCTasksUtilFor40
     {
     }
 
     /// <summary>
-    /// Deployer of token-exchanged sessions (Basics.4.cs imports it statically; nothing of it is called).
+    /// Deployer of token-exchanged sessions (Basics.VmPowerAndSnapshots.cs imports it statically; nothing of it is called).
     /// </summary>
     public static class TokenExchangedDeployer
     {
