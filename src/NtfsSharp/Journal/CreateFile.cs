@@ -21,14 +21,14 @@ namespace NtfsSharp.Journal
 
 			if (IsAlreadyApplied(recordArr))
 			{
-				var flags = (MftFileRecord.RecordFlags)recordArr.ToUInt16(22);
+				var flags = (MftFileRecord.RecordFlags)recordArr.ToUInt16(MftFileRecord.FLAGS_OFFSET);
 				if (flags.HasFlag(MftFileRecord.RecordFlags.InUse)) return false;
 			}
 
 			recordArr.CopyFrom(m_offsetInBuffer, m_data, 0, m_data.Length);
 
 			// We use this in case we need to undo
-			var flags2 = (MftFileRecord.RecordFlags)recordArr.ToUInt16(22);
+			var flags2 = (MftFileRecord.RecordFlags)recordArr.ToUInt16(MftFileRecord.FLAGS_OFFSET);
 
 			if (m_pass == RecoveryPass.Undo)
 			{
@@ -37,18 +37,18 @@ namespace NtfsSharp.Journal
 			}
 
 			flags2 |= MftFileRecord.RecordFlags.InUse;
-			recordArr.FromUInt16(22, (ushort)flags2);
+			recordArr.FromUInt16(MftFileRecord.FLAGS_OFFSET, (ushort)flags2);
 			MftRecord.Fixdown(recordArr, sectorSize);
 
 			return true;
 		}
 		private void DeleteNames(Ntfs partition, PartialArray recordArr, MftFileRecord.RecordFlags flags)
 		{
-			ushort hardLinkCount = recordArr.ToUInt16(18);
+			ushort hardLinkCount = recordArr.ToUInt16(MftFileRecord.LINK_COUNT_OFFSET);
 			if (hardLinkCount == 0 || flags.HasFlag(MftFileRecord.RecordFlags.InUse)) return;
 
-			int firstAttrOffset = recordArr.ToUInt16(20);
-			uint totalBytesInUse = recordArr.ToUInt16(24);
+			int firstAttrOffset = recordArr.ToUInt16(MftFileRecord.ATTRIBUTES_START_OFFSET);
+			uint totalBytesInUse = recordArr.ToUInt16(MftFileRecord.BYTES_IN_USE_OFFSET);
 			int numFileNameAttr = 0;
 			do
 			{
@@ -71,8 +71,8 @@ namespace NtfsSharp.Journal
 			}
 			while (firstAttrOffset < totalBytesInUse && recordArr.ToUInt32(firstAttrOffset) <= (uint)MftRecordAttribute.AttibuteType.FileName);
 
-			recordArr.FromUInt16(24, (ushort)totalBytesInUse);
-			recordArr.FromUInt16(18, (ushort)0);
+			recordArr.FromUInt16(MftFileRecord.BYTES_IN_USE_OFFSET, (ushort)totalBytesInUse);
+			recordArr.FromUInt16(MftFileRecord.LINK_COUNT_OFFSET, (ushort)0);
 
 			if (numFileNameAttr == 0)
 			{

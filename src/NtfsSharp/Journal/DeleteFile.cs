@@ -28,15 +28,15 @@ namespace NtfsSharp.Journal
 
 			if ((m_pass == RecoveryPass.Redo && m_data.Length == 0) || IsAlreadyApplied(recordArr))
 			{
-				var flags = (MftFileRecord.RecordFlags)recordArr.ToUInt16(22);
+				var flags = (MftFileRecord.RecordFlags)recordArr.ToUInt16(MftFileRecord.FLAGS_OFFSET);
 				if (!flags.HasFlag(MftFileRecord.RecordFlags.InUse)) return false;
 			}
 
 			recordArr.CopyFrom(m_offsetInBuffer, m_data, 0, m_data.Length);
 
-			var flags2 = (MftFileRecord.RecordFlags)recordArr.ToUInt16(22);
+			var flags2 = (MftFileRecord.RecordFlags)recordArr.ToUInt16(MftFileRecord.FLAGS_OFFSET);
 			flags2 &= ~MftFileRecord.RecordFlags.InUse;
-			recordArr.FromUInt16(22, (ushort)flags2);
+			recordArr.FromUInt16(MftFileRecord.FLAGS_OFFSET, (ushort)flags2);
 
 			MftRecord.Fixdown(recordArr, sectorSize);
 			return true;

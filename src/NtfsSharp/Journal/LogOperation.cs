@@ -314,9 +314,9 @@ namespace NtfsSharp.Journal
         protected uint IncBytesInUse(PartialArray recordArr, int length)
         {
             uint bytesInUse =
-                recordArr.ToUInt32(24);
+                recordArr.ToUInt32(MftFileRecord.BYTES_IN_USE_OFFSET);
             bytesInUse += (uint)length;
-            recordArr.FromUInt32(24, bytesInUse);
+            recordArr.FromUInt32(MftFileRecord.BYTES_IN_USE_OFFSET, bytesInUse);
             return bytesInUse;
         }
 

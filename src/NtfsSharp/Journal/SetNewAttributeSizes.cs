@@ -43,7 +43,7 @@ namespace NtfsSharp.Journal
 			if (m_pass == RecoveryPass.Undo)
 			{
 				// Undo is a big headache, we need to see if we need to restore an Index Allocation
-				var recordFlags = (MftFileRecord.RecordFlags)recordArr.ToUInt16(22);
+				var recordFlags = (MftFileRecord.RecordFlags)recordArr.ToUInt16(MftFileRecord.FLAGS_OFFSET);
 				if (recordFlags.HasFlag(MftFileRecord.RecordFlags.IsDirectory) && (recordArr.ToUInt32(m_attrOffset) != (uint)MftRecordAttribute.AttibuteType.IndexAllocation))
 				{
 					InsertIndexAllocation(partition, recordArr);
