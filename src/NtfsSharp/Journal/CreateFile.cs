@@ -52,7 +52,7 @@ namespace NtfsSharp.Journal
 			int numFileNameAttr = 0;
 			do
 			{
-				uint attrLen = recordArr.ToUInt32(firstAttrOffset + 4);
+				uint attrLen = recordArr.ToUInt32(firstAttrOffset + MftRecordAttribute.LENGTH_OFFSET);
 				if (attrLen == 0 || attrLen > partition.Vbr.MftRecordSizeBytes - (uint)firstAttrOffset)
 				{
 					throw new Exception($"Invalid attribute length {attrLen} at offset {firstAttrOffset}");

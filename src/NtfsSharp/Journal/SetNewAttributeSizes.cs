@@ -62,7 +62,7 @@ namespace NtfsSharp.Journal
 			uint type = recordArr.ToUInt32((int)seekingOffset);
 			while (seekingOffset < totalAlloc && type < (uint)MftRecordAttribute.AttibuteType.IndexRoot)
 			{
-				uint nextAttrSize = recordArr.ToUInt32((int)seekingOffset + 4);
+				uint nextAttrSize = recordArr.ToUInt32((int)seekingOffset + MftRecordAttribute.LENGTH_OFFSET);
 				if (nextAttrSize == 0 || nextAttrSize > totalAlloc - seekingOffset)
 				{
 					throw new Exception($"Invalid attribute length {nextAttrSize} at offset {seekingOffset}");
@@ -71,7 +71,7 @@ namespace NtfsSharp.Journal
 				type = recordArr.ToUInt32((int)seekingOffset);
 			}
 
-			uint curAttrSize = recordArr.ToUInt32((int)seekingOffset + 4);
+			uint curAttrSize = recordArr.ToUInt32((int)seekingOffset + MftRecordAttribute.LENGTH_OFFSET);
 			uint updatedAttrSize = (curAttrSize - 8u) + curAttrSize - 48u;
 
 			if (!(type == (uint)MftRecordAttribute.AttibuteType.IndexRoot && (seekingOffset + curAttrSize) == attrOffset && (totalAlloc + updatedAttrSize) < partition.Vbr.MftRecordSizeBytes))
@@ -83,17 +83,17 @@ namespace NtfsSharp.Journal
 			IncBytesInUse(recordArr, (int)updatedAttrSize);
 
 			recordArr.FromUInt32(attrOffset, (uint)MftRecordAttribute.AttibuteType.IndexAllocation);
-			recordArr.FromUInt32(attrOffset + 4, curAttrSize - 8u);
-			recordArr.FromByte(attrOffset + 8, 1);
-			byte nameLength = recordArr.ToByte((int)seekingOffset + 9);
-			recordArr.FromByte(attrOffset + 9, nameLength);
-			recordArr.FromUInt16(attrOffset + 10, 64);
+			recordArr.FromUInt32(attrOffset + MftRecordAttribute.LENGTH_OFFSET, curAttrSize - 8u);
+			recordArr.FromByte(attrOffset + MftRecordAttribute.IS_RESIDENT_OFFSET, 1);
+			byte nameLength = recordArr.ToByte((int)seekingOffset + MftRecordAttribute.NAME_LENGTH_OFFSET);
+			recordArr.FromByte(attrOffset + MftRecordAttribute.NAME_LENGTH_OFFSET, nameLength);
+			recordArr.FromUInt16(attrOffset + MftRecordAttribute.NAME_OFFSET, 64);
 			recordArr.CopyFrom(attrOffset + 64, recordArr, (int)seekingOffset + TOTAL_ALLOCATED_OFFSET, nameLength * 2);
-			recordArr.FromUInt16(attrOffset + 12, 0);
-			ushort tmpApply = recordArr.ToUInt16(40);
-			recordArr.FromUInt16(attrOffset + 14, tmpApply);
+			recordArr.FromUInt16(attrOffset + MftRecordAttribute.FLAGS_OFFSET, 0);
+			ushort tmpApply = recordArr.ToUInt16(MftRecordAttribute.NEXT_ATTRIBUTE_INSTANCE_OFFSET);
+			recordArr.FromUInt16(attrOffset + MftRecordAttribute.INSTANCE_OFFSET, tmpApply);
 			tmpApply++;
-			recordArr.FromUInt16(40, tmpApply);
+			recordArr.FromUInt16(MftRecordAttribute.NEXT_ATTRIBUTE_INSTANCE_OFFSET, tmpApply);
 			recordArr.FromInt64(attrOffset + 16, 0);
 			recordArr.FromInt64(attrOffset + 24, 0);
 			recordArr.FromUInt16(attrOffset + 32, (ushort)(nameLength * 2 + 64));
@@ -104,20 +104,20 @@ namespace NtfsSharp.Journal
 
 			int newRootAttrOffset = attrOffset + (int)curAttrSize - 8;
 			recordArr.FromUInt32(newRootAttrOffset, (uint)MftRecordAttribute.AttibuteType.Bitmap);
-			recordArr.FromUInt32(newRootAttrOffset + 4, curAttrSize - 48u);
-			recordArr.FromByte(newRootAttrOffset + 8, 0);
-			recordArr.FromByte(newRootAttrOffset + 9, nameLength);
-			recordArr.FromUInt16(newRootAttrOffset + 10, (ushort)TOTAL_ALLOCATED_OFFSET);
+			recordArr.FromUInt32(newRootAttrOffset + MftRecordAttribute.LENGTH_OFFSET, curAttrSize - 48u);
+			recordArr.FromByte(newRootAttrOffset + MftRecordAttribute.IS_RESIDENT_OFFSET, 0);
+			recordArr.FromByte(newRootAttrOffset + MftRecordAttribute.NAME_LENGTH_OFFSET, nameLength);
+			recordArr.FromUInt16(newRootAttrOffset + MftRecordAttribute.NAME_OFFSET, (ushort)TOTAL_ALLOCATED_OFFSET);
 			recordArr.CopyFrom(newRootAttrOffset + TOTAL_ALLOCATED_OFFSET, recordArr, (int)seekingOffset + TOTAL_ALLOCATED_OFFSET, nameLength * 2);
-			recordArr.FromUInt16(newRootAttrOffset + 12, 0);
+			recordArr.FromUInt16(newRootAttrOffset + MftRecordAttribute.FLAGS_OFFSET, 0);
 			recordArr.FromUInt32(newRootAttrOffset + 16, 8u);
 			recordArr.FromUInt32(newRootAttrOffset + 20, 8u);
 			recordArr.FromByte(newRootAttrOffset + 22, 0);
 			recordArr.FromUInt64(newRootAttrOffset + TOTAL_ALLOCATED_OFFSET + nameLength * 2, 1ul << 56);
 
-			recordArr.FromUInt16(newRootAttrOffset + 14, tmpApply);
+			recordArr.FromUInt16(newRootAttrOffset + MftRecordAttribute.INSTANCE_OFFSET, tmpApply);
 			tmpApply++;
-			recordArr.FromUInt16(40, tmpApply);
+			recordArr.FromUInt16(MftRecordAttribute.NEXT_ATTRIBUTE_INSTANCE_OFFSET, tmpApply);
 		}
 
 		private bool ChangeResident(Ntfs partition, PartialArray recordArr)
@@ -126,7 +126,7 @@ namespace NtfsSharp.Journal
 			ushort sectorSize = partition.Vbr.SectorSizeBytes;
 
 			var attrPArr = new PartialArray(recordArr, m_attrOffset);
-			uint attrEnd = m_attrOffset + attrPArr.ToUInt32(4);
+			uint attrEnd = m_attrOffset + attrPArr.ToUInt32(MftRecordAttribute.LENGTH_OFFSET);
 			ValidateLengthAllignedTo8();
 
 			if (m_offsetInBuffer + m_data.Length > attrEnd) throw new Exception("update overflows from attribute");
