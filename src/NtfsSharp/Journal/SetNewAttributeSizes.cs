@@ -90,10 +90,10 @@ namespace NtfsSharp.Journal
 			recordArr.FromUInt16(attrOffset + MftRecordAttribute.NAME_OFFSET, 64);
 			recordArr.CopyFrom(attrOffset + 64, recordArr, (int)seekingOffset + TOTAL_ALLOCATED_OFFSET, nameLength * 2);
 			recordArr.FromUInt16(attrOffset + MftRecordAttribute.FLAGS_OFFSET, 0);
-			ushort tmpApply = recordArr.ToUInt16(MftRecordAttribute.NEXT_ATTRIBUTE_INSTANCE_OFFSET);
-			recordArr.FromUInt16(attrOffset + MftRecordAttribute.INSTANCE_OFFSET, tmpApply);
-			tmpApply++;
-			recordArr.FromUInt16(MftRecordAttribute.NEXT_ATTRIBUTE_INSTANCE_OFFSET, tmpApply);
+			ushort nextAttributeInstance = recordArr.ToUInt16(MftRecordAttribute.NEXT_ATTRIBUTE_INSTANCE_OFFSET);
+			recordArr.FromUInt16(attrOffset + MftRecordAttribute.INSTANCE_OFFSET, nextAttributeInstance);
+			nextAttributeInstance++;
+			recordArr.FromUInt16(MftRecordAttribute.NEXT_ATTRIBUTE_INSTANCE_OFFSET, nextAttributeInstance);
 			recordArr.FromInt64(attrOffset + 16, 0);
 			recordArr.FromInt64(attrOffset + 24, 0);
 			recordArr.FromUInt16(attrOffset + 32, (ushort)(nameLength * 2 + 64));
@@ -115,9 +115,9 @@ namespace NtfsSharp.Journal
 			recordArr.FromByte(newRootAttrOffset + 22, 0);
 			recordArr.FromUInt64(newRootAttrOffset + TOTAL_ALLOCATED_OFFSET + nameLength * 2, 1ul << 56);
 
-			recordArr.FromUInt16(newRootAttrOffset + MftRecordAttribute.INSTANCE_OFFSET, tmpApply);
-			tmpApply++;
-			recordArr.FromUInt16(MftRecordAttribute.NEXT_ATTRIBUTE_INSTANCE_OFFSET, tmpApply);
+			recordArr.FromUInt16(newRootAttrOffset + MftRecordAttribute.INSTANCE_OFFSET, nextAttributeInstance);
+			nextAttributeInstance++;
+			recordArr.FromUInt16(MftRecordAttribute.NEXT_ATTRIBUTE_INSTANCE_OFFSET, nextAttributeInstance);
 		}
 
 		private bool ChangeResident(Ntfs partition, PartialArray recordArr)
