@@ -38,13 +38,13 @@ namespace NtfsSharp.Reparse
 
 			var result = new ReparsePointAttribute
 			{
-				ReparseTag = (PredefinedReparseTags)BitConverter.ToUInt32(attribute.ReadFully(offset: 0, bytesToRead: 4), 0),
-				ReparseDataLength = BitConverter.ToUInt16(attribute.ReadFully(offset: 4, bytesToRead: 2), 0)
+				ReparseTag = (PredefinedReparseTags)BitConverter.ToUInt32(attribute.ReadFully(offset: REPARSE_TAG_OFFSET, bytesToRead: 4), 0),
+				ReparseDataLength = BitConverter.ToUInt16(attribute.ReadFully(offset: REPARSE_DATA_LENGTH_OFFSET, bytesToRead: 2), 0)
 			};
 
 			// Only the length given in the header is read, so ReparseData holds exactly the
 			// tag-specific data.
-			result.ReparseData = attribute.ReadFully(offset: 0x8, bytesToRead: result.ReparseDataLength);
+			result.ReparseData = attribute.ReadFully(offset: REPARSE_DATA_OFFSET, bytesToRead: result.ReparseDataLength);
 			return result;
 		}
 	}
