@@ -111,7 +111,7 @@ namespace NtfsSharp
             // A zero resident byte means the content is stored in the record itself.
             m_isResident = data.ToByte(IS_RESIDENT_OFFSET) == 0;
             // The name length byte counts UTF-16 characters, so 3 characters take 6 bytes.
-            var nameLength = (int)data.ToByte(NAME_LENGTH_OFFSET) * 2;
+            var nameLength = data.ToByte(NAME_LENGTH_OFFSET) * 2;
             var nameOffset = data.ToUInt16(NAME_OFFSET);
             Name = data.ToUnicodeString(nameOffset, nameLength);
             m_flags = (MftAttributeFlags)data.ToUInt16(FLAGS_OFFSET);

@@ -76,7 +76,7 @@ namespace NtfsSharp
 		/// <summary>
 		/// Null when there is no data attribute, as for a reparse point constructed without one.
 		/// </summary>
-		public ulong? SizeInBytes => (ulong?)m_dataAttribute?.Size.Bytes;
+		public ulong? SizeInBytes => m_dataAttribute?.Size.Bytes;
 
 		/// <summary>
 		/// Gets a set of flags of the file.

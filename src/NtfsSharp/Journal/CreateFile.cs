@@ -72,7 +72,7 @@ namespace NtfsSharp.Journal
 			while (firstAttrOffset < totalBytesInUse && recordArr.ToUInt32(firstAttrOffset) <= (uint)MftRecordAttribute.AttibuteType.FileName);
 
 			recordArr.FromUInt16(MftFileRecord.BYTES_IN_USE_OFFSET, (ushort)totalBytesInUse);
-			recordArr.FromUInt16(MftFileRecord.LINK_COUNT_OFFSET, (ushort)0);
+			recordArr.FromUInt16(MftFileRecord.LINK_COUNT_OFFSET, 0);
 
 			if (numFileNameAttr == 0)
 			{

@@ -83,7 +83,7 @@ namespace NtfsSharp.Journal
                     break;
                 }
 
-                m_offsetInPage = (int)m_restartHeader.LogRecordDataOffset;
+                m_offsetInPage = m_restartHeader.LogRecordDataOffset;
                 recordSize = record.FillData(new PartialArray(m_currentLogPage.Data, m_offsetInPage));
                 m_offsetInPage += recordSize;
             }
@@ -107,7 +107,7 @@ namespace NtfsSharp.Journal
                 }
                 else
                 {
-                    m_offsetInPage = (int)m_restartHeader.LogRecordDataOffset;
+                    m_offsetInPage = m_restartHeader.LogRecordDataOffset;
                 }
             }
             else

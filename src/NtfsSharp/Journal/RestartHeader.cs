@@ -64,7 +64,7 @@ namespace NtfsSharp.Journal
 
             if (fileSizeBytes % LogPageSizeBytes != 0)
                 throw new Exception(string.Format("File size is not alligned to page size. fileSizeBytes={0} LogPageSizeBytes={1}", fileSizeBytes, LogPageSizeBytes));
-            FileSizePages = (ulong)fileSizeBytes / LogPageSizeBytes;
+            FileSizePages = fileSizeBytes / LogPageSizeBytes;
 
             FileSizeBits = 0;
             while ((fileSizeBytes >> FileSizeBits) != 0)
@@ -82,9 +82,9 @@ namespace NtfsSharp.Journal
 
             clientOffset += offset;
 
-            ClientRestartSln = GenLsn(BitConverter.ToUInt64(data, (int)clientOffset + 0x08));
-            ClientOldestSln  = GenLsn(BitConverter.ToUInt64(data, (int)clientOffset + 0x00));
-            CurrentLsn     = GenLsn(BitConverter.ToUInt64(data, (int)offset + 0x00));
+            ClientRestartSln = GenLsn(BitConverter.ToUInt64(data, clientOffset + 0x08));
+            ClientOldestSln  = GenLsn(BitConverter.ToUInt64(data, clientOffset + 0x00));
+            CurrentLsn     = GenLsn(BitConverter.ToUInt64(data, offset + 0x00));
 
             m_firstLogPage = 2;
 

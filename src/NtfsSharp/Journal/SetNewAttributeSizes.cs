@@ -98,16 +98,16 @@ namespace NtfsSharp.Journal
 			recordArr.FromInt64(attrOffset + 24, 0);
 			recordArr.FromUInt16(attrOffset + 32, (ushort)(nameLength * 2 + 64));
 			recordArr.FromByte(attrOffset + 34, 0);
-			recordArr.FromInt64(attrOffset + ATTR_ALLOCATED_SIZE_OFFSET, (long)partition.Vbr.IndexRecordSizeBytes);
-			recordArr.FromInt64(attrOffset + ATTR_FILE_SIZE_OFFSET, (long)partition.Vbr.IndexRecordSizeBytes);
-			recordArr.FromInt64(attrOffset + ATTR_VALID_DATA_LENGTH_OFFSET, (long)partition.Vbr.IndexRecordSizeBytes);
+			recordArr.FromInt64(attrOffset + ATTR_ALLOCATED_SIZE_OFFSET, partition.Vbr.IndexRecordSizeBytes);
+			recordArr.FromInt64(attrOffset + ATTR_FILE_SIZE_OFFSET, partition.Vbr.IndexRecordSizeBytes);
+			recordArr.FromInt64(attrOffset + ATTR_VALID_DATA_LENGTH_OFFSET, partition.Vbr.IndexRecordSizeBytes);
 
 			int newRootAttrOffset = attrOffset + (int)curAttrSize - 8;
 			recordArr.FromUInt32(newRootAttrOffset, (uint)MftRecordAttribute.AttibuteType.Bitmap);
 			recordArr.FromUInt32(newRootAttrOffset + MftRecordAttribute.LENGTH_OFFSET, curAttrSize - 48u);
 			recordArr.FromByte(newRootAttrOffset + MftRecordAttribute.IS_RESIDENT_OFFSET, 0);
 			recordArr.FromByte(newRootAttrOffset + MftRecordAttribute.NAME_LENGTH_OFFSET, nameLength);
-			recordArr.FromUInt16(newRootAttrOffset + MftRecordAttribute.NAME_OFFSET, (ushort)TOTAL_ALLOCATED_OFFSET);
+			recordArr.FromUInt16(newRootAttrOffset + MftRecordAttribute.NAME_OFFSET, TOTAL_ALLOCATED_OFFSET);
 			recordArr.CopyFrom(newRootAttrOffset + TOTAL_ALLOCATED_OFFSET, recordArr, (int)seekingOffset + TOTAL_ALLOCATED_OFFSET, nameLength * 2);
 			recordArr.FromUInt16(newRootAttrOffset + MftRecordAttribute.FLAGS_OFFSET, 0);
 			recordArr.FromUInt32(newRootAttrOffset + 16, 8u);

@@ -111,7 +111,7 @@ namespace NtfsSharp.MFT
 
                         IFileSystemEntry entry = this.CreateFileSystemEntry(mftRecord, curentryFileName, stanardInformation);
 
-                        if (((IDirEntry)entry).IsDirectory && !hasFoundDir)
+                        if (entry.IsDirectory && !hasFoundDir)
                         {
                             // This must happen before later records look up their parent. That
                             // works only if a parent directory is iterated before its children.
