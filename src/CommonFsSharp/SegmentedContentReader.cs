@@ -63,7 +63,7 @@ namespace CommonFsSharp
 			if (res != 0)
 				return res;
 
-			var endInArr = offsetInArr + (long)lengthBytes;
+			var endInArr = offsetInArr + lengthBytes;
 			while (offsetInArr < endInArr)
 			{
 				// Only the first chunk starts mid-segment; later chunks start at offset zero and

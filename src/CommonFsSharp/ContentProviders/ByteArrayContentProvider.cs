@@ -31,7 +31,7 @@ namespace CommonFsSharp.ContentProviders
         public uint Read(byte[] arr, int startOffsetInArr, ulong offsetInDiskInBytes, uint lengthBytes)
         {
             ulong available = offsetInDiskInBytes < (ulong)m_data.Length ? (ulong)m_data.Length - offsetInDiskInBytes : 0;
-            uint toRead = (uint)Math.Min((ulong)lengthBytes, available);
+            uint toRead = (uint)Math.Min(lengthBytes, available);
             if (toRead == 0)
                 return 0;
             Array.ConstrainedCopy(m_data, (int)offsetInDiskInBytes, arr, startOffsetInArr, (int)toRead);

@@ -16,7 +16,7 @@ namespace XfsSharp.Inode.Btree
             int num = (superBlock.SbVersion >= 5U) ? 56 : 16;
             // Widened to long so a large record count cannot overflow; for example 56 + 200 * 16 =
             // 3256 bytes must fit in the block.
-            if ((long)num + (long)this.m_numberOfRecords * 16L > (long)block.Length)
+            if (num + this.m_numberOfRecords * 16L > block.Length)
             {
                 throw new CommonFsSharp.BadPartitionMetadata("invalid B+tree record count - records exceed block size");
             }
