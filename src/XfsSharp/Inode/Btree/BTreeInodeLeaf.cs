@@ -13,10 +13,10 @@ namespace XfsSharp.Inode.Btree
             }
             // Records start right after the header: 56 bytes on version 5 and later, 16 bytes
             // before that.
-            int num = (superBlock.SbVersion >= 5U) ? 56 : 16;
+            int recordOffset = (superBlock.SbVersion >= 5U) ? 56 : 16;
             // Widened to long so a large record count cannot overflow; for example 56 + 200 * 16 =
             // 3256 bytes must fit in the block.
-            if (num + this.m_numberOfRecords * 16L > block.Length)
+            if (recordOffset + this.m_numberOfRecords * 16L > block.Length)
             {
                 throw new CommonFsSharp.BadPartitionMetadata("invalid B+tree record count - records exceed block size");
             }
@@ -27,14 +27,14 @@ namespace XfsSharp.Inode.Btree
                 // uses the same layout.
                 if (superBlock.IsSparse)
                 {
-                    this.Records[i] = new BTreeInodeSparseRecord(block, num);
+                    this.Records[i] = new BTreeInodeSparseRecord(block, recordOffset);
                 }
                 else
                 {
-                    this.Records[i] = new BTreeInodeRecord(block, num);
+                    this.Records[i] = new BTreeInodeRecord(block, recordOffset);
                 }
                 // Both record layouts take 16 bytes each.
-                num += 16;
+                recordOffset += 16;
             }
         }
     }
