@@ -22,18 +22,18 @@ namespace NtfsSharp.Journal
 
         public byte[] RecoverCluster(ulong cluster, byte[] clusterData)
         {
-            var clusteData2 = new byte[clusterData.Length];
-            Array.Copy(clusterData, clusteData2, clusterData.Length);
-            var res1 = m_innerEngine.RecoverCluster(cluster, clusterData);
-            var res2 = m_innerEngine.RecoverCluster(cluster, clusteData2);
+            var clusterDataCopy = new byte[clusterData.Length];
+            Array.Copy(clusterData, clusterDataCopy, clusterData.Length);
+            var recovered = m_innerEngine.RecoverCluster(cluster, clusterData);
+            var recoveredFromCopy = m_innerEngine.RecoverCluster(cluster, clusterDataCopy);
             for (int i = 0; i < clusterData.Length; i++)
             {
-                if ( res1[i] != res2[i])
+                if ( recovered[i] != recoveredFromCopy[i])
                 {
                     throw new Exception("Non-idempotent journal operation detected");
                 }
             }
-            return res1;
+            return recovered;
         }
     }
 }
