@@ -35,10 +35,10 @@ namespace NtfsSharp
             m_partition = partition;
             // The MFT's own record is read straight from the volume at its starting cluster,
             // because its data attribute is not yet known.
-            byte[] mtfStartBytes = m_partition.VolumePartition.ReadFully(partition.Vbr.MftCluser * partition.Vbr.ClusterSizeBytes, partition.Vbr.MftRecordSizeBytes);
+            byte[] mftStartBytes = m_partition.VolumePartition.ReadFully(partition.Vbr.MftCluser * partition.Vbr.ClusterSizeBytes, partition.Vbr.MftRecordSizeBytes);
 
             // MTF file is in itself (inception!), so its file ref is also record 0:
-            m_mftRecord = new MftFileRecord(MTF_RECORD, mtfStartBytes, partition);
+            m_mftRecord = new MftFileRecord(MFT_RECORD, mftStartBytes, partition);
 
             // Expanding the physical MTF file so it will contain all the attributes from the additional physical segments
             ExpandPhysicalRecord(m_mftRecord);
@@ -148,7 +148,7 @@ namespace NtfsSharp
         private Ntfs m_partition;
 
         // Record 0 is the MTF (Hence it has a file reference that contains itself)
-        private static readonly FileReference MTF_RECORD = new FileReference(0);
+        private static readonly FileReference MFT_RECORD = new FileReference(0);
         private readonly Lazy<MftRecordAttribute> m_bitmap;
     }
 }

@@ -50,8 +50,8 @@ namespace CommonFsSharp.Volume
 				{
 					m_stream.Seek((long)offsetInDiskInBytes, SeekOrigin.Begin);
 					// Returns what the stream delivered, which may be fewer bytes than requested.
-					int retrived = m_stream.Read(arr, startOffsetInArr, (int)lengthBytes);
-					return (uint)retrived;
+					int retrieved = m_stream.Read(arr, startOffsetInArr, (int)lengthBytes);
+					return (uint)retrieved;
 				}
 			}
 		}

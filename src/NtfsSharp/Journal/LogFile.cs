@@ -51,13 +51,13 @@ namespace NtfsSharp.Journal
         }
 
 
-        private void ReadRestartPages(MftRecordAttribute jounralData)
+        private void ReadRestartPages(MftRecordAttribute journalData)
         {
             var headers = new RestartHeader[2];
-            var buf = jounralData.ReadFully(16, 4);
+            var buf = journalData.ReadFully(16, 4);
             var defaultsize = BitConverter.ToUInt32(buf, 0);
 
-            buf = jounralData.ReadFully(20, 4);
+            buf = journalData.ReadFully(20, 4);
             var pageSize = BitConverter.ToUInt32(buf, 0);
 
             if (pageSize < 4096 || pageSize > 8192)
@@ -69,7 +69,7 @@ namespace NtfsSharp.Journal
                 try
                 {
                     var offset = pageSize * i;
-                    headers[i] = new RestartHeader(jounralData.ReadFully(offset, pageSize), m_sectorSizeBytes);
+                    headers[i] = new RestartHeader(journalData.ReadFully(offset, pageSize), m_sectorSizeBytes);
                 }
                 catch (Exception e)
                 {

@@ -95,7 +95,7 @@ namespace NtfsSharp.MFT
                         continue;
                     }
 
-                    StandardInformationAttribute stanardInformation = mftRecord.GetSingleAttribute(MftRecordAttribute.AttibuteType.StandardInformation).CastToStartdardInformation();
+                    StandardInformationAttribute standardInformation = mftRecord.GetSingleAttribute(MftRecordAttribute.AttibuteType.StandardInformation).CastToStartdardInformation();
 
                     IEnumerable<FileNameAttribute> windowsFileNames = this.GetAllWindowsFileNameAttributes(mftRecord);
 
@@ -109,7 +109,7 @@ namespace NtfsSharp.MFT
                             continue;
                         }
 
-                        IFileSystemEntry entry = this.CreateFileSystemEntry(mftRecord, curentryFileName, stanardInformation);
+                        IFileSystemEntry entry = this.CreateFileSystemEntry(mftRecord, curentryFileName, standardInformation);
 
                         if (entry.IsDirectory && !hasFoundDir)
                         {
@@ -173,7 +173,7 @@ namespace NtfsSharp.MFT
             return validFiles;
         }
 
-        private IFileSystemEntry CreateFileSystemEntry(IMftFileRecord mftRecord, FileNameAttribute fileNameAttribute, StandardInformationAttribute stanardInformation)
+        private IFileSystemEntry CreateFileSystemEntry(IMftFileRecord mftRecord, FileNameAttribute fileNameAttribute, StandardInformationAttribute standardInformation)
         {
             // The root gets an empty name so that children's paths do not contain its own name.
             var entryName = mftRecord.SelfFileReference.RecordNumber == MftSpecialRecordReference.IndexRootRef ? string.Empty : fileNameAttribute.FileName;
@@ -185,7 +185,7 @@ namespace NtfsSharp.MFT
                 PhysicalPath = string.Empty
             };
 
-            return new MftShortFileEntry(mftRecord, stanardInformation, fileNameAttribute, fullPath);
+            return new MftShortFileEntry(mftRecord, standardInformation, fileNameAttribute, fullPath);
         }
 
         public void Reset()
