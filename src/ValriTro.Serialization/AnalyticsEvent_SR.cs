@@ -475,7 +475,7 @@ namespace ValriTro.Serialization
         /// </summary>
         public override void Deserialize(StreamReader s)
         {
-            if (!this.Deserialize(s, (char)'*'))
+            if (!this.Deserialize(s, '*'))
             {
                 throw new FormatException("main class deserialization failed");
             }

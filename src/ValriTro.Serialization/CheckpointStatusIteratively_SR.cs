@@ -27,7 +27,7 @@ namespace ValriTro.Serialization
         public CheckpointStatusIteratively_SR()
         {
             this.CheckpointIdentifiers = new CheckpointIdentifierBitmap_SR();
-            this.LastAppliedCheckpointIdentifier = (UInt64)(0); 
+            this.LastAppliedCheckpointIdentifier = 0; 
             this.MoreCheckpointsAvailable = false;
         }                     
 
@@ -96,7 +96,7 @@ namespace ValriTro.Serialization
             this.CheckpointIdentifiers = tempCheckpointIdentifiers;
 
             // now read the next member
-            UInt64 tempLastAppliedCheckpointIdentifier = (UInt64)(0);
+            UInt64 tempLastAppliedCheckpointIdentifier = 0;
             BaseSerializable.DeserializeUlong(s, '*', out tempLastAppliedCheckpointIdentifier);
             this.LastAppliedCheckpointIdentifier = tempLastAppliedCheckpointIdentifier;
 

@@ -36,9 +36,9 @@ namespace ValriTro.Serialization
 		/// </summary>
 		public CreateView1_SR()
 		{
-			MirrorIdentifier = (UInt64)0;
+			MirrorIdentifier = 0;
 			ViewType = ViewType_SR.VIEW_TYPE__NONE;
-			Checkpoint = (UInt64)0;
+			Checkpoint = 0;
 			HypervisorDlp = null;
 			CloudTargetDiskLocation = null;
 			IsNew = false;
@@ -116,7 +116,7 @@ namespace ValriTro.Serialization
 			}
 			
 			{
-				UInt64 result = (UInt64)0;
+				UInt64 result = 0;
 				// Nested values are read with '*' as their end char, so a list end is never
 				// expected inside this object.
 				BaseSerializable.DeserializeUlong(s, '*', out result);
@@ -128,7 +128,7 @@ namespace ValriTro.Serialization
 				ViewType = result;
 			}
 			{
-				UInt64 result = (UInt64)0;
+				UInt64 result = 0;
 				BaseSerializable.DeserializeUlong(s, '*', out result);
 				Checkpoint = result;
 			}
@@ -170,10 +170,10 @@ namespace ValriTro.Serialization
 			int grainPoolIdNonNull = 0;
 			BaseSerializable.DeserializeInt(s, '*', out grainPoolIdNonNull);
 			if (grainPoolIdNonNull != 0) {
-				GrainPoolId = (UInt64)0;
+				GrainPoolId = 0;
 				
 				{
-					UInt64 result = (UInt64)0;
+					UInt64 result = 0;
 					BaseSerializable.DeserializeUlong(s, '*', out result);
 					GrainPoolId = result;
 				}
@@ -367,7 +367,7 @@ namespace ValriTro.Serialization
 			
 			bool grainPoolIdNull = (rand.Next(0, Int32.MaxValue) % 2) != 0;
 			if (grainPoolIdNull) {
-				GrainPoolId = (UInt64)0;
+				GrainPoolId = 0;
 				GrainPoolId = BaseSerializable.NextUInt64(rand);
 			} else {
 				GrainPoolId = null;

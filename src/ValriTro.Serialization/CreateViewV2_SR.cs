@@ -193,7 +193,7 @@ namespace ValriTro.Serialization
             // reused instance is therefore not reset to null.
             if (grainPoolIdHasValue != 0)
             {
-                GrainPoolId = (ulong?)0;
+                GrainPoolId = 0;
                 ulong __variableGrainPoolId = 0;
                 DeserializeUlong(s, '*', out __variableGrainPoolId);
                 GrainPoolId = __variableGrainPoolId;
@@ -203,7 +203,7 @@ namespace ValriTro.Serialization
             DeserializeInt(s, '*', out processingOrderHasValue);
             if (processingOrderHasValue != 0)
             {
-                ProcessingOrder = (uint?)0;
+                ProcessingOrder = 0;
                 uint __variableProcessingOrder = 0;
                 DeserializeUint(s, '*', out __variableProcessingOrder);
                 ProcessingOrder = __variableProcessingOrder;
@@ -459,7 +459,7 @@ namespace ValriTro.Serialization
             bool grainPoolIdHasValue = (rand.Next(0, Int32.MaxValue) % 2 != 0);
             if (grainPoolIdHasValue == true)
             {
-                GrainPoolId = (ulong?)0;
+                GrainPoolId = 0;
                 GrainPoolId = NextUInt64(rand);
             }
             else
@@ -470,7 +470,7 @@ namespace ValriTro.Serialization
             bool processingOrderHasValue = (rand.Next(0, Int32.MaxValue) % 2 != 0);
             if (processingOrderHasValue == true)
             {
-                ProcessingOrder = (uint?)0;
+                ProcessingOrder = 0;
                 ProcessingOrder = NextUInt32(rand);
             }
             else

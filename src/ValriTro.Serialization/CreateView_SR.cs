@@ -30,9 +30,9 @@ namespace ValriTro.Serialization
 		/// </summary>
 		public CreateView_SR()
 		{
-			MirrorIdentifier = (UInt64)0;
+			MirrorIdentifier = 0;
 			ViewType = ViewType_SR.VIEW_TYPE__NONE;
-			Checkpoint = (UInt64)0;
+			Checkpoint = 0;
 			HypervisorDlp = null;
 			CloudTargetDiskLocation = null;
 			IsNew = false;
@@ -114,7 +114,7 @@ namespace ValriTro.Serialization
 			}
 			
 			{
-				UInt64 result = (UInt64)0;
+				UInt64 result = 0;
 				BaseSerializable.DeserializeUlong(s, '*', out result);
 				MirrorIdentifier = result;
 			}
@@ -124,7 +124,7 @@ namespace ValriTro.Serialization
 				ViewType = result;
 			}
 			{
-				UInt64 result = (UInt64)0;
+				UInt64 result = 0;
 				BaseSerializable.DeserializeUlong(s, '*', out result);
 				Checkpoint = result;
 			}
@@ -165,10 +165,10 @@ namespace ValriTro.Serialization
 			int grainPoolIdNonNull = 0;
 			BaseSerializable.DeserializeInt(s, '*', out grainPoolIdNonNull);
 			if (grainPoolIdNonNull != 0) {
-				GrainPoolId = (UInt64)0;
+				GrainPoolId = 0;
 				
 				{
-					UInt64 result = (UInt64)0;
+					UInt64 result = 0;
 					BaseSerializable.DeserializeUlong(s, '*', out result);
 					GrainPoolId = result;
 				}
@@ -180,10 +180,10 @@ namespace ValriTro.Serialization
 			// instance keeps null.
 			BaseSerializable.DeserializeInt(s, '*', out processingOrderNonNull);
 			if (processingOrderNonNull != 0) {
-				ProcessingOrder = (UInt32)0;
+				ProcessingOrder = 0;
 				
 				{
-					UInt32 result = (UInt32)0;
+					UInt32 result = 0;
 					// Read as a 32-bit value to match the property type.
 					BaseSerializable.DeserializeUint(s, '*', out result);
 					ProcessingOrder = result;
@@ -392,7 +392,7 @@ namespace ValriTro.Serialization
 			
 			bool grainPoolIdNull = (rand.Next(0, Int32.MaxValue) % 2) != 0;
 			if (grainPoolIdNull) {
-				GrainPoolId = (UInt64)0;
+				GrainPoolId = 0;
 				GrainPoolId = BaseSerializable.NextUInt64(rand);
 			} else {
 				GrainPoolId = null;
@@ -400,7 +400,7 @@ namespace ValriTro.Serialization
 			
 			bool processingOrderNull = (rand.Next(0, Int32.MaxValue) % 2) != 0;
 			if (processingOrderNull) {
-				ProcessingOrder = (UInt32)0;
+				ProcessingOrder = 0;
 				ProcessingOrder = BaseSerializable.NextUInt32(rand);
 			} else {
 				ProcessingOrder = null;

@@ -30,7 +30,7 @@ public bool Deserialize(StreamReader s, char containerEndChar) {
 	if (buffer[0] == containerEndChar) return false;
 	if (buffer[0] != '<') throw new System.FormatException("class serialization does not start with '<'");
 	// 1. deserialize 'porterId' of type 'ulong'
-	ulong porterId = (ulong)0;
+	ulong porterId = 0;
 	DeserializeUlong(s, '*', out porterId);
 	this.PorterId = porterId;
 	s.Read(buffer, 0, 1);

@@ -110,7 +110,7 @@ namespace ValriTro.Serialization
 
         public override void Deserialize(StreamReader s)
         {
-            if (!this.Deserialize(s, (char)'*'))
+            if (!this.Deserialize(s, '*'))
             {
                 throw new FormatException("main class deserialization failed");
             }

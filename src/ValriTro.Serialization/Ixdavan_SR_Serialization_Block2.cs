@@ -72,7 +72,7 @@ namespace ValriTro.Serialization
         {
             // Top-level reads must find a full object. An end marker first is reported as a format
             // error.
-            if (!Deserialize(s, (char)'*'))
+            if (!Deserialize(s, '*'))
             {
                 throw new FormatException("main class deserialization failed");
             }
@@ -230,7 +230,7 @@ namespace ValriTro.Serialization
 
         public override void Deserialize(StreamReader s)
         {
-            if (!Deserialize(s, (char)'*'))
+            if (!Deserialize(s, '*'))
             {
                 throw new FormatException("main class deserialization failed");
             }
@@ -382,7 +382,7 @@ namespace ValriTro.Serialization
 
         public override void Deserialize(StreamReader s)
         {
-            if (!Deserialize(s, (char)'*'))
+            if (!Deserialize(s, '*'))
             {
                 throw new FormatException("main class deserialization failed");
             }
@@ -549,7 +549,7 @@ namespace ValriTro.Serialization
 
         public override void Deserialize(StreamReader s)
         {
-            if (!Deserialize(s, (char)'*'))
+            if (!Deserialize(s, '*'))
             {
                 throw new FormatException("main class deserialization failed");
             }

@@ -68,7 +68,7 @@ namespace ValriTro.Serialization
 
         public override void Deserialize(StreamReader s)
         {
-            if (!Deserialize(s, (char)'*'))
+            if (!Deserialize(s, '*'))
             {
                 throw new FormatException("main class deserialization failed");
             }
@@ -204,7 +204,7 @@ namespace ValriTro.Serialization
 
         public override void Deserialize(StreamReader s)
         {
-            if (!Deserialize(s, (char)'*'))
+            if (!Deserialize(s, '*'))
             {
                 throw new FormatException("main class deserialization failed");
             }
@@ -375,7 +375,7 @@ namespace ValriTro.Serialization
 
         public override void Deserialize(StreamReader s)
         {
-            if (!Deserialize(s, (char)'*'))
+            if (!Deserialize(s, '*'))
             {
                 throw new FormatException("main class deserialization failed");
             }

@@ -118,7 +118,7 @@ namespace ValriTro.Serialization
 				bool ret = DeserializeInt(s, '*', out isValid);
 				if (isValid != 0) {
 					// This zero is overwritten at once by the value read below.
-					ProtectedVolumeIdentifier = (ulong) 0;
+					ProtectedVolumeIdentifier = 0;
 					System.UInt64 val_Value = 0;
 					ret = DeserializeUlong(s, '*', out val_Value);
 					ProtectedVolumeIdentifier = val_Value;
@@ -268,7 +268,7 @@ namespace ValriTro.Serialization
 			bool ProtectedVolumeIdentifierIsNull = rand.Next(0, Int32.MaxValue) % 2 == 0;
 			if (!ProtectedVolumeIdentifierIsNull)
 			{
-				this.ProtectedVolumeIdentifier = (System.UInt64) 0;
+				this.ProtectedVolumeIdentifier = 0;
 				this.ProtectedVolumeIdentifier = (System.UInt64) NextUInt64(rand);
 			}
 			else

@@ -112,7 +112,7 @@ namespace ValriTro.Serialization
             DeserializeInt(s, '*', out recommendedPoolObjectSizeHintBytesHasValue);
             if (recommendedPoolObjectSizeHintBytesHasValue != 0)
             {
-                RecommendedPoolObjectSizeHintBytes = new Nullable<UInt64>((UInt64)0);
+                RecommendedPoolObjectSizeHintBytes = new Nullable<UInt64>(0);
                 UInt64 tempUint64_1 = 0;
                 DeserializeUlong(s, '*', out tempUint64_1);
                 RecommendedPoolObjectSizeHintBytes = tempUint64_1;

@@ -55,7 +55,7 @@ public bool Deserialize(StreamReader s, char containerEndChar) {
 	if (buffer[0] == containerEndChar) return false;
 	if (buffer[0] != '<') throw new System.FormatException("class serialization does not start with '<'");
 	// 1. deserialize 'porterId' of type 'ulong'
-	ulong porterId = (ulong)0;
+	ulong porterId = 0;
 	DeserializeUlong(s, '*', out porterId);
 	this.PorterId = porterId;
 	// 2. deserialize 'objectState' of type 'ObjectState_SR'
@@ -63,19 +63,19 @@ public bool Deserialize(StreamReader s, char containerEndChar) {
 	DeserializeEnum(s, '*', out objectState);
 	this.ObjectState = objectState;
 	// 3. deserialize 'offsetBytes' of type 'ulong'
-	ulong offsetBytes = (ulong)0;
+	ulong offsetBytes = 0;
 	DeserializeUlong(s, '*', out offsetBytes);
 	this.OffsetBytes = offsetBytes;
 	// 4. deserialize 'totalBytes' of type 'ulong'
-	ulong totalBytes = (ulong)0;
+	ulong totalBytes = 0;
 	DeserializeUlong(s, '*', out totalBytes);
 	this.TotalBytes = totalBytes;
 	// 5. deserialize 'processedBytes' of type 'ulong'
-	ulong processedBytes = (ulong)0;
+	ulong processedBytes = 0;
 	DeserializeUlong(s, '*', out processedBytes);
 	this.ProcessedBytes = processedBytes;
 	// 6. deserialize 'porterBlocksRetries' of type 'ulong'
-	ulong porterBlocksRetries = (ulong)0;
+	ulong porterBlocksRetries = 0;
 	DeserializeUlong(s, '*', out porterBlocksRetries);
 	this.PorterBlocksRetries = porterBlocksRetries;
 	s.Read(buffer, 0, 1);

@@ -101,7 +101,7 @@ namespace ValriTro.Serialization
             for(;;)
             {
                 bool res;
-                UInt64 key = (UInt64)(0);
+                UInt64 key = 0;
 
                 // '}' in place of a key ends the map. DeserializeUlong reports it by returning
                 // false.
@@ -269,7 +269,7 @@ namespace ValriTro.Serialization
             for(int i = 0; i < dictCount; i++)
             {
             // randomize key of dictionary entry
-            UInt64 key = (UInt64)(0);
+            UInt64 key = 0;
             key = BaseSerializable.NextUInt64(rand);
 
             // randomize value of dictionary entry

@@ -218,7 +218,7 @@ namespace ValriTro.Serialization
                 int numDictInst = rand.Next(0, 1000);
                 for (int i1 = 0; i1 < numDictInst; i1++)
                 {
-                    ulong key_0 = (ulong)(0);
+                    ulong key_0 = 0;
                     key_0 = NextUInt64(rand);
                     MirrorStatus_SR value_1 = new MirrorStatus_SR();
                     value_1.SetRandom(rand);

@@ -207,7 +207,7 @@ namespace ValriTro.Serialization
                 int numDictInst = rand.Next(0, 1000);
                 for (int i1 = 0; i1 < numDictInst; i1++)
                 {
-                    ulong key_0 = (ulong)(0);
+                    ulong key_0 = 0;
                     key_0 = NextUInt64(rand);
                     MirrorStatusV3_SR value_1 = new MirrorStatusV3_SR();
                     value_1.SetRandom(rand);

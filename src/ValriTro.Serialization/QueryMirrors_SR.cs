@@ -156,7 +156,7 @@ namespace ValriTro.Serialization
                 int listSize_10 = rand.Next(0, 1000);
                 for (int i11 = 0; i11 < listSize_10; i11++)
                 {
-                    UInt64 elem_0 = (UInt64)(0);
+                    UInt64 elem_0 = 0;
                     elem_0 = (UInt64)(NextUInt64(rand));
                     Mirrors.Add(elem_0);
                 }

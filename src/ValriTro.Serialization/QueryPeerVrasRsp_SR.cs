@@ -126,7 +126,7 @@ namespace ValriTro.Serialization
         {
             // A top-level message is never empty, so '*' as the end marker makes an immediate end
             // character an error.
-            if (!Deserialize(s, (char)'*'))
+            if (!Deserialize(s, '*'))
             {
                 throw new FormatException("main class deserialization failed");
             }

@@ -280,7 +280,7 @@ namespace ValriTro.Serialization
                 Statuses = new Dictionary<UInt64, PorterStatus_SR>();
                 for (int count = rand.Next(0, 1000), i = 0; i < count; i++)
                 {
-                    UInt64 key = (UInt64)0;
+                    UInt64 key = 0;
                     key = NextUInt64(rand);
                     PorterStatus_SR value = new PorterStatus_SR();
                     value.SetRandom(rand);

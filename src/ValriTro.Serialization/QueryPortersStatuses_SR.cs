@@ -194,7 +194,7 @@ namespace ValriTro.Serialization
             //porters
             for (int count = rand.Next(0, 1000), i = 0; i < count; i++)
             {
-                UInt64 tmp = (UInt64)0;
+                UInt64 tmp = 0;
                 tmp = NextUInt64(rand);
                 Porters.Add(tmp);
             }

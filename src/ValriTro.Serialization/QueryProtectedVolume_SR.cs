@@ -14,7 +14,7 @@ namespace ValriTro.Serialization
 
         public QueryProtectedVolume_SR()
         {
-            this.VolumeIdentifier = (UInt64)0;
+            this.VolumeIdentifier = 0;
         }
 
         public QueryProtectedVolume_SR(UInt64 volumeIdentifier)

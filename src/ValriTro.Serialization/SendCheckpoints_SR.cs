@@ -20,7 +20,7 @@ namespace ValriTro.Serialization
         {
             VolToCheckpointDict = new Dictionary<ulong, ulong>();
             Context = 0;
-            RoundtripMs = (uint)0;
+            RoundtripMs = 0;
         }
 
         public SendCheckpoints_SR(

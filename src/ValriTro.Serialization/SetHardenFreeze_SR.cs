@@ -97,7 +97,7 @@ namespace ValriTro.Serialization
 
             for(;;)
             {
-                UInt64 tempMirrors = (UInt64)(0);
+                UInt64 tempMirrors = 0;
                 // When ']' appears in place of an id, the list ends. The bracket is consumed here,
                 // and the next read starts at the reason field.
                 bool res = BaseSerializable.DeserializeUlong(s, ']', out tempMirrors);
@@ -251,7 +251,7 @@ namespace ValriTro.Serialization
             for(int i = 0; i < listCount; i++)
             {
                 // randomize item
-                UInt64 item = (UInt64)(0);
+                UInt64 item = 0;
                 item = BaseSerializable.NextUInt64(rand);
 
                 // add item to list

@@ -100,7 +100,7 @@ namespace ValriTro.Serialization
             for(;;)
             {
                 bool res;
-                UInt64 key = (UInt64)(0);
+                UInt64 key = 0;
 
                 // '}' where a key should be ends the map cleanly. DeserializeUlong returns false
                 // in that case.
@@ -263,7 +263,7 @@ namespace ValriTro.Serialization
             for(int i = 0; i < dictCount; i++)
             {
             // randomize key of dictionary entry
-            UInt64 key = (UInt64)(0);
+            UInt64 key = 0;
             key = BaseSerializable.NextUInt64(rand);
 
             // randomize value of dictionary entry

@@ -21,7 +21,7 @@ namespace ValriTro.Serialization
         /// </summary>
         public SetSyncAllowed_SR()
         {
-            this.MirrorIdentifier = (UInt64)(0); 
+            this.MirrorIdentifier = 0; 
             this.IsAllowed = false;
         }                     
 
@@ -72,7 +72,7 @@ namespace ValriTro.Serialization
             }
 
             // now read the first member
-            UInt64 tempMirrorIdentifier = (UInt64)(0);
+            UInt64 tempMirrorIdentifier = 0;
             // The two fields must be read in the same order Serialize writes them: id first, then
             // flag.
             BaseSerializable.DeserializeUlong(s, '*', out tempMirrorIdentifier);

@@ -22,13 +22,13 @@ namespace ValriTro.Serialization
         public SyncStatus_SR()
         {
             this.SyncState = SyncState_SR.SYNC_STATE__NONE;
-            this.TotalNumberOfLogicalBlocksInCurrentSync = (UInt64)0;
-            this.LogicalBlocksAlreadySynced = (UInt64)0;
-            this.PrimalTotalNumberOfLogicalBlocksInCurrentSync_obsolete = (UInt64)0;
-            this.PrimalLogicalBlocksAlreadySynced_obsolete = (UInt64)0;
+            this.TotalNumberOfLogicalBlocksInCurrentSync = 0;
+            this.LogicalBlocksAlreadySynced = 0;
+            this.PrimalTotalNumberOfLogicalBlocksInCurrentSync_obsolete = 0;
+            this.PrimalLogicalBlocksAlreadySynced_obsolete = 0;
             this.LastSyncCause = SyncCause_SR.SYNC_CAUSE__NONE;
-            this.BinaryDateTime = (Int64)0;
-            this.IsSyncAllowed = (Boolean)false;
+            this.BinaryDateTime = 0;
+            this.IsSyncAllowed = false;
 
         }
 

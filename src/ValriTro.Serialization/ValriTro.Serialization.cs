@@ -241,8 +241,8 @@ public class DssQueryDssReportRsp_SR : BaseSerializable
         PoolUsage = BaseSerializable.NextUInt64(rand);
         // The upper bound is exclusive, so values range from 0 to Int32.MaxValue - 1 and are never
         // negative.
-        NumOfBackups = rand.Next(0, (int)Int32.MaxValue);
-        NumOfRestores = rand.Next(0, (int)Int32.MaxValue);
+        NumOfBackups = rand.Next(0, Int32.MaxValue);
+        NumOfRestores = rand.Next(0, Int32.MaxValue);
 		BottleneckName = RandomString(rand);
     }
 }

@@ -164,8 +164,8 @@ namespace ValriTro.Serialization
         {
             // Random.Next with the upper bound excluded always returns 0 here, so both bools are
             // always false.
-            IsOwner = rand.Next((byte)0, (byte)1) == (byte)0 ? false : true;
-            HasBm = rand.Next((byte)0, (byte)1) == (byte)0 ? false : true;
+            IsOwner = rand.Next(0, 1) == 0 ? false : true;
+            HasBm = rand.Next(0, 1) == 0 ? false : true;
             // The cast can produce integers that have no named member in the enum.
             BmReason = (BitmapModeReasons_SR)rand.Next(0, 100);
         }
