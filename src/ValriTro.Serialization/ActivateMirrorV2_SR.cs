@@ -107,7 +107,7 @@ namespace ValriTro.Serialization
             if (result != 0) return result;
             if (OwningVraIdentifierOnBitmapHandover != null) 
             {
-                result = ((UInt64)OwningVraIdentifierOnBitmapHandover.Value).CompareTo((UInt64)obj.OwningVraIdentifierOnBitmapHandover.Value);
+                result = OwningVraIdentifierOnBitmapHandover.Value.CompareTo(obj.OwningVraIdentifierOnBitmapHandover.Value);
                 if (result != 0) return result;
             }
             return 0;

@@ -40,7 +40,7 @@ namespace ValriTro.Serialization {
     public override void Serialize(Sw s) {
       s.Write("<");
       // The flag goes out as hex 1 or 0, so true becomes "<1>" and false "<0>".
-      s.Write(String.Format("<{0:X}>",(int)(IsEnabled?1:0)));
+      s.Write(String.Format("<{0:X}>",IsEnabled?1:0));
       // Hex format with no prefix: 250 ms becomes "<FA>"; a negative int writes its
       // two's-complement form, so -1 becomes "<FFFFFFFF>".
       s.Write(String.Format("<{0:X}>",BadIoLatencyMs));

@@ -258,7 +258,7 @@ namespace ValriTro.Serialization
 		}
 		public override void SetRandom(Random rand)
 		{
-			this.MirrorIdentifier = (System.UInt64) NextUInt64(rand);
+			this.MirrorIdentifier = NextUInt64(rand);
 
 			// Fills the existing settings in place, so it must not be null.
 			this.MirrorSettingsV2.SetRandom(rand);
@@ -269,7 +269,7 @@ namespace ValriTro.Serialization
 			if (!ProtectedVolumeIdentifierIsNull)
 			{
 				this.ProtectedVolumeIdentifier = 0;
-				this.ProtectedVolumeIdentifier = (System.UInt64) NextUInt64(rand);
+				this.ProtectedVolumeIdentifier = NextUInt64(rand);
 			}
 			else
 			{

@@ -226,9 +226,9 @@ namespace ValriTro.Serialization
 
 			this.IsMd5Enabled = ((byte) rand.Next(0, 1) != 0);
 
-			this.LogBacklogInMinutes = (System.UInt32) NextUInt32(rand);
+			this.LogBacklogInMinutes = NextUInt32(rand);
 
-			this.AdditionalFlags = (System.UInt32) NextUInt32(rand);
+			this.AdditionalFlags = NextUInt32(rand);
 
 		}
 	}

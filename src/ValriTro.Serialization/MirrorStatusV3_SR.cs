@@ -176,7 +176,7 @@ namespace ValriTro.Serialization {
             {
                 ulong val = 0;
                 DeserializeUlong(s, '*', out val);
-                LastViewRlItemCount = (ulong)val;
+                LastViewRlItemCount = val;
             }
             {
                 CscanStatus_SR obj = new CscanStatus_SR();

@@ -182,7 +182,7 @@ namespace ValriTro.Serialization {
                 // ViewJournalUsage and Cscan.
                 ulong val = 0;
                 DeserializeUlong(s, '*', out val);
-                LastViewRlItemCount = (ulong)val;
+                LastViewRlItemCount = val;
             }
             {
                 CscanStatus_SR obj = new CscanStatus_SR();

@@ -120,7 +120,7 @@ namespace ValriTro.Serialization
 		}
 		public override void SetRandom(Random rand)
 		{
-			this.BandwidthLimitInLbs = (System.UInt32) NextUInt32(rand);
+			this.BandwidthLimitInLbs = NextUInt32(rand);
 
 		}
 	}

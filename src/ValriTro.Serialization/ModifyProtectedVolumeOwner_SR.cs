@@ -223,7 +223,7 @@ namespace ValriTro.Serialization
         	    VolumeIdentifiers.Add(VolumeIdentifiers_item);
         	}
         	
-        	this.IsOwner = (Boolean)(rand.Next(0, 2) != 0);
+        	this.IsOwner = (rand.Next(0, 2) != 0);
 
         }
 

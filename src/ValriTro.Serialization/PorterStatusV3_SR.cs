@@ -157,7 +157,7 @@ namespace ValriTro.Serialization
                 // side breaks every stream exchanged between them. Each field is a hex value in
                 // angle brackets, for example 255 is written as "<FF>".
                 DeserializeUlong(s, '*', out tmpPorterId);
-                PorterId = (UInt64)tmpPorterId;
+                PorterId = tmpPorterId;
                 //object_state
                 ObjectState_SR tmpObjectState = ObjectState_SR.OBJECT_STATE__NOT_EXIST;
                 // The enum travels as its integer value in hex, so the numbers of ObjectState_SR
@@ -167,19 +167,19 @@ namespace ValriTro.Serialization
                 //offset_bytes
                 UInt64 tmpOffsetBytes;
                 DeserializeUlong(s, '*', out tmpOffsetBytes);
-                OffsetBytes = (UInt64)tmpOffsetBytes;
+                OffsetBytes = tmpOffsetBytes;
                 //total_bytes
                 UInt64 tmpTotalBytes;
                 DeserializeUlong(s, '*', out tmpTotalBytes);
-                TotalBytes = (UInt64)tmpTotalBytes;
+                TotalBytes = tmpTotalBytes;
                 //processed_bytes
                 UInt64 tmpProcessedBytes;
                 DeserializeUlong(s, '*', out tmpProcessedBytes);
-                ProcessedBytes = (UInt64)tmpProcessedBytes;
+                ProcessedBytes = tmpProcessedBytes;
                 //porter_blocks_retries
                 UInt64 tmpPorterBlocksRetries;
                 DeserializeUlong(s, '*', out tmpPorterBlocksRetries);
-                PorterBlocksRetries = (UInt64)tmpPorterBlocksRetries;
+                PorterBlocksRetries = tmpPorterBlocksRetries;
                 //current_error
                 DssError_SR tmpCurrentError = new DssError_SR();
                 // The nested error consumes its own bracketed block; '*' is passed because a
@@ -189,7 +189,7 @@ namespace ValriTro.Serialization
                 //zero_data_bytes
                 UInt64 tmpZeroDataBytes;
                 DeserializeUlong(s, '*', out tmpZeroDataBytes);
-                ZeroDataBytes = (UInt64)tmpZeroDataBytes;
+                ZeroDataBytes = tmpZeroDataBytes;
             }
             // end deserialize this class
             s.Read(val, 0, 1);

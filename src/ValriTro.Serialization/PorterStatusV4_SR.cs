@@ -191,7 +191,7 @@ namespace ValriTro.Serialization
                 // Reads must follow the exact write order in Serialize; each value is hex inside
                 // angle brackets, for example 4096 is "<1000>".
                 DeserializeUlong(s, '*', out tmpPorterId);
-                PorterId = (UInt64)tmpPorterId;
+                PorterId = tmpPorterId;
                 //object_state
                 ObjectState_SR tmpObjectState = ObjectState_SR.OBJECT_STATE__NOT_EXIST;
                 // ObjectState is carried as its integer value, so renumbering ObjectState_SR would
@@ -201,19 +201,19 @@ namespace ValriTro.Serialization
                 //offset_bytes
                 UInt64 tmpOffsetBytes;
                 DeserializeUlong(s, '*', out tmpOffsetBytes);
-                OffsetBytes = (UInt64)tmpOffsetBytes;
+                OffsetBytes = tmpOffsetBytes;
                 //total_bytes
                 UInt64 tmpTotalBytes;
                 DeserializeUlong(s, '*', out tmpTotalBytes);
-                TotalBytes = (UInt64)tmpTotalBytes;
+                TotalBytes = tmpTotalBytes;
                 //processed_bytes
                 UInt64 tmpProcessedBytes;
                 DeserializeUlong(s, '*', out tmpProcessedBytes);
-                ProcessedBytes = (UInt64)tmpProcessedBytes;
+                ProcessedBytes = tmpProcessedBytes;
                 //porter_blocks_retries
                 UInt64 tmpPorterBlocksRetries;
                 DeserializeUlong(s, '*', out tmpPorterBlocksRetries);
-                PorterBlocksRetries = (UInt64)tmpPorterBlocksRetries;
+                PorterBlocksRetries = tmpPorterBlocksRetries;
                 //current_error
                 DssError_SR tmpCurrentError = new DssError_SR();
                 // A missing error is not accepted here, because '*' is never expected as the start
@@ -223,25 +223,25 @@ namespace ValriTro.Serialization
                 //zero_data_bytes
                 UInt64 tmpZeroDataBytes;
                 DeserializeUlong(s, '*', out tmpZeroDataBytes);
-                ZeroDataBytes = (UInt64)tmpZeroDataBytes;
+                ZeroDataBytes = tmpZeroDataBytes;
                 //actual_written_bytes
                 UInt64 tmpActualWrittenBytes;
                 // The four counters after ZeroDataBytes are required; a V3-shaped body makes this
                 // read fail, because it finds the closing '>' instead of a value.
                 DeserializeUlong(s, '*', out tmpActualWrittenBytes);
-                ActualWrittenBytes = (UInt64)tmpActualWrittenBytes;
+                ActualWrittenBytes = tmpActualWrittenBytes;
                 //box_data_operations
                 UInt64 tmpBoxDataOperations;
                 DeserializeUlong(s, '*', out tmpBoxDataOperations);
-                BoxDataOperations = (UInt64)tmpBoxDataOperations;
+                BoxDataOperations = tmpBoxDataOperations;
                 //dom_page_write_operations
                 UInt64 tmpDomPageWriteOperations;
                 DeserializeUlong(s, '*', out tmpDomPageWriteOperations);
-                DomPageWriteOperations = (UInt64)tmpDomPageWriteOperations;
+                DomPageWriteOperations = tmpDomPageWriteOperations;
                 //dom_page_read_operations
                 UInt64 tmpDomPageReadOperations;
                 DeserializeUlong(s, '*', out tmpDomPageReadOperations);
-                DomPageReadOperations = (UInt64)tmpDomPageReadOperations;
+                DomPageReadOperations = tmpDomPageReadOperations;
             }
             // end deserialize this class
             s.Read(val, 0, 1);

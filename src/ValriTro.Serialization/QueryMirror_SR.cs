@@ -113,7 +113,7 @@ namespace ValriTro.Serialization
 		}
 		public override void SetRandom(Random rand)
 		{
-			this.MirrorIdentifier = (System.UInt64) NextUInt64(rand);
+			this.MirrorIdentifier = NextUInt64(rand);
 
 		}
 	}

@@ -157,7 +157,7 @@ namespace ValriTro.Serialization
                 for (int i11 = 0; i11 < listSize_10; i11++)
                 {
                     UInt64 elem_0 = 0;
-                    elem_0 = (UInt64)(NextUInt64(rand));
+                    elem_0 = NextUInt64(rand);
                     Mirrors.Add(elem_0);
                 }
             }

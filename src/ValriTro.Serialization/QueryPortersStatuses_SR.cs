@@ -89,7 +89,7 @@ namespace ValriTro.Serialization
                     if (retval)
                     {
                         // Duplicate ids are kept in order as received.
-                        Porters.Add((UInt64)tmp);
+                        Porters.Add(tmp);
                     }
                     else
                     {

@@ -116,7 +116,7 @@ namespace ValriTro.Serialization
         public override void SetRandom(System.Random rand)
         {
 
-            this.VolumeIdentifier = (UInt64)(BaseSerializable.NextUInt64(rand));
+            this.VolumeIdentifier = BaseSerializable.NextUInt64(rand);
 
         }
     }

@@ -38,7 +38,7 @@ namespace ValriTro.Serialization
 				// The length comes before the bytes so the reader can size the buffer. Ten bytes
 				// give "<A>".
 				s.Write(String.Format("<{0:X}>", Data.Length));
-				SerializeByteArray(s, (byte[])Data);
+				SerializeByteArray(s, Data);
 				s.Write("]");
 			}
 			#endregion // Data

@@ -73,7 +73,7 @@ namespace ValriTro.Serialization
 					// The fields are read in order path, offset, length, with no names in the
 					// stream.
 					DeserializeString(s, '*', out temp);
-					InternalFilePath = (String)temp;
+					InternalFilePath = temp;
 				}
 			}
 			#endregion // InternalFilePath

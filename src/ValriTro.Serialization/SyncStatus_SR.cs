@@ -221,14 +221,14 @@ namespace ValriTro.Serialization
             // Draws 0 to 99 without checking against defined enum members, so undefined values are
             // possible.
             this.SyncState = (SyncState_SR)(rand.Next(0, 100));
-            this.TotalNumberOfLogicalBlocksInCurrentSync = (UInt64)(BaseSerializable.NextUInt64(rand));
-            this.LogicalBlocksAlreadySynced = (UInt64)(BaseSerializable.NextUInt64(rand));
-            this.PrimalTotalNumberOfLogicalBlocksInCurrentSync_obsolete = (UInt64)(BaseSerializable.NextUInt64(rand));
-            this.PrimalLogicalBlocksAlreadySynced_obsolete = (UInt64)(BaseSerializable.NextUInt64(rand));
+            this.TotalNumberOfLogicalBlocksInCurrentSync = BaseSerializable.NextUInt64(rand);
+            this.LogicalBlocksAlreadySynced = BaseSerializable.NextUInt64(rand);
+            this.PrimalTotalNumberOfLogicalBlocksInCurrentSync_obsolete = BaseSerializable.NextUInt64(rand);
+            this.PrimalLogicalBlocksAlreadySynced_obsolete = BaseSerializable.NextUInt64(rand);
             this.LastSyncCause = (SyncCause_SR)(rand.Next(0, 100));
-            this.BinaryDateTime = (Int64)(BaseSerializable.NextInt64(rand));
+            this.BinaryDateTime = BaseSerializable.NextInt64(rand);
             // rand.Next(0, 1) always returns 0, so this is always false.
-            this.IsSyncAllowed = (Boolean)(rand.Next(0, 1) != 0);
+            this.IsSyncAllowed = (rand.Next(0, 1) != 0);
 
         }
     }

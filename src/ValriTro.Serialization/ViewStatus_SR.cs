@@ -93,12 +93,12 @@ namespace ValriTro.Serialization {
             {
                 ulong val = 0;
                 DeserializeUlong(s, '*', out val);
-                CheckpointIdentifier = (ulong)val;
+                CheckpointIdentifier = val;
             }
             {
                 ViewType_SR val = ViewType_SR.VIEW_TYPE__NONE;
                 DeserializeEnum(s, '*', out val);
-                ViewType = (ViewType_SR)val;
+                ViewType = val;
             }
             {
                 // A nonzero flag means a Dlp group follows. With a zero flag nothing is read and
@@ -115,17 +115,17 @@ namespace ValriTro.Serialization {
             {
                 bool val = false;
                 DeserializeBool(s, '*', out val);
-                IsPromoting = (bool)val;
+                IsPromoting = val;
             }
             {
                 ulong val = 0;
                 DeserializeUlong(s, '*', out val);
-                TotalNumberOfPromotionLogicalBlocks = (ulong)val;
+                TotalNumberOfPromotionLogicalBlocks = val;
             }
             {
                 ulong val = 0;
                 DeserializeUlong(s, '*', out val);
-                PromotionProgressInLogicalBlocks = (ulong)val;
+                PromotionProgressInLogicalBlocks = val;
             }
 
             // The closing '>' must follow the last count directly, or a FormatException is thrown.

@@ -66,7 +66,7 @@ namespace ValriTro.Serialization
 					string temp = "";
 					// This reads the quoted string written by Serialize.
 					DeserializeString(s, '*', out temp);
-					InternalFilePath = (String)temp;
+					InternalFilePath = temp;
 				}
 			}
 			#endregion // InternalFilePath
