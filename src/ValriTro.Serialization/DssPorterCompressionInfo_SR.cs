@@ -87,7 +87,7 @@ public class DssPorterCompressionInfo_SR : BaseSerializable {
 
         result = CompressionLevel.CompareTo(t.CompressionLevel); if(0 != result) return result;
         // The enum is compared through IComparable, which orders by the underlying numeric value.
-        result = ((IComparable)CompressionAlgorithm).CompareTo((object)t.CompressionAlgorithm); if(0 != result) return result;
+        result = CompressionAlgorithm.CompareTo(t.CompressionAlgorithm); if(0 != result) return result;
 
 		return 0;
     }

@@ -638,7 +638,7 @@ namespace ValriTro.Serialization
                     var thisKv = thisSortedDictEnum.Current;
                     var thatKv = thatSortedDictEnum.Current;
 
-                    ret = ((IComparable) thisKv.Key).CompareTo(thatKv.Key);
+                    ret = thisKv.Key.CompareTo(thatKv.Key);
                     if (ret != 0)
                     {
                         return ret;

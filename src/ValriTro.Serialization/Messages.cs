@@ -1386,15 +1386,15 @@ namespace ValriTro.Serialization
                 return EndpointsMap.Count - right.EndpointsMap.Count;
             // Copying into SortedDictionary makes the comparison independent of insertion order.
             // For example, {b=>1, a=>2} and {a=>2, b=>1} compare as equal.
-            System.Collections.Generic.SortedDictionary<String, String> sortedThis = new System.Collections.Generic.SortedDictionary<String, String>((System.Collections.Generic.IDictionary<String, String>)EndpointsMap);
-            System.Collections.Generic.SortedDictionary<String, String> sortedRight = new System.Collections.Generic.SortedDictionary<String, String>((System.Collections.Generic.IDictionary<String, String>)right.EndpointsMap);
-            System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<String, String>> ie1 = (System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<String, String>>)sortedThis.GetEnumerator();
-            System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<String, String>> ie2 = (System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<String, String>>)sortedRight.GetEnumerator();
+            System.Collections.Generic.SortedDictionary<String, String> sortedThis = new System.Collections.Generic.SortedDictionary<String, String>(EndpointsMap);
+            System.Collections.Generic.SortedDictionary<String, String> sortedRight = new System.Collections.Generic.SortedDictionary<String, String>(right.EndpointsMap);
+            System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<String, String>> ie1 = sortedThis.GetEnumerator();
+            System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<String, String>> ie2 = sortedRight.GetEnumerator();
             // Both maps have the same count here, so the two enumerators advance in step.
             while (ie1.MoveNext() && ie2.MoveNext())
             {
-                System.Collections.Generic.KeyValuePair<String, String> thisKV = (System.Collections.Generic.KeyValuePair<String, String>)(ie1.Current);
-                System.Collections.Generic.KeyValuePair<String, String> rightKV = (System.Collections.Generic.KeyValuePair<String, String>)(ie2.Current);
+                System.Collections.Generic.KeyValuePair<String, String> thisKV = ie1.Current;
+                System.Collections.Generic.KeyValuePair<String, String> rightKV = ie2.Current;
                 c = thisKV.Key.CompareTo(rightKV.Key);
                 if (c != 0) return c; //not equal
                 c = thisKV.Value.CompareTo(rightKV.Value);
