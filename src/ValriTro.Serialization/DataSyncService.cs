@@ -97,19 +97,19 @@ namespace ValriTro.Serialization
 			}
 			
 			// member<string> name=Device val=Device
-			string s_Device = "";
-			DeserializeString(s, '*', out s_Device);
-			Device = s_Device;
+			string device = "";
+			DeserializeString(s, '*', out device);
+			Device = device;
 			
 			// member<string> name=UserName val=UserName
-			string s_UserName = "";
-			DeserializeString(s, '*', out s_UserName);
-			UserName = s_UserName;
+			string userName = "";
+			DeserializeString(s, '*', out userName);
+			UserName = userName;
 			
 			// member<string> name=Password val=Password
-			string s_Password = "";
-			DeserializeString(s, '*', out s_Password);
-			Password = s_Password;
+			string password = "";
+			DeserializeString(s, '*', out password);
+			Password = password;
 			
 			// member<optional<string>> name=Domain val=Domain	
 			Int32 hasValueDomain;
@@ -120,9 +120,9 @@ namespace ValriTro.Serialization
 				// when the quoted text is empty; a flag of 0 leaves Domain with whatever value it
 				// held before this call.
 				Domain = ""; // create object (empty)
-				string s_Domain = "";
-				DeserializeString(s, '*', out s_Domain);
-				Domain = s_Domain;
+				string domain = "";
+				DeserializeString(s, '*', out domain);
+				Domain = domain;
 			}
 			
 			// member<optional<string>> name=BasePath val=BasePath	
@@ -133,9 +133,9 @@ namespace ValriTro.Serialization
 				// Same rule as Domain: a flag of 0 leaves BasePath unchanged on this instance, so
 				// reusing an object for a second read can carry a previous BasePath forward.
 				BasePath = ""; // create object (empty)
-				string s_BasePath = "";
-				DeserializeString(s, '*', out s_BasePath);
-				BasePath = s_BasePath;
+				string basePath = "";
+				DeserializeString(s, '*', out basePath);
+				BasePath = basePath;
 			}
 			
 			// The closing '>' must come right after the last member; extra members written by a
@@ -325,19 +325,19 @@ namespace ValriTro.Serialization
 			}
 			
 			// member<long> name=RepositoryId val=RepositoryId
-			UInt64 s_RepositoryId= 0;
-			DeserializeUlong(s, '*', out s_RepositoryId);
-			RepositoryId = s_RepositoryId;
+			UInt64 repositoryId= 0;
+			DeserializeUlong(s, '*', out repositoryId);
+			RepositoryId = repositoryId;
 			
 			// member<Enum_Cpp_Type> name=RepositoryType val=RepositoryType
-			DssRepositoryType_SR s_RepositoryType = DssRepositoryType_SR.DSS_REPTYPE_FIRST_INVALID;
-			DeserializeEnum<DssRepositoryType_SR>(s, '*', out s_RepositoryType);
-			RepositoryType = s_RepositoryType;
+			DssRepositoryType_SR repositoryType = DssRepositoryType_SR.DSS_REPTYPE_FIRST_INVALID;
+			DeserializeEnum<DssRepositoryType_SR>(s, '*', out repositoryType);
+			RepositoryType = repositoryType;
 
 			// member<DssRepositoryParamsV2_SR> name=RepositoryParams val=RepositoryParams
-			DssRepositoryParamsV2_SR s_RepositoryParams = new DssRepositoryParamsV2_SR();
-			s_RepositoryParams.Deserialize(s, '*');
-			RepositoryParams = s_RepositoryParams;
+			DssRepositoryParamsV2_SR repositoryParams = new DssRepositoryParamsV2_SR();
+			repositoryParams.Deserialize(s, '*');
+			RepositoryParams = repositoryParams;
 			s.Read(chBuf, 0, 1);
 			if (chBuf[0] != '>')
 			{
@@ -481,9 +481,9 @@ namespace ValriTro.Serialization
 			if (hasValueBasePath != 0)
 			{
 				BasePath = ""; // create object (empty)
-				string s_BasePath = "";
-				DeserializeString(s, '*', out s_BasePath);
-				BasePath = s_BasePath;
+				string basePath = "";
+				DeserializeString(s, '*', out basePath);
+				BasePath = basePath;
 			}
 			
 			s.Read(chBuf, 0, 1);
@@ -635,19 +635,19 @@ namespace ValriTro.Serialization
 			}
 			
 			// member<string> name=Device val=Device
-			string s_Device = "";
-			DeserializeString(s, '*', out s_Device);
-			Device = s_Device;
+			string device = "";
+			DeserializeString(s, '*', out device);
+			Device = device;
 			
 			// member<string> name=UserName val=UserName
-			string s_UserName = "";
-			DeserializeString(s, '*', out s_UserName);
-			UserName = s_UserName;
+			string userName = "";
+			DeserializeString(s, '*', out userName);
+			UserName = userName;
 			
 			// member<string> name=Password val=Password
-			string s_Password = "";
-			DeserializeString(s, '*', out s_Password);
-			Password = s_Password;
+			string password = "";
+			DeserializeString(s, '*', out password);
+			Password = password;
 			
 			// member<optional<string>> name=Domain val=Domain	
 			Int32 hasValueDomain;
@@ -656,9 +656,9 @@ namespace ValriTro.Serialization
 			{
 				// A flag of 0 leaves Domain with whatever value it held before this call.
 				Domain = ""; // create object (empty)
-				string s_Domain = "";
-				DeserializeString(s, '*', out s_Domain);
-				Domain = s_Domain;
+				string domain = "";
+				DeserializeString(s, '*', out domain);
+				Domain = domain;
 			}
 			
 			// member<optional<string>> name=BasePath val=BasePath	
@@ -668,9 +668,9 @@ namespace ValriTro.Serialization
 			{
 				// A flag of 0 leaves BasePath with whatever value it held before this call.
 				BasePath = ""; // create object (empty)
-				string s_BasePath = "";
-				DeserializeString(s, '*', out s_BasePath);
-				BasePath = s_BasePath;
+				string basePath = "";
+				DeserializeString(s, '*', out basePath);
+				BasePath = basePath;
 			}
 			
 			s.Read(chBuf, 0, 1);
@@ -826,9 +826,9 @@ namespace ValriTro.Serialization
 			}
 			
 			// member<string> name=Device val=Device
-			string s_Device = "";
-			DeserializeString(s, '*', out s_Device);
-			Device = s_Device;
+			string device = "";
+			DeserializeString(s, '*', out device);
+			Device = device;
 			
 			// member<optional<string>> name=BasePath val=BasePath	
 			Int32 hasValueBasePath;
@@ -837,9 +837,9 @@ namespace ValriTro.Serialization
 			if (hasValueBasePath != 0)
 			{
 				BasePath = ""; // create object (empty)
-				string s_BasePath = "";
-				DeserializeString(s, '*', out s_BasePath);
-				BasePath = s_BasePath;
+				string basePath = "";
+				DeserializeString(s, '*', out basePath);
+				BasePath = basePath;
 			}
 			
 			s.Read(chBuf, 0, 1);
@@ -1016,59 +1016,59 @@ namespace ValriTro.Serialization
 			}
 			
 			// member<string> name=Device val=Device
-			string s_Device = "";
-			DeserializeString(s, '*', out s_Device);
-			Device = s_Device;
+			string device = "";
+			DeserializeString(s, '*', out device);
+			Device = device;
 			
 			// member<string> name=UserName val=UserName
-			string s_UserName = "";
-			DeserializeString(s, '*', out s_UserName);
-			UserName = s_UserName;
+			string userName = "";
+			DeserializeString(s, '*', out userName);
+			UserName = userName;
 			
 			// member<string> name=Password val=Password
-			string s_Password = "";
-			DeserializeString(s, '*', out s_Password);
-			Password = s_Password;
+			string password = "";
+			DeserializeString(s, '*', out password);
+			Password = password;
 			
 			// member<string> name=Store val=Store
-			string s_Store = "";
-			DeserializeString(s, '*', out s_Store);
-			Store = s_Store;
+			string store = "";
+			DeserializeString(s, '*', out store);
+			Store = store;
 
 			// member<int> name=PortCmd val=PortCmd
-			Int32 s_PortCmd= 0;
-			DeserializeInt(s, '*', out s_PortCmd);
-			PortCmd = s_PortCmd;
+			Int32 portCmd= 0;
+			DeserializeInt(s, '*', out portCmd);
+			PortCmd = portCmd;
 
 			// member<int> name=PortData val=PortData
-			Int32 s_PortData= 0;
-			DeserializeInt(s, '*', out s_PortData);
-			PortData = s_PortData;
+			Int32 portData= 0;
+			DeserializeInt(s, '*', out portData);
+			PortData = portData;
 
 			// member<int> name=MaxSessionsCmd val=MaxSessionsCmd
-			Int32 s_MaxSessionsCmd= 0;
-			DeserializeInt(s, '*', out s_MaxSessionsCmd);
-			MaxSessionsCmd = s_MaxSessionsCmd;
+			Int32 maxSessionsCmd= 0;
+			DeserializeInt(s, '*', out maxSessionsCmd);
+			MaxSessionsCmd = maxSessionsCmd;
 
 			// member<int> name=MaxSessionsData val=MaxSessionsData
-			Int32 s_MaxSessionsData= 0;
-			DeserializeInt(s, '*', out s_MaxSessionsData);
-			MaxSessionsData = s_MaxSessionsData;
+			Int32 maxSessionsData= 0;
+			DeserializeInt(s, '*', out maxSessionsData);
+			MaxSessionsData = maxSessionsData;
 
 			// member<bool> name=IsWan val=IsWan
-			bool s_IsWan= false;
-			DeserializeBool(s, '*', out s_IsWan);
-			IsWan = s_IsWan;
+			bool isWan= false;
+			DeserializeBool(s, '*', out isWan);
+			IsWan = isWan;
 
 			// member<bool> name=IsFiber val=IsFiber
-			bool s_IsFiber= false;
-			DeserializeBool(s, '*', out s_IsFiber);
-			IsFiber = s_IsFiber;
+			bool isFiber= false;
+			DeserializeBool(s, '*', out isFiber);
+			IsFiber = isFiber;
 
 			// member<int> name=LogLevel val=LogLevel
-			Int32 s_LogLevel= 0;
-			DeserializeInt(s, '*', out s_LogLevel);
-			LogLevel = s_LogLevel;
+			Int32 logLevel= 0;
+			DeserializeInt(s, '*', out logLevel);
+			LogLevel = logLevel;
 			// The closing '>' must come right after LogLevel, with no members after it.
 			s.Read(chBuf, 0, 1);
 			if (chBuf[0] != '>')
