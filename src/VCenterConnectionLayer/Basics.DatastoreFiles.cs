@@ -508,8 +508,7 @@ namespace VCenterConnectionLayer
 
                 s_logger.Info("Putting VM File URL:{0}", url);
 
-                // MyWebClient takes the timeout in milliseconds. Any failure here, including a bad
-                // URL, becomes VMBasicsConnectionException.
+                // Any failure here, including a bad URL, becomes VMBasicsConnectionException.
                 var client = new MyWebClient(timeoutMs);
                 var cred = m_networkCredentials;
                 client.Credentials = cred;

@@ -439,17 +439,17 @@ namespace VCenterConnectionLayer
         /// </summary>
         private class MyWebClient : WebClient
         {
-            private readonly int m_timeoutSec;
+            private readonly int m_timeoutMs;
 
-            public MyWebClient(int timeoutSec)
+            public MyWebClient(int timeoutMs)
             {
-                m_timeoutSec = timeoutSec;
+                m_timeoutMs = timeoutMs;
             }
 
             protected override WebRequest GetWebRequest(Uri uri)
             {
                 WebRequest webrequest = base.GetWebRequest(uri);
-                webrequest.Timeout = m_timeoutSec;
+                webrequest.Timeout = m_timeoutMs;
                 return webrequest;
             }
         }
