@@ -23,9 +23,9 @@ namespace VCenterConnectionLayer
             return m_basicsConnector.GetMoRefProp(mor, prop);
         }
 
-        public void HttpNfcLeaseProgress(Vim25Api.ManagedObjectReference httpNfcLeaseMor, int p1)
+        public void HttpNfcLeaseProgress(Vim25Api.ManagedObjectReference httpNfcLeaseMor, int percent)
         {
-            m_basicsConnector.HttpNfcLeaseProgress(httpNfcLeaseMor, p1);
+            m_basicsConnector.HttpNfcLeaseProgress(httpNfcLeaseMor, percent);
         }
 
         public void HttpNfcLeaseAbort(Vim25Api.ManagedObjectReference httpNfcLeaseMor, LocalizedMethodFault fault)

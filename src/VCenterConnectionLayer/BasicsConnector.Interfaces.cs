@@ -450,7 +450,7 @@ namespace VCenterConnectionLayer
         /// <summary>
         /// The int is the progress value reported on the lease.
         /// </summary>
-        void HttpNfcLeaseProgress(ManagedObjectReference httpNfcLeaseMor, int p1);
+        void HttpNfcLeaseProgress(ManagedObjectReference httpNfcLeaseMor, int percent);
 
         void HttpNfcLeaseAbort(ManagedObjectReference httpNfcLeaseMor, LocalizedMethodFault fault);
 

@@ -7,6 +7,6 @@ namespace VCenterConnectionLayer
     /// </summary>
     public interface IBasics
     {
-        void HttpNfcLeaseProgress(ManagedObjectReference httpNfcLeaseMor, int p1);
+        void HttpNfcLeaseProgress(ManagedObjectReference httpNfcLeaseMor, int percent);
     }
 }
