@@ -44,19 +44,19 @@ namespace VCenterConnectionLayer
             return m_basicsConnector.CreateImportSpec(ovfManagerMor, ovfDescriptor, resourcePoolMor, datastoreMor, importSpecParams);
         }
 
-        public VirtualNicManagerNetConfig QueryNetConfig(Vim25Api.ManagedObjectReference virtualNicManager, string vmotion)
+        public VirtualNicManagerNetConfig QueryNetConfig(Vim25Api.ManagedObjectReference virtualNicManager, string nicType)
         {
-            return m_basicsConnector.QueryNetConfig(virtualNicManager, vmotion);
+            return m_basicsConnector.QueryNetConfig(virtualNicManager, nicType);
         }
         
-        public void DeselectVnicForNicType(Vim25Api.ManagedObjectReference virtualNicManager, string vmotion, string nicDevice)
+        public void DeselectVnicForNicType(Vim25Api.ManagedObjectReference virtualNicManager, string nicType, string nicDevice)
         {
-           m_basicsConnector.DeselectVnicForNicType(virtualNicManager, vmotion, nicDevice);
+           m_basicsConnector.DeselectVnicForNicType(virtualNicManager, nicType, nicDevice);
         }
 
-        public void SelectVnicForNicType(Vim25Api.ManagedObjectReference virtualNicManager, string vmotion, string nicDevice)
+        public void SelectVnicForNicType(Vim25Api.ManagedObjectReference virtualNicManager, string nicType, string nicDevice)
         {
-            m_basicsConnector.SelectVnicForNicType(virtualNicManager, vmotion, nicDevice);
+            m_basicsConnector.SelectVnicForNicType(virtualNicManager, nicType, nicDevice);
         }
 
         public Vim25Api.PerfMetricId[] QueryAvailablePerfMetric(Vim25Api.ManagedObjectReference moref, int intervalInSeconds)

@@ -467,7 +467,7 @@ namespace VCenterConnectionLayer
 
         CookieCollection GetCookies(Uri uri);
 
-        VirtualNicManagerNetConfig QueryNetConfig(ManagedObjectReference virtualNicManager, string vmotion);
+        VirtualNicManagerNetConfig QueryNetConfig(ManagedObjectReference virtualNicManager, string nicType);
 
         OpaqueNetworkSummary GetOpaqueNetworkSummary(ManagedObjectReference opaqueNetworkMor);
 

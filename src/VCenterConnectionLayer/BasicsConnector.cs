@@ -1081,9 +1081,9 @@ namespace VCenterConnectionLayer
         /// <summary>
         /// Get virtual nic net config for
         /// </summary>
-        public VirtualNicManagerNetConfig QueryNetConfig(ManagedObjectReference virtualNicManager, string vmotion)
+        public VirtualNicManagerNetConfig QueryNetConfig(ManagedObjectReference virtualNicManager, string nicType)
         {
-            return VimService.QueryNetConfig(virtualNicManager, vmotion);
+            return VimService.QueryNetConfig(virtualNicManager, nicType);
         }
 
         public OpaqueNetworkSummary GetOpaqueNetworkSummary(ManagedObjectReference opaqueNetworkMor)
