@@ -120,9 +120,9 @@ namespace VCenterConnectionLayer
                 // description string is a fixed literal.
                 var taskRef = m_basicsConnector.CreateSnapshot_Task(vmMor, name, "VMCreateSnapshort", true, true, timeoutInSec);
                 TaskInfo info = m_basicsConnector.GetDynamicProperty<TaskInfo>(taskRef, "info");
-                ManagedObjectReference newVmMor = (ManagedObjectReference)info.result;
+                ManagedObjectReference snapshotMor = (ManagedObjectReference)info.result;
                 s_logger.Info("Succeeded to CreateSnapshot VM {0}", vmMor.Value);
-                return newVmMor;
+                return snapshotMor;
             }
             catch (VMwareFaultException e)
             {
