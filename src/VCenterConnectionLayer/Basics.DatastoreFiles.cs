@@ -530,14 +530,14 @@ namespace VCenterConnectionLayer
 
         private string EncodeString(string stringToEncode)
         {
-            Version apiVersionText = GetVcenterApiVersion();
-            var hypervisorVersion = new HypervisorVersion(HypervisorType.vCenter, new Version(apiVersionText.Major, apiVersionText.Minor), GetServerVersionFullName());
+            Version apiVersion = GetVcenterApiVersion();
+            var hypervisorVersion = new HypervisorVersion(HypervisorType.vCenter, new Version(apiVersion.Major, apiVersion.Minor), GetServerVersionFullName());
             // The vCenter 6.7 servers whose API build is below 2 get the names URL-encoded once,
             // and every other version gets them encoded twice. Only major and minor are compared
             // against VCenter67, so the build number alone separates the two cases. For example, a
             // datastore named "ds 1" becomes "ds+1" when encoded once and "ds%2b1" when encoded
             // twice.
-            if (hypervisorVersion.Equals(HypervisorVersion.VCenter67) && apiVersionText.Build < 2)
+            if (hypervisorVersion.Equals(HypervisorVersion.VCenter67) && apiVersion.Build < 2)
             {
                 s_logger.Debug("VC version equals 6.7GA or 6.7.1, encoding once");
                 stringToEncode = System.Web.HttpUtility.UrlEncode(stringToEncode);
