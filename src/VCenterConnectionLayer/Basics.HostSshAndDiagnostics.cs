@@ -199,9 +199,9 @@ namespace VCenterConnectionLayer
                     {
                         if (bundleUrl.Contains("*:"))
                         {
-                            string vcenterIp = GetVcenterHostName();
+                            string vcenterHostName = GetVcenterHostName();
                             s_logger.Info("Replacing URL wild card with vc address");
-                            bundleUrl = bundleUrl.Replace("*:", vcenterIp + ":");
+                            bundleUrl = bundleUrl.Replace("*:", vcenterHostName + ":");
                             s_logger.Info("Actual url is {0}", bundleUrl);
                         }
                     }
