@@ -207,8 +207,8 @@ namespace VCenterConnectionLayer
                     }
                     
                     // Setup basic HTTPS configuration
-                    string hostName_ = GetHostNameFromUrl(bundleUrl);
-                    CertificatesTrustManager.IgnoreCertificateProblemsOnHost(hostName_);
+                    string bundleHostName = GetHostNameFromUrl(bundleUrl);
+                    CertificatesTrustManager.IgnoreCertificateProblemsOnHost(bundleHostName);
                     var webRequest = (HttpWebRequest)WebRequest.Create(bundleUrl);
                     using var webResponse = (HttpWebResponse)webRequest.GetResponse();
                     Stream webStream = webResponse.GetResponseStream();
