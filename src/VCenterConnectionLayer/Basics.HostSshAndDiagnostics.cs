@@ -134,8 +134,8 @@ namespace VCenterConnectionLayer
         /// <exception cref="VMBasicsException"/>
         public IEnumerable<string> GetDiagnosticBundle(Dictionary<ManagedObjectReference, string> morToOutputFile, string optionalVcenterLogsPath)
         {
-            int timeoutToUse = (int)m_tweaksRepository.DiagnosticsTimeoutPerEntity;
-            int timeout = Math.Max(timeoutToUse * morToOutputFile.Count, m_basicsConnector.Timeout);
+            int timeoutPerEntity = (int)m_tweaksRepository.DiagnosticsTimeoutPerEntity;
+            int timeout = Math.Max(timeoutPerEntity * morToOutputFile.Count, m_basicsConnector.Timeout);
             bool includeVcLogs = optionalVcenterLogsPath != null;
             ManagedObjectReference taskmor = m_basicsConnector.GenerateLogBundles_Task(morToOutputFile, includeVcLogs);
             PerformActionWithTimeout(() => WaitForTask(taskmor), timeout);
