@@ -35,14 +35,14 @@ namespace VCenterConnectionLayer
         private ServiceContent ServiceContent => AppUtil.GetServiceConnectionV25().ServiceContent;
         public string VimUrl { get; } // The vCenter URL
 
-        public readonly Logger s_logger = LogManager.GetCurrentClassLogger();
+        public readonly Logger m_logger = LogManager.GetCurrentClassLogger();
 
         public BasicsConnector(string appName, string vcenterHostName)
         {
             VimUrl = "https://" + vcenterHostName + "/sdk";
             string pbmUrl = "https://" + vcenterHostName + "/pbm";
 
-            s_logger.Info($"Initializing AppUtil with url '{VimUrl}'");
+            m_logger.Info($"Initializing AppUtil with url '{VimUrl}'");
             AppUtil = new ExtendedAppUtil(appName, VimUrl, pbmUrl);
         }
         public T GetDynamicProperty<T>(string propertyName, ManagedObjectReference propCol = null)
@@ -122,7 +122,7 @@ namespace VCenterConnectionLayer
             // tell "not connected" apart from "other version".
             if (ServiceContent == null || ServiceContent.about == null)
             {
-                s_logger.Warn("Called for IsApiVersion40 when vim service is unavailable (null)");
+                m_logger.Warn("Called for IsApiVersion40 when vim service is unavailable (null)");
                 throw new VCenterNotConnectedException("Called for IsApiVersion40 when vim service is unavailable");
             }
 
@@ -136,7 +136,7 @@ namespace VCenterConnectionLayer
             // missing.
             if (ServiceContent == null || ServiceContent.about == null)
             {
-                s_logger.Warn("Called for IsApiVersionGreaterThan5X when vim service is unavailable (null)");
+                m_logger.Warn("Called for IsApiVersionGreaterThan5X when vim service is unavailable (null)");
                 throw new VCenterNotConnectedException("Called for IsApiVersionGreaterThan5X when vim service is unavailable");
             }
 
@@ -776,7 +776,7 @@ namespace VCenterConnectionLayer
             string[] offlineBundleUrls, string[] vibUrls, HostPatchManagerPatchManagerOperationSpec hostPatchManagerPatchManagerOperationSpec)
         {
             var taskmor = VimService.InstallHostPatchV2_Task(hostPatchManagerMor, metadataUrals, offlineBundleUrls, vibUrls, hostPatchManagerPatchManagerOperationSpec);
-            s_logger.Info("Host patch Installation task started. MOR ID {0}", taskmor.Value);
+            m_logger.Info("Host patch Installation task started. MOR ID {0}", taskmor.Value);
 
             // Waits without a time limit; resultHander gets the task result when it finishes.
             InvokeIxdavanTaskCreatedAndWaitForTask(taskmor, resultHandler: resultHander);
@@ -1119,7 +1119,7 @@ namespace VCenterConnectionLayer
             }
             catch (SoapException ex)
             {
-                s_logger.Info(ex, "Opaque network type is not supported by VC");
+                m_logger.Info(ex, "Opaque network type is not supported by VC");
                 return new List<OpaqueNetworkEntityInformation>();
             }
         }
@@ -1153,7 +1153,7 @@ namespace VCenterConnectionLayer
             if (processInfo == null)
             {
                 var msg = $"process {processId} was not found on vm {vmMor.Value}";
-                s_logger.Info(msg);
+                m_logger.Info(msg);
                 throw new Exception(msg);
             }
 
