@@ -20,8 +20,8 @@ namespace Ixdavan.Vba.VbaService.Initializer
     {
         protected static readonly Logger s_logger = LogManager.GetCurrentClassLogger();
 
-        private static DbTweaksReaderWriter m_dbTweaksReaderWriter;
-        private static DbTweaksReaderWriter m_dbTweaksReaderWriterWithoutRetryOnFailure;
+        private static DbTweaksReaderWriter s_dbTweaksReaderWriter;
+        private static DbTweaksReaderWriter s_dbTweaksReaderWriterWithoutRetryOnFailure;
 
         private static string ProcessDirectory =>
             Utils.GetProcessExecutableDirectoryName();
@@ -62,26 +62,26 @@ namespace Ixdavan.Vba.VbaService.Initializer
             s_logger.Info($"Reading tweaks from database");
             // Two readers share one storage. The one created with default arguments is registered
             // in the container. The one created with false loads tweaks and feeds the monitor.
-            m_dbTweaksReaderWriter = DbTweaksReaderWriter.Create(infraDbStorage);
-            m_dbTweaksReaderWriterWithoutRetryOnFailure = DbTweaksReaderWriter.Create(infraDbStorage, false);
+            s_dbTweaksReaderWriter = DbTweaksReaderWriter.Create(infraDbStorage);
+            s_dbTweaksReaderWriterWithoutRetryOnFailure = DbTweaksReaderWriter.Create(infraDbStorage, false);
 
-            unityContainer.RegisterInstance(typeof(ITweaksReader), m_dbTweaksReaderWriter);
-            unityContainer.RegisterInstance(typeof(ITweaksWriter), m_dbTweaksReaderWriter);
+            unityContainer.RegisterInstance(typeof(ITweaksReader), s_dbTweaksReaderWriter);
+            unityContainer.RegisterInstance(typeof(ITweaksWriter), s_dbTweaksReaderWriter);
 
             // Tweaks must be loaded here before InitializeTweaksMonitorScheduler, which reads
             // TweaksMonitorTimeoutInSeconds from them.
-            Tweaks.Load(m_dbTweaksReaderWriterWithoutRetryOnFailure);
+            Tweaks.Load(s_dbTweaksReaderWriterWithoutRetryOnFailure);
         }
 
         private static void InitializeTweaksMonitorScheduler(IUnityContainer unityContainer)
         {
             ITweaksModificationStateCache tweaksModificationStateCache = new TweaksModificationStateCache();
-            var tweaksMonitor = new TweaksMonitor(m_dbTweaksReaderWriterWithoutRetryOnFailure, tweaksModificationStateCache);
+            var tweaksMonitor = new TweaksMonitor(s_dbTweaksReaderWriterWithoutRetryOnFailure, tweaksModificationStateCache);
 
             // The value is whole seconds; 30 gives a 30-second TimeSpan.
             var tweaksMonitorTimeout = TimeSpan.FromSeconds(Tweaks.Get<ZTweaksRepository>().TweaksMonitorTimeoutInSeconds);
             var tweaksMonitorScheduler = new TweaksMonitorScheduler(
-                m_dbTweaksReaderWriterWithoutRetryOnFailure, 
+                s_dbTweaksReaderWriterWithoutRetryOnFailure, 
                 tweaksModificationStateCache,
                 tweaksMonitor,
                 tweaksMonitorTimeout);
@@ -92,7 +92,7 @@ namespace Ixdavan.Vba.VbaService.Initializer
             {
                 s_logger.Info("Updating tweaks from database");
                 Tweaks.Unload();
-                Tweaks.Load(m_dbTweaksReaderWriterWithoutRetryOnFailure);
+                Tweaks.Load(s_dbTweaksReaderWriterWithoutRetryOnFailure);
             };
 
             // The handler is attached before the scheduler starts, so the first detected change is
