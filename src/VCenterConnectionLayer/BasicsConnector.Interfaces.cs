@@ -98,8 +98,8 @@ namespace VCenterConnectionLayer
         /// names, so the two calls are not symmetric in what they accept.
         /// </summary>
         void DisableMethods(ManagedObjectReference[] entity, DisabledMethodRequest[] method, string sourceId, bool sessionScope);
-        void PowerOffVappTask(ManagedObjectReference vAppMor, int timeout);
-        void PowerOnVappTask(ManagedObjectReference vAppMor, int timeout);
+        void PowerOffVappTask(ManagedObjectReference vAppMor, int timeoutInMilliseconds);
+        void PowerOnVappTask(ManagedObjectReference vAppMor, int timeoutInMilliseconds);
 
         /// <summary>
         /// The delegate registered here is called for tasks this product creates on the server.

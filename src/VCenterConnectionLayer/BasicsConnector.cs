@@ -201,11 +201,11 @@ namespace VCenterConnectionLayer
             VimService.DisableMethods(ServiceContent.authorizationManager, entity, method, sourceId, sessionScope);
         }
 
-        public void PowerOffVappTask(ManagedObjectReference vAppMor, int timeout)
+        public void PowerOffVappTask(ManagedObjectReference vAppMor, int timeoutInMilliseconds)
         {
             // force is set to true for the power-off.
             var taskmor = VimService.PowerOffVApp_Task(vAppMor, force: true);
-            InvokeIxdavanTaskCreatedAndWaitForTask(taskmor, timeout);
+            InvokeIxdavanTaskCreatedAndWaitForTask(taskmor, timeoutInMilliseconds);
         }
 
         public void PowerOnVappTask(ManagedObjectReference vAppMor, int timeoutInMilliseconds)
