@@ -171,28 +171,28 @@ public class PlatformReflection : IPlatformReflection
     /// </summary>
     internal class MutablePlatformReflection
     {
-        private readonly PlatformReflection m_preflection;
+        private readonly PlatformReflection m_reflection;
         private readonly Dictionary<IIdentifier, IPlatformEntity> m_entities;
         private readonly Dictionary<IIdentifier, List<IIdentifier>> m_children;
 
-        internal MutablePlatformReflection(PlatformReflection preflection)
+        internal MutablePlatformReflection(PlatformReflection reflection)
         {
-            m_preflection = preflection;
-            m_entities = m_preflection.m_entities;
-            m_children = m_preflection.m_children;
+            m_reflection = reflection;
+            m_entities = m_reflection.m_entities;
+            m_children = m_reflection.m_children;
         }
 
-        internal IPlatformReflection Reflection => m_preflection;
+        internal IPlatformReflection Reflection => m_reflection;
 
         internal bool TryAddOrUpdate(IPlatformEntity newEntity, out string error)
         {
             error = "";
-            lock (m_preflection.m_sync)
+            lock (m_reflection.m_sync)
             {
                 // Overwrites any entity with the same ID, but the child link is appended again
                 // instead of replaced.
                 m_entities[newEntity.ID] = newEntity;
-                m_preflection.InternalAddAsChild(newEntity);
+                m_reflection.InternalAddAsChild(newEntity);
                 return true;
             }
         }
@@ -204,14 +204,14 @@ public class PlatformReflection : IPlatformReflection
 
         internal IPlatformEntity[] TryRemove(IIdentifier id)
         {
-            lock (m_preflection.m_sync)
+            lock (m_reflection.m_sync)
             {
-                var entity = m_preflection.GetEntity(id);
+                var entity = m_reflection.GetEntity(id);
                 if (entity is null)
                     return [];
                 // Collects the whole subtree first, because removing while the iterator walks
                 // GetChildren would change the lists it reads.
-                var childrenOfEntity = new PlatformReflectionChildrenIterator(id, m_preflection);
+                var childrenOfEntity = new PlatformReflectionChildrenIterator(id, m_reflection);
                 var entities = new List<IPlatformEntity>();
                 foreach (var e in childrenOfEntity)
                 {
@@ -229,9 +229,9 @@ public class PlatformReflection : IPlatformReflection
         }
 
 
-        internal IPlatformEntity GetParent(IPlatformEntity entity) => m_preflection.GetEntity(entity.ParentID);
+        internal IPlatformEntity GetParent(IPlatformEntity entity) => m_reflection.GetEntity(entity.ParentID);
 
-        internal bool IsEntityExists(IIdentifier id) => m_preflection.GetEntity(id) != null;
+        internal bool IsEntityExists(IIdentifier id) => m_reflection.GetEntity(id) != null;
 
         internal bool IsEntityExists(IPlatformEntity entity) => IsEntityExists(entity.ID);
     }

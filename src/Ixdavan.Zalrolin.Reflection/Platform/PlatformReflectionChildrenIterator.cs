@@ -11,15 +11,15 @@ namespace Ixdavan.Zalrolin.Reflection.Platform;
 public class PlatformReflectionChildrenIterator
 (
     IIdentifier begin,
-    IPlatformReflection preflection
+    IPlatformReflection reflection
 )
     : IPlatformReflectionIterator
 {
-    private readonly IPlatformReflection m_preflection = preflection;
+    private readonly IPlatformReflection m_reflection = reflection;
 
     public IEnumerator<IPlatformEntity> GetEnumerator()
     {
-        var beginEntity = m_preflection.GetEntity(m_begin);
+        var beginEntity = m_reflection.GetEntity(m_begin);
         foreach (var entity in IterateChildren(beginEntity))
         {
             // The first repeated ID ends the whole walk rather than skipping that entity, so a
@@ -45,10 +45,10 @@ public class PlatformReflectionChildrenIterator
         if (parentEntity is not null)
         {
             yield return parentEntity;
-            var children = m_preflection.GetChildren(parentEntity.ID);
+            var children = m_reflection.GetChildren(parentEntity.ID);
             foreach (var id in children)
             {
-                var current = m_preflection.GetEntity(id);
+                var current = m_reflection.GetEntity(id);
                 foreach (var entity in IterateChildren(current))
                     yield return entity;
             }

@@ -16,12 +16,12 @@ namespace Ixdavan.Zalrolin.Reflection.Platform
 
         public PlatformReflectionLastKnownChildrenIterator
         (
-            IPlatformReflection preflection,
+            IPlatformReflection reflection,
             IEnumerable<IIdentifier> entities
         )
         {
             m_entities = entities.ToArray();
-            m_platformReflection = preflection;
+            m_platformReflection = reflection;
         }
 
         public IEnumerator<IPlatformEntity> GetEnumerator()
