@@ -213,7 +213,7 @@ namespace VCenterConnectionLayer
                 throw new FileNotFoundException("OVF Descriptor file was not found in path: " + m_ovfFile);
             }
 
-            OvfCreateImportSpecParams oCisp = OvfGetImportSpecParams(
+            OvfCreateImportSpecParams importSpecParams = OvfGetImportSpecParams(
                 m_newEntityName,
                 m_hostMor,
                 m_networkMors,
@@ -224,7 +224,7 @@ namespace VCenterConnectionLayer
                 ovfDescriptor,
                 m_resourcePoolMor,
                 m_datastoreMor,
-                oCisp);
+                importSpecParams);
             return ovfImportResult;
         }
 
@@ -283,20 +283,20 @@ namespace VCenterConnectionLayer
             ManagedObjectReference[] networkMors,
             bool isThinProvisioning)
         {
-            var oCisp = new OvfCreateImportSpecParams();
+            var importSpecParams = new OvfCreateImportSpecParams();
 
-            oCisp.hostSystem = hostMor;
-            oCisp.locale = "US";
-            oCisp.entityName = newEntityName;
-            oCisp.deploymentOption = ""; // Passing "" means use the default from the OVF
+            importSpecParams.hostSystem = hostMor;
+            importSpecParams.locale = "US";
+            importSpecParams.entityName = newEntityName;
+            importSpecParams.deploymentOption = ""; // Passing "" means use the default from the OVF
 
             if (isThinProvisioning)
             {
-                oCisp.diskProvisioning = "thin";
+                importSpecParams.diskProvisioning = "thin";
             }
             else
             {
-                oCisp.diskProvisioning = "thick";
+                importSpecParams.diskProvisioning = "thick";
             }
 
             OvfNetworkMapping[] networkMap;
@@ -328,11 +328,11 @@ namespace VCenterConnectionLayer
                 networkMap[j].name = "VM Network" + (j == 0 ? "" : j.ToString());
             }
 
-            oCisp.networkMapping = networkMap;
+            importSpecParams.networkMapping = networkMap;
 
-            oCisp.propertyMapping = null;
+            importSpecParams.propertyMapping = null;
 
-            return oCisp;
+            return importSpecParams;
         }
 
         private static long CalculateOvfFileSize(OvfCreateImportSpecResult ovfImportResult)
