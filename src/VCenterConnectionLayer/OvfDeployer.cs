@@ -340,15 +340,15 @@ namespace VCenterConnectionLayer
             OvfFileItem[] ovfFileItems = ovfImportResult.fileItem;
             long sizeOfAllOvfFilesToDeploy = 0;
 
-            long movedSizeInBytes = 0;
+            long totalSizeInBytes = 0;
             if (ovfFileItems != null && ovfFileItems.Length > 0)
             {
                 foreach (OvfFileItem oFileItem in ovfFileItems)
                 {
-                    movedSizeInBytes += oFileItem.size;
+                    totalSizeInBytes += oFileItem.size;
                 }
 
-                s_logger.Info("Total bytes to copy {0}", movedSizeInBytes);
+                s_logger.Info("Total bytes to copy {0}", totalSizeInBytes);
             }
             else
             {
@@ -356,7 +356,7 @@ namespace VCenterConnectionLayer
                     "ovfImportResult contains no files" : "ovfImportResult.fileItem was null");
             }
 
-            sizeOfAllOvfFilesToDeploy = movedSizeInBytes;
+            sizeOfAllOvfFilesToDeploy = totalSizeInBytes;
             return sizeOfAllOvfFilesToDeploy;
         }
 
