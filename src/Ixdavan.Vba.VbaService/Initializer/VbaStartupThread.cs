@@ -80,9 +80,9 @@ namespace Ixdavan.Vba.VbaService.Initializer
             {
                 m_thread.Interrupt();
 
-                var nTimeout = 1000; // 1 sec
-                var bres = m_thread.Join(nTimeout);
-                s_logger.Info("Thread.Join done, rc = {0}", bres);
+                var joinTimeoutMs = 1000; // 1 sec
+                var joined = m_thread.Join(joinTimeoutMs);
+                s_logger.Info("Thread.Join done, rc = {0}", joined);
 
                 if (m_vbaInitializer != null)
                 {
