@@ -364,7 +364,7 @@ namespace VCenterConnectionLayer
                 remoteFilePath,
                 localFilePath);
 
-            const int kBFSize = 1048576;
+            const int bufferSize = 1048576;
 
             try
             {
@@ -394,7 +394,7 @@ namespace VCenterConnectionLayer
 
                 using (var fs = new FileStream(localFilePath, FileMode.Open, FileAccess.Read))
                 {
-                    var buf = new byte[kBFSize];
+                    var buf = new byte[bufferSize];
                     using (Stream requestStream = request.GetRequestStream())
                     {
                         int bytesRead;
