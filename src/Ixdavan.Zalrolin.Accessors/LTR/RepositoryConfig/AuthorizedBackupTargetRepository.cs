@@ -17,7 +17,7 @@ namespace Ixdavan.Zalrolin.Accessors.LTR.RepositoryConfig
     internal class AuthorizedBackupTargetRepository : IBackupTargetRepository
     {
         private readonly IBackupTargetRepository m_repository;
-        private IAuthorizer m_authroizer;
+        private IAuthorizer m_authorizer;
         private readonly IAuthorizerFactory m_authorizerFactory;
 
         /// <summary>
@@ -30,13 +30,13 @@ namespace Ixdavan.Zalrolin.Accessors.LTR.RepositoryConfig
             {
                 lock (m_repository)
                 {
-                    if (m_authroizer == null)
+                    if (m_authorizer == null)
                     {
-                        m_authroizer = m_authorizerFactory.Create();
+                        m_authorizer = m_authorizerFactory.Create();
                     }
                 }
 
-                return m_authroizer;
+                return m_authorizer;
             }
         }
 

@@ -18,14 +18,14 @@ namespace Ixdavan.Zalrolin.Accessors.LTR.RepositoryConfig
     public class PeerSiteBackupTargetRepositoryAuthorized : IPeerSiteBackupTargetRepositoryAuthorized
     {
         private readonly IPeerSiteBackupTargetRepository m_peerSiteBackupTargetRepository;
-        private readonly IAuthorizerFactory m_authroizerFactory;
-        private IAuthorizer m_authroizer;
+        private readonly IAuthorizerFactory m_authorizerFactory;
+        private IAuthorizer m_authorizer;
         private readonly object m_lock;
 
         internal PeerSiteBackupTargetRepositoryAuthorized(IPeerSiteBackupTargetRepository peerSiteBackupTargetRepository, IAuthorizerFactory authFactory)
         {
             m_peerSiteBackupTargetRepository = peerSiteBackupTargetRepository;
-            m_authroizerFactory = authFactory;
+            m_authorizerFactory = authFactory;
             m_lock = new object();
         }
 
@@ -39,13 +39,13 @@ namespace Ixdavan.Zalrolin.Accessors.LTR.RepositoryConfig
             {
                 lock (m_lock)
                 {
-                    if (m_authroizer == null)
+                    if (m_authorizer == null)
                     {
-                        m_authroizer = m_authroizerFactory.Create();
+                        m_authorizer = m_authorizerFactory.Create();
                     }
                 }
 
-                return m_authroizer;
+                return m_authorizer;
             }
         }
 
