@@ -179,8 +179,8 @@ namespace Ixdavan.Zalrolin.Accessors.LTR.RepositoryConfig
             else
             {
                 // if the given backup repo should be cancel as default and his currently the default, need to remove the default.
-                var defaultRepositroy = GetDefault();
-                if (backupInfo.ID.Equals(defaultRepositroy))
+                var defaultRepository = GetDefault();
+                if (backupInfo.ID.Equals(defaultRepository))
                 {
                     SetDefault(null);
                 }
