@@ -19,7 +19,7 @@ namespace Ixdavan.Zalrolin.MultiScvmmProxyInfrastracture
         /// as single insatnce of the object per AppDomain.
         /// in cases where the same VMM Server is registered twice on different sites for instance
         /// </summary>
-        private readonly Dictionary<string, object> m_wrappedObejcts = new Dictionary<string, object>();
+        private readonly Dictionary<string, object> m_wrappedObjects = new Dictionary<string, object>();
 
         private bool m_disposed = false;
         private static readonly Logger s_logger = LogManager.GetCurrentClassLogger();
@@ -51,13 +51,13 @@ namespace Ixdavan.Zalrolin.MultiScvmmProxyInfrastracture
         {
             // Each identifier may be created only once per domain. A duplicate is rejected before
             // any creation work starts.
-            if (m_wrappedObejcts.ContainsKey(objectIdentifier))
+            if (m_wrappedObjects.ContainsKey(objectIdentifier))
             {
                 throw new ArgumentOutOfRangeException(string.Format("Given identifier ({0}) for creation of object inside AppDomain was already created in this appdomain ({1})", objectIdentifier, AppDomain.Id));
             }
 
             Thread startThread = null;
-            object wrappedObejct = null;
+            object wrappedObject = null;
             // Creation runs on a worker task so it can be bounded by the timeout. The worker
             // thread is captured so that it can be aborted if creation hangs.
             Task task = Task.Factory.StartNew(() =>
@@ -65,7 +65,7 @@ namespace Ixdavan.Zalrolin.MultiScvmmProxyInfrastracture
                 try
                 {
                     startThread = Thread.CurrentThread;
-                    wrappedObejct = AppDomain.CreateInstanceFromAndUnwrap(assemblyPath, createdType.FullName, true, BindingFlags.Default, null, args, null, null);
+                    wrappedObject = AppDomain.CreateInstanceFromAndUnwrap(assemblyPath, createdType.FullName, true, BindingFlags.Default, null, args, null, null);
                 }
                 catch (Exception ex)
                 {
@@ -93,9 +93,9 @@ namespace Ixdavan.Zalrolin.MultiScvmmProxyInfrastracture
 
             // The object is registered only after creation succeeded within the timeout, so a
             // failed attempt leaves its identifier free to be used again.
-            m_wrappedObejcts.Add(objectIdentifier, wrappedObejct);
+            m_wrappedObjects.Add(objectIdentifier, wrappedObject);
 
-            return wrappedObejct;
+            return wrappedObject;
         }
 
         /// <summary>
@@ -105,19 +105,19 @@ namespace Ixdavan.Zalrolin.MultiScvmmProxyInfrastracture
         /// <returns>>wrapped object in predefined Type in the ProxyParameter</returns>
         public T GetInnerObject<T>(string objectIdentifier)
         {
-            if (!m_wrappedObejcts.ContainsKey(objectIdentifier))
+            if (!m_wrappedObjects.ContainsKey(objectIdentifier))
             {
                 throw new ArgumentOutOfRangeException($"AppDomain {AppDomain.Id} does not contain object identified by : {objectIdentifier}");
             }
 
             // An identifier whose stored object is null also fails this check, because null is
             // never an instance of T.
-            if (!(m_wrappedObejcts[objectIdentifier] is T))
+            if (!(m_wrappedObjects[objectIdentifier] is T))
             {
                 throw new InvalidCastException($"Wrapped object could not be converted to requested type {typeof(T).FullName}. ");
             }
 
-            return (T)m_wrappedObejcts[objectIdentifier];
+            return (T)m_wrappedObjects[objectIdentifier];
         }
 
         public void Dispose()
@@ -127,7 +127,7 @@ namespace Ixdavan.Zalrolin.MultiScvmmProxyInfrastracture
 
             // Every wrapped object is disposed before the domain is unloaded, and a failure in one
             // object is only logged so that the others are still disposed.
-            foreach (var wrappedObject in m_wrappedObejcts.Values)
+            foreach (var wrappedObject in m_wrappedObjects.Values)
             {
 
                 try
@@ -140,7 +140,7 @@ namespace Ixdavan.Zalrolin.MultiScvmmProxyInfrastracture
                 }
             }
 
-            m_wrappedObejcts.Clear();
+            m_wrappedObjects.Clear();
 
             try
             {
