@@ -59,16 +59,16 @@ namespace VCenterConnectionLayer
 
             ApplyConfigSpec(vmMor, conf);
         }
-        public void ReserveMemoryForVM(ManagedObjectReference vmMor,long resevedMBs)
+        public void ReserveMemoryForVM(ManagedObjectReference vmMor,long reservedMBs)
         {
             var config = new VirtualMachineConfigSpec { memoryAllocation = new ResourceAllocationInfo() };
-            config.memoryAllocation.reservation = resevedMBs;
+            config.memoryAllocation.reservation = reservedMBs;
             config.memoryAllocation.reservationSpecified = true;
 
             config.memoryReservationLockedToMax = Tweaks.Get<ZTweaksRepository>().MemoryReservationLockedToMax.Value;
             config.memoryReservationLockedToMaxSpecified = true;
 
-            s_logger.Info("reserving {0} MB of memory for VM {1}", new object[] { resevedMBs, vmMor.Value });
+            s_logger.Info("reserving {0} MB of memory for VM {1}", new object[] { reservedMBs, vmMor.Value });
             ApplyConfigSpec(vmMor, config);
         }
 

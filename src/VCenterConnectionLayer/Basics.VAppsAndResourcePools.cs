@@ -380,9 +380,9 @@ namespace VCenterConnectionLayer
         {
             // Every datacenter is scanned, and the comparer matches by content, since references
             // from separate queries are distinct instances.
-            IEqualityComparer<ManagedObjectReference> comperer = new ManagedObjectReferenceComparer();
+            IEqualityComparer<ManagedObjectReference> comparer = new ManagedObjectReferenceComparer();
             return GetDataCenters()
-                .Any(datacenter => GetVApps(datacenter).Contains(vAppMor, comperer));
+                .Any(datacenter => GetVApps(datacenter).Contains(vAppMor, comparer));
         }
 
         public void MoveIntoResourcePool(ManagedObjectReference resourcePoolMor, ManagedObjectReference vmMorToMove)

@@ -476,13 +476,13 @@ namespace VCenterConnectionLayer
         public ManagedObjectReference DeployOvf(ManagedObjectReference hostMor, ManagedObjectReference datastoreMor, ManagedObjectReference computeResourceMor,
             ManagedObjectReference[] networkMors, string ovfFile, ManagedObjectReference folderMor, string newEntityName, bool addManagedBy, bool isThinProvisioning, int timeoutMs)
         {
-            OvfDeployer ovfDeplyeor = new OvfDeployer(this, hostMor, datastoreMor, computeResourceMor, networkMors, ovfFile, folderMor, newEntityName);
-            ovfDeplyeor.AddManagedBy = addManagedBy;
-            ovfDeplyeor.IsThinProvisioning = isThinProvisioning;
-            ovfDeplyeor.TimeoutInMilliSeconds = timeoutMs;
+            OvfDeployer ovfDeployer = new OvfDeployer(this, hostMor, datastoreMor, computeResourceMor, networkMors, ovfFile, folderMor, newEntityName);
+            ovfDeployer.AddManagedBy = addManagedBy;
+            ovfDeployer.IsThinProvisioning = isThinProvisioning;
+            ovfDeployer.TimeoutInMilliSeconds = timeoutMs;
 
             // The deployer is set up fully before Execute runs, and Execute returns the new VM.
-            var newVm = ovfDeplyeor.Execute();
+            var newVm = ovfDeployer.Execute();
 
             return newVm;
         }
