@@ -28,7 +28,7 @@ namespace Vim25Api {
                 // the snapshot, another thread changed it in between and the loop retries with the
                 // fresher value.
                 current = Interlocked.CompareExchange<T>(ref field, updated, seen);
-            } while ((object)current != (object)seen);
+            } while (current != seen);
         }
         
         /// <summary>
@@ -45,7 +45,7 @@ namespace Vim25Api {
                 // subscribed twice needs two removals.
                 T updated = (T)(object)Delegate.Remove((Delegate)(object)seen, (Delegate)(object)value);
                 current = Interlocked.CompareExchange<T>(ref field, updated, seen);
-            } while ((object)current != (object)seen);
+            } while (current != seen);
         }
         
         /// <remarks/>
