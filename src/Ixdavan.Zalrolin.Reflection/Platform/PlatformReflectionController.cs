@@ -109,15 +109,13 @@ namespace Ixdavan.Zalrolin.Reflection.Platform
         {
             foreach (var entity in m_platformReflection)
             {
-                // Every entity must implement IPlatformEntityDependency; otherwise the cast throws
-                // and Associate returns AssociateFailure.
-                var dependents = ((IPlatformEntityDependency)entity).GetDependents();
+                var dependents = entity.GetDependents();
                 foreach (var dependent in dependents)
                 {
                     var dependentEntity = m_platformReflection.GetEntity(dependent);
                     if (dependentEntity != null)
                     {
-                        ((IPlatformEntityDependency)dependentEntity).Associate(entity);
+                        dependentEntity.Associate(entity);
                     }
                     else
                     {
@@ -135,7 +133,7 @@ namespace Ixdavan.Zalrolin.Reflection.Platform
             {
                 foreach (var entity in m_platformReflection)
                 {
-                    ((IPlatformEntityDependency)entity).Reset();
+                    entity.Reset();
                 }
             }
             return ReflectionResult.OK;
