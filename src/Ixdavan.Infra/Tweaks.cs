@@ -57,7 +57,7 @@ namespace Ixdavan.Infra
                 TweaksRepositoryBase repository;
                 if (!s_repositories.TryGetValue(typeof(T), out repository))
                 {
-                    repository = (T)Activator.CreateInstance(typeof(T), (ITweaksStore)s_store);
+                    repository = (T)Activator.CreateInstance(typeof(T), s_store);
                     s_repositories[typeof(T)] = repository;
                 }
                 return (T)repository;
