@@ -27,7 +27,7 @@ namespace VCenterConnectionLayer
             }
             catch (Exception e)
             {
-                Error(e, "Failed to reboot host {0}",new object[]{hostMor.Value});
+                Error(e, "Failed to reboot host {0}", hostMor.Value);
             }
 
             s_logger.Info("Succeeded to reboot host {0}", new object[] { hostMor.Value });
@@ -46,7 +46,7 @@ namespace VCenterConnectionLayer
             }
             catch (Exception e)
             {
-                Error(e, "Failed to shutdown host {0}", new object[]{hostMor.Value});
+                Error(e, "Failed to shutdown host {0}", hostMor.Value);
             }
             
             s_logger.Info("Succeeded to shutdown host {0}", new object[] { hostMor.Value });
@@ -280,7 +280,7 @@ namespace VCenterConnectionLayer
             }
             catch (Exception e)
             {
-                Error(e, "Failed to update configuration of resource pool {0}", new object[]{rpMor.Value});
+                Error(e, "Failed to update configuration of resource pool {0}", rpMor.Value);
             }
         }
 
@@ -557,7 +557,7 @@ namespace VCenterConnectionLayer
                 }
                 catch (Exception e)
                 {
-                    Error(e, "Failed to add patch to host {0}", new object[]{hostMor.Value});
+                    Error(e, "Failed to add patch to host {0}", hostMor.Value);
                 }
 
                 s_logger.Info("Succeeded to add patch to host {0}", new object[] { hostMor.Value });

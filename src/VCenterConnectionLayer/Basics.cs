@@ -394,7 +394,7 @@ namespace VCenterConnectionLayer
             {
                 // Failures, including a failed lookup of the owning datacenter, all go to the
                 // class's Error helper rather than escaping as raw exceptions.
-                Error(e, "failed to delete top level directory {0}", new object[] { topLevelDirectory });
+                Error(e, "failed to delete top level directory {0}", topLevelDirectory);
             }
         }
 
@@ -516,7 +516,7 @@ namespace VCenterConnectionLayer
                 {
                     // The not-found fault is only logged here. The original SoapException is still
                     // rethrown unchanged.
-                    Error(LogLevel.Warning, e, "Virtual Machine {0} doesn't exist", new object[] { vmMor.Value });
+                    Error(LogLevel.Warning, e, "Virtual Machine {0} doesn't exist", vmMor.Value);
                 }
                 throw;
             }
@@ -539,7 +539,7 @@ namespace VCenterConnectionLayer
             // Error is called for a missing VM before config is read.
             if (!IsNamedObjectExists(vmMor))
             {
-                Error("Virtual Machine {0} doesn't exist", new object[] { vmMor.Value });
+                Error("Virtual Machine {0} doesn't exist", vmMor.Value);
             }
 
             return (m_basicsConnector.GetDynamicProperty<VirtualMachineConfigInfo>(vmMor, "config") != null);
@@ -595,7 +595,7 @@ namespace VCenterConnectionLayer
             {
                 if (SoapExceptionUtils.IsSoapExceptionOfType(e, "ManagedObjectNotFoundFault"))
                 {
-                    Error("Virtual Machine {0} doesn't exist e={1}", new object[] { vmMor.Value, e });
+                    Error("Virtual Machine {0} doesn't exist e={1}", vmMor.Value, e);
                 }
 
                 throw;
@@ -629,7 +629,7 @@ namespace VCenterConnectionLayer
             var managedObject = m_basicsConnector.GetDynamicProperty<VirtualMachineSummary>(vmMor, "summary");
             if (managedObject == null)
             {
-                Error("Virtual Machine '{0}' summery not found", new object[] { vmMor.Value });
+                Error("Virtual Machine '{0}' summery not found", vmMor.Value);
             }
 
             return managedObject;
@@ -640,7 +640,7 @@ namespace VCenterConnectionLayer
             var managedObject = m_basicsConnector.GetDynamicProperty<GuestInfo>(vmMor, "guest");
             if (managedObject == null)
             {
-                Error("Virtual Machine '{0}' Guest Info not found", new object[] { vmMor.Value });
+                Error("Virtual Machine '{0}' Guest Info not found", vmMor.Value);
             }
 
             return managedObject;
@@ -673,7 +673,7 @@ namespace VCenterConnectionLayer
             }
             catch (Exception e)
             {
-                Error(e, "Failed enable ({0}) on vm {1}", new object[] { Ixdavan.Infra.Utils.ListAsString(methodNames), vmMor.Value });
+                Error(e, "Failed enable ({0}) on vm {1}", Ixdavan.Infra.Utils.ListAsString(methodNames), vmMor.Value);
             }
         }
 
@@ -708,7 +708,7 @@ namespace VCenterConnectionLayer
             }
             catch (Exception e)
             {
-                Error(e, "Failed disable ({0}) on vm {1}", new object[] { Ixdavan.Infra.Utils.ListAsString(methodNames), vmMor.Value });
+                Error(e, "Failed disable ({0}) on vm {1}", Ixdavan.Infra.Utils.ListAsString(methodNames), vmMor.Value);
             }
         }
         #endregion
@@ -786,7 +786,7 @@ namespace VCenterConnectionLayer
             // A mismatched reference type goes to Error before the connector is called.
             if (opaqueNetworkMor.type != "OpaqueNetwork")
             {
-                Error("wrong managed object reference type: {0}", new object[] { opaqueNetworkMor });
+                Error("wrong managed object reference type: {0}", opaqueNetworkMor);
             }
             return m_basicsConnector.GetOpaqueNetworkSummary(opaqueNetworkMor);
         }
@@ -797,7 +797,7 @@ namespace VCenterConnectionLayer
             // portgroup's owning switch.
             if (distributedVirtualPortgroupMor.type != "DistributedVirtualPortgroup")
             {
-                Error("wrong managed object reference type: {0}", new object[] { distributedVirtualPortgroupMor.type });
+                Error("wrong managed object reference type: {0}", distributedVirtualPortgroupMor.type);
             }
 
             var distributedVirtualSwitchMor = GetDistributedVirtualSwitch(distributedVirtualPortgroupMor);
