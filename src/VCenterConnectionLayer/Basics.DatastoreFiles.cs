@@ -382,8 +382,7 @@ namespace VCenterConnectionLayer
                 // An empty WebProxy forces a direct connection, ignoring any system proxy.
                 request.Proxy = new WebProxy();
 
-                var c = m_networkCredentials;
-                request.Credentials = c;
+                request.Credentials = m_networkCredentials;
                 request.ContentType = "application/octet-stream";
                 request.Timeout = timeoutMs;
                 // Turning off write buffering and sending the body in chunks streams the file in 1
@@ -458,8 +457,7 @@ namespace VCenterConnectionLayer
 
                 using (var client = new WebClient())
                 {
-                    var cred = m_networkCredentials;
-                    client.Credentials = cred;
+                    client.Credentials = m_networkCredentials;
 
                     // The session cookie reuses the authenticated SOAP session along with the
                     // credentials.
@@ -510,8 +508,7 @@ namespace VCenterConnectionLayer
 
                 // Any failure here, including a bad URL, becomes VMBasicsConnectionException.
                 var client = new MyWebClient(timeoutMs);
-                var cred = m_networkCredentials;
-                client.Credentials = cred;
+                client.Credentials = m_networkCredentials;
                 client.Headers.Add(HttpRequestHeader.Cookie, GetCookie());
 
                 client.UploadFile(url, "PUT", localFilePath);
