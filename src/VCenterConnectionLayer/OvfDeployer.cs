@@ -220,12 +220,11 @@ namespace VCenterConnectionLayer
                 IsThinProvisioning);
 
             s_logger.Info("Creating Ovf Import Spec");
-            OvfCreateImportSpecResult ovfImportResult = m_basics.CreateImportSpec(ovfManagerRef,
+            return m_basics.CreateImportSpec(ovfManagerRef,
                 ovfDescriptor,
                 m_resourcePoolMor,
                 m_datastoreMor,
                 importSpecParams);
-            return ovfImportResult;
         }
 
         private void ValidationsBeforeOperation()
@@ -338,7 +337,6 @@ namespace VCenterConnectionLayer
         private static long CalculateOvfFileSize(OvfCreateImportSpecResult ovfImportResult)
         {
             OvfFileItem[] ovfFileItems = ovfImportResult.fileItem;
-            long sizeOfAllOvfFilesToDeploy = 0;
 
             long totalSizeInBytes = 0;
             if (ovfFileItems != null && ovfFileItems.Length > 0)
@@ -356,8 +354,7 @@ namespace VCenterConnectionLayer
                     "ovfImportResult contains no files" : "ovfImportResult.fileItem was null");
             }
 
-            sizeOfAllOvfFilesToDeploy = totalSizeInBytes;
-            return sizeOfAllOvfFilesToDeploy;
+            return totalSizeInBytes;
         }
 
         private string OvfWaitUntilLeaseIsReady(ManagedObjectReference httpNfcLeaseMor)
