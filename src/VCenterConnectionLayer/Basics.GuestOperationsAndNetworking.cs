@@ -600,9 +600,7 @@ namespace VCenterConnectionLayer
         {
             // Builds the datastore path form "[name] path", e.g. datastore "ds1" and "vm/a.vmdk"
             // give "[ds1] vm/a.vmdk".
-            string origDatastore = "[" + m_basicsConnector.GetDynamicProperty<string>(datastoreMor, "name") + "] ";
-            string fullFilePath = origDatastore + path;
-            return fullFilePath;
+            return "[" + m_basicsConnector.GetDynamicProperty<string>(datastoreMor, "name") + "] " + path;
         }
 
         public CookieCollection GetCookies(Uri uri)

@@ -251,8 +251,7 @@ namespace VCenterConnectionLayer
 
         private string GetVcenterHostName()
         {
-            string vcenterIp = m_url.Replace("https://", "").Replace("/sdk", "");
-            return vcenterIp;
+            return m_url.Replace("https://", "").Replace("/sdk", "");
         }
 
         /// <exception cref="VMBasicsException"/>

@@ -141,8 +141,7 @@ namespace VCenterConnectionLayer
 
         public UserSession GetCurrentUserSession()
         {
-            var userSession = m_basicsConnector.GetDynamicProperty<UserSession>("currentSession", null);
-            return userSession;
+            return m_basicsConnector.GetDynamicProperty<UserSession>("currentSession", null);
         }
 
         public ManagedObjectReference OvfManager
