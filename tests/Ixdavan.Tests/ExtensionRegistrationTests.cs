@@ -18,7 +18,7 @@ using Xunit;
 namespace Ixdavan.Tests
 {
     /// <summary>
-    /// ExtensionRegistration.exe (J1, J2) run from a copy of its folder, and BasicsConnector/Basics (J21),
+    /// ExtensionRegistration.exe run from a copy of its folder, and BasicsConnector/Basics,
     /// against the stand-in vCenter started for each test. In the collection of the other tests that
     /// make XmlSerializers, since Mono's configuration may fail when two threads read it first.
     /// </summary>

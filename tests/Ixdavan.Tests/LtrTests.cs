@@ -37,7 +37,7 @@ using Xunit;
 namespace Ixdavan.Tests
 {
     /// <summary>
-    /// J14-J16: the LTR accessors and catalog resolved from a container the way the replication
+    /// The LTR accessors and catalog resolved from a container the way the replication
     /// manager builds it, over a SQLite database made per test.
     /// </summary>
     public class LtrTests : IDisposable

@@ -26,7 +26,7 @@ using Xunit;
 namespace Ixdavan.Tests
 {
     /// <summary>
-    /// J17: platform reflection trees (021), the rescan cache (022) and the hypervisor VM list (020).
+    /// Platform reflection trees (021), the rescan cache (022) and the hypervisor VM list (020).
     /// The platform module's parts (raw nodes, converter, enumerator, jobs, cache subclasses) are
     /// played by the small classes at the bottom.
     /// </summary>

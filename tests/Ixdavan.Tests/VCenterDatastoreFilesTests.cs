@@ -15,7 +15,7 @@ using Xunit;
 namespace Ixdavan.Tests
 {
     /// <summary>
-    /// J24: datastore files, HTTP transfer and guest operations through 008's Basics against the vCenter stand-in.
+    /// Datastore files, HTTP transfer and guest operations through 008's Basics against the vCenter stand-in.
     /// </summary>
     [Collection("Tweaks")]
     public class VCenterDatastoreFilesTests : IClassFixture<VCenterStandInProcess>, IDisposable

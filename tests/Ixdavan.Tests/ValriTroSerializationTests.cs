@@ -9,7 +9,7 @@ using Xunit;
 namespace Ixdavan.Tests
 {
     /// <summary>
-    /// J11: encode and decode the VRA/DSS wire messages ("&lt;hex&gt;" fields, "&lt;...&gt;"
+    /// Encode and decode the VRA/DSS wire messages ("&lt;hex&gt;" fields, "&lt;...&gt;"
     /// structures, "[...]" lists, "{...}" maps, &lt;"text"&gt; strings).
     /// </summary>
     public class ValriTroSerializationTests

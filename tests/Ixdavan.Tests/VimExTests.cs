@@ -7,7 +7,7 @@ using Xunit;
 namespace Ixdavan.Tests
 {
     /// <summary>
-    /// J26: the vim 7.x request and data types serialize as vim25 XML and read back equal.
+    /// The vim 7.x request and data types serialize as vim25 XML and read back equal.
     /// </summary>
     [Collection("Vim25Xml")]
     public class VimExTests
