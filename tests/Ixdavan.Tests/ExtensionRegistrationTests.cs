@@ -143,7 +143,7 @@ namespace Ixdavan.Tests
         [Fact]
         public void BasicsConnectsByPasswordOrCookieReadsTheServerAndKeepsTheExtension()
         {
-            var connector = new BasicsConnector("J21", m_vcenter.Host);
+            var connector = new BasicsConnector("by-password", m_vcenter.Host);
             var basics = new Basics(m_vcenter.Host, connector);
             basics.Connect(c_user, c_password);
             ManagedObjectReference propertyCollector = connector.PropertyCollector;
@@ -158,7 +158,7 @@ namespace Ixdavan.Tests
                 Assert.Equal(Dns.GetHostName(), basics.GetServerName());
 
                 Cookie cookie = connector.GetCookies(new Uri(connector.VimUrl))["vmware_soap_session"];
-                var byCookie = new BasicsConnector("J21-cookie", m_vcenter.Host);
+                var byCookie = new BasicsConnector("by-cookie", m_vcenter.Host);
                 var basicsByCookie = new Basics(m_vcenter.Host, byCookie);
                 basicsByCookie.Connect(cookie);
                 Assert.Equal(c_user, basicsByCookie.GetCurrentUserSession().userName);
