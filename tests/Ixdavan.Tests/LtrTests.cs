@@ -126,7 +126,7 @@ namespace Ixdavan.Tests
         private static List<string> Ids(IEnumerable<VpgBackupJobInfo> jobs) => jobs.Select(job => job.BackupJobIdentifier.Id).OrderBy(id => id).ToList();
 
         [Fact]
-        public void J14_BackupJobsAreRecordedQueriedAndPersistAcrossContainers()
+        public void BackupJobsAreRecordedQueriedAndPersistAcrossContainers()
         {
             var container = CreateContainer(s_all);
             var writer = container.Resolve<IBackupJobControllerWriter>();
@@ -175,7 +175,7 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
-        public void J14_ReadsWithoutTheVpgPrivilegeAreFilteredAndRepositoryJobsAreNotDeletedWhileOneRuns()
+        public void ReadsWithoutTheVpgPrivilegeAreFilteredAndRepositoryJobsAreNotDeletedWhileOneRuns()
         {
             var writer = CreateContainer(s_all).Resolve<IBackupJobControllerWriter>();
             writer.Add(s_vpg, Job("done", 0, VpgBackupJobStatusType.Completed, BackupMethod.FullBackup));
@@ -191,7 +191,7 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
-        public void J14_ADuplicateJobIdIsRefusedAndNothingOfItIsStored()
+        public void ADuplicateJobIdIsRefusedAndNothingOfItIsStored()
         {
             var writer = CreateContainer(s_all).Resolve<IBackupJobControllerWriter>();
             writer.Add(s_vpg, Job("job-1", 0, VpgBackupJobStatusType.Completed, BackupMethod.FullBackup));
@@ -213,7 +213,7 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
-        public void J15_LocalAndPeerRepositoriesWithDefaultsAndSiteRemoval()
+        public void LocalAndPeerRepositoriesWithDefaultsAndSiteRemoval()
         {
             var store = CreateContainer(s_all).Resolve<IRepositoriesStore>();
             var repoB = new RepositoryIdentifier("repo-b");
@@ -245,7 +245,7 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
-        public void J15_ReadsAreFilteredByViewAndWritesRefusedWithoutManage()
+        public void ReadsAreFilteredByViewAndWritesRefusedWithoutManage()
         {
             var admin = CreateContainer(s_all).Resolve<IRepositoriesStore>();
             admin.Add(new BackupTargetInfo { ID = s_repo, DisplayName = "A", IsDefaultRepository = true });
@@ -269,7 +269,7 @@ namespace Ixdavan.Tests
         }
 
         [Fact]
-        public void J16_CatalogBuildsRetentionSetsAndListsLtrVpgsOfOwnedJobs()
+        public void CatalogBuildsRetentionSetsAndListsLtrVpgsOfOwnedJobs()
         {
             var catalogVpg = new ProtectionGroupIdentifier("vpg-gone");
             SaveProtectionGroup(s_vpg.Id, "Vpg vpg-1", s_repo);
@@ -313,7 +313,7 @@ namespace Ixdavan.Tests
         [InlineData(VpgBackupJobStatusType.Completed, 1, true)]
         [InlineData(VpgBackupJobStatusType.Completed, -1, false)]
         [InlineData(VpgBackupJobStatusType.Failed, 1, false)]
-        public void J16_CatalogShowsOnlyUnexpiredSuccessfulOrPartlySuccessfulJobs(VpgBackupJobStatusType status, int expiryDays, bool visible)
+        public void CatalogShowsOnlyUnexpiredSuccessfulOrPartlySuccessfulJobs(VpgBackupJobStatusType status, int expiryDays, bool visible)
         {
             SaveProtectionGroup(s_vpg.Id, "Vpg vpg-1", s_repo);
             var container = CreateContainer(s_all);
