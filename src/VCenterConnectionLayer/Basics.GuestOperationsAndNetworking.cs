@@ -213,45 +213,52 @@ namespace VCenterConnectionLayer
             // they are never passed to the filter.
             var filter = new TaskFilterSpec { state = new[] {TaskInfoState.queued, TaskInfoState.running}};
             var collector = m_basicsConnector.CreateCollectorForTasks(filter);
-            // The collector is rewound before the first read so paging starts from the oldest
-            // matching task.
-            m_basicsConnector.RewindCollector(collector);
-            var batchSize = 10;
-            var readNextTasks = m_basicsConnector.ReadNextTasks(collector, batchSize);
-
-            int tasksCount = 0;
-            int successfulCount = 0;
-            int failedCount = 0;
-            
-            // Reads pages of up to 10 tasks until the collector returns null or an empty page,
-            // which marks the end of the set.
-            while (readNextTasks != null && readNextTasks.Length > 0)
+            try
             {
-                tasksCount += readNextTasks.Length;
-                for (int i = 0; i < readNextTasks.Length; ++i)
+                // The collector is rewound before the first read so paging starts from the oldest
+                // matching task.
+                m_basicsConnector.RewindCollector(collector);
+                var batchSize = 10;
+                var readNextTasks = m_basicsConnector.ReadNextTasks(collector, batchSize);
+
+                int tasksCount = 0;
+                int successfulCount = 0;
+                int failedCount = 0;
+            
+                // Reads pages of up to 10 tasks until the collector returns null or an empty page,
+                // which marks the end of the set.
+                while (readNextTasks != null && readNextTasks.Length > 0)
                 {
-                    // A failure in the filter or in the cancel is counted and logged, and the loop
-                    // goes on with the next task, so one bad task does not stop the cleanup.
-                    try
+                    tasksCount += readNextTasks.Length;
+                    for (int i = 0; i < readNextTasks.Length; ++i)
                     {
-                        if (filterFunc(readNextTasks[i]))
+                        // A failure in the filter or in the cancel is counted and logged, and the loop
+                        // goes on with the next task, so one bad task does not stop the cleanup.
+                        try
                         {
-                            CancelTask(readNextTasks[i].task);
-                            successfulCount++;
+                            if (filterFunc(readNextTasks[i]))
+                            {
+                                CancelTask(readNextTasks[i].task);
+                                successfulCount++;
+                            }
+                        }
+                        catch
+                        {
+                            s_logger.Info("Could not clean up task {0}, continuing", readNextTasks[i].descriptionId);
+                            failedCount++;
                         }
                     }
-                    catch
-                    {
-                        s_logger.Info("Could not clean up task {0}, continuing", readNextTasks[i].descriptionId);
-                        failedCount++;
-                    }
+                    readNextTasks = m_basicsConnector.ReadNextTasks(collector, batchSize);
                 }
-                readNextTasks = m_basicsConnector.ReadNextTasks(collector, batchSize);
+                s_logger.Info("{0} queued and running were found, {1} were canceled, {2} we failed to cancel", tasksCount, successfulCount, failedCount);
+                // The return value is every queued or running task seen, not the number cancelled. For
+                // example, 25 tasks with 3 cancelled and 1 failed returns 25.
+                return tasksCount;
             }
-            s_logger.Info("{0} queued and running were found, {1} were canceled, {2} we failed to cancel", tasksCount, successfulCount, failedCount);
-            // The return value is every queued or running task seen, not the number cancelled. For
-            // example, 25 tasks with 3 cancelled and 1 failed returns 25.
-            return tasksCount;
+            finally
+            {
+                m_basicsConnector.DestroyCollector(collector);
+            }
         }
 
         public void SetVslaFilterParameters(ManagedObjectReference vmMor, int nicIndex,

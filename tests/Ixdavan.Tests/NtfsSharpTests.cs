@@ -475,6 +475,30 @@ namespace Ixdavan.Tests
             }
         }
 
+        [Fact]
+        public void UndoOfAnOpenRootIndexDeletionPutsTheEntryBack()
+        {
+            string copy = m_fixture.Images.Path_("undo-delete-index.img");
+            var (offset, record) = CopyWithRecord(copy, "dir1");
+            int root = Attribute(record, 0x90);
+            int node = BitConverter.ToUInt16(record, root + 0x14) + 0x10;
+            int entry = node + BitConverter.ToInt32(record, root + node);
+            var deleted = record.Skip(root + entry).Take(BitConverter.ToUInt16(record, root + entry + 8)).ToArray();
+            // The deleted entry is named inner.bim, which sorts before inner.bin, the entry now at its place.
+            deleted[0x52 + 2 * 8] = (byte)'m';
+            var page = new byte[4096];
+            var lsns = new List<ulong>();
+            LogRecord(page, 0x40, lsns, 1, LogOperationTypes.DeleteIndexEntryRoot, LogOperationTypes.AddIndexEntryRoot, offset, root, entry, deleted, deleted);
+            WriteLogFile(copy, page, lsns);
+            SetLsn(copy, offset, lsns[0] + 1);
+
+            using (var disk = new FileDisk(copy))
+            {
+                // Undo takes this pairing only with the pairing check off.
+                Assert.Equal(2, Find(Open(disk, new NtfsSettings { IgnoreRedoUndoMismatches = true }), "dir1").AsDirectory().GetEntries().Count());
+            }
+        }
+
         private static string ReadText(Ntfs ntfs, string name)
         {
             return System.Text.Encoding.ASCII.GetString(CommonFsSharp.Streams.StreamExtensions.ToArray(Find(ntfs, name).AsFile().GetDataStream()));

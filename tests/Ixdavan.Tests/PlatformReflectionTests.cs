@@ -91,6 +91,13 @@ namespace Ixdavan.Tests
             Assert.Equal(new[] { "root", "b", "b1" }, Walk(new PlatformReflectionLastKnownChildrenIterator(reflection, new[] { Id("root"), Id("b") })));
             // A later start above an earlier one still yields the rest of its subtree.
             Assert.Equal(new[] { "a", "a1", "root", "b", "b1" }, Walk(new PlatformReflectionLastKnownChildrenIterator(Build(Tree()), new[] { Id("a"), Id("root") })));
+            // A walk begun before a change goes on over the entities it started with.
+            using (var walk = reflection.GetEnumerator())
+            {
+                Assert.True(walk.MoveNext());
+                controller.Add(new NodeEntity(new Node("c"), Id("root")));
+                Assert.True(walk.MoveNext() && walk.MoveNext() && !walk.MoveNext());
+            }
         }
 
         [Fact]

@@ -117,15 +117,15 @@ public class PlatformReflection : IPlatformReflection
     }
 
     /// <summary>
-    /// The lock covers only taking the values view, so the loop runs unlocked, and a write from
-    /// another thread during enumeration makes the dictionary enumerator throw.
+    /// The entities are copied under the lock and the loop runs over the copy, so a write from
+    /// another thread during enumeration does not reach it.
     /// </summary>
     public IEnumerator<IPlatformEntity> GetEnumerator()
     {
         IEnumerable<IPlatformEntity> entities;
         lock (m_sync)
         {
-            entities = m_entities.Values;
+            entities = m_entities.Values.ToArray();
         }
 
         foreach (var entity in entities)

@@ -472,7 +472,7 @@ namespace NtfsSharp.Journal
 
     internal class RedoAddRootIndex : AddRemoveRootIndex
     {
-        public RedoAddRootIndex(LogRecord rec) : base(rec, RecoveryPass.Redo, 1)
+        public RedoAddRootIndex(LogRecord rec, RecoveryPass pass = RecoveryPass.Redo) : base(rec, pass, 1)
         {
         }
 

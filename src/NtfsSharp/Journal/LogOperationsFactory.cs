@@ -63,10 +63,7 @@ namespace NtfsSharp.Journal
                     return new AddIndex(rec, RecoveryPass.Undo);
 
                 case LogOperationTypes.DeleteIndexEntryRoot:
-                    // DeleteIndexEntryRoot maps to DeleteRootIndex here as well, the same class
-                    // that undoes AddIndexEntryRoot; it is not the inverse-add class that the
-                    // allocation case uses.
-                    return new DeleteRootIndex(rec, RecoveryPass.Undo);
+                    return new RedoAddRootIndex(rec, RecoveryPass.Undo);
 
                 case LogOperationTypes.InitializeFileRecordSegment:
                     return new DeleteFile(rec, RecoveryPass.Undo);
